@@ -1,0 +1,9 @@
+namespace VALMELIX.Configuration
+{
+    public enum CBSupervisionEnum : int
+    {
+        NotSupervised = 0,
+        WithLatch = 1,
+        WithoutLatch = 2
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALMELIX.Configuration
+{
+    public enum CellTypeEnum : int
+    {
+        Undefined = 0,
+        WithTrolley = 1,
+        WithBusDisconnector = 2
+    }
+}

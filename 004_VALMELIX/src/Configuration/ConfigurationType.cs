@@ -1,0 +1,9 @@
+namespace VALMELIX.Configuration
+{
+    public class ConfigurationType
+    {
+        public ApplicationTypeEnum ApplicationType;
+        public SchemeTypeEnum SchemeType;
+    }
+    
+}

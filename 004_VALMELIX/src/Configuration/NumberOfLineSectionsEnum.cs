@@ -1,0 +1,9 @@
+namespace VALMELIX.Configuration
+{
+    public enum NumberOfLineSectionsEnum : int
+    {
+        OneSection = 0,
+        TwoSections = 1,
+        ThreeSections = 2
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALMELIX.Configuration
+{
+    public enum OperVoltageEnum : int
+    {
+        DC = 0,
+        AC = 1
+    }
+}

@@ -1,0 +1,10 @@
+namespace VALMELIX.Configuration
+{
+    public enum RelayTypeEnum: int
+    {
+        Electromechanical = 0,
+        SolidState,
+        Configurable,
+        PowerSolidState,
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALMELIX.Configuration
+{
+    public enum ResetBlockEnum: int
+    {
+        Manual = 0,
+        ByTime,
+        ManualOrByTime
+    }
+}

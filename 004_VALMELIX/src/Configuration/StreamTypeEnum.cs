@@ -1,0 +1,9 @@
+namespace VALMELIX.Configuration
+{
+    public enum StreamTypeEnum: int
+    {
+        NotUsed = 0,
+        Default,
+        IPM
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALMELIX.Configuration
+{
+    public enum SyncModeEnum: int
+    {
+        PPS = 0,
+        None
+    }
+}

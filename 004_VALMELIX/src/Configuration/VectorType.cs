@@ -1,0 +1,12 @@
+namespace VALMELIX.Configuration
+{   
+    public enum VectorType
+    {
+        CT = 0,
+        ZSCT,
+        BBVT,
+        CLVT,
+        Resistance,
+        Diff,
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALMELIX.Configuration
+{
+    public enum VoltageModeEnum
+    {
+        Phase = 0,
+        Interphase,
+        PositiveSeq
+    }
+}

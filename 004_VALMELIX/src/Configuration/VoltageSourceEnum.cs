@@ -1,0 +1,8 @@
+namespace VALMELIX.Configuration
+{
+    public enum VoltageSourceEnum
+    {
+        BBVT = 0,
+        CLVT
+    }
+}

@@ -1,0 +1,373 @@
+using CommonControlsLibrary.Helpers;
+using CommonControlsLibrary.ViewModels;
+using VALMELIX.Helpers;
+using VALMELIX.ViewModels.Other;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace VALMELIX.Controls.CustomControl
+{
+    /// <summary>
+    /// Идеологически - нельзя привязывать свойство не UserControl
+    /// Но DependencyProperty отсутствует свойство PropertyChanged. Также полезное свойство - свойство ошибок IsDataError.
+    /// Применяем паттерн декоратор - используем ParamViewModel в виде свойства с DP-свойством
+    /// </summary>
+    public class RadioButtonGroupBoxParam :
+        Control, INotifyDataErrorInfo, INotifyPropertyChanged
+    {
+        #region DependencyProperty
+        private static readonly Type mType = MethodInfo.GetCurrentMethod().DeclaringType;
+        #region ParamViewModel
+
+        public static readonly DependencyProperty ParamViewModelProperty =
+            DependencyProperty.Register(
+                "ParamViewModel",
+                typeof(ParamViewModel),
+                mType,
+                new FrameworkPropertyMetadata(null, OnParamViewModelChanged));
+
+        public ParamViewModel ParamViewModel
+        {
+            get { return (ParamViewModel)GetValue(ParamViewModelProperty); }
+            set
+            {
+                SetValue(ParamViewModelProperty, value);
+            }
+        }
+
+        public static readonly DependencyProperty SelectedValuePathProperty =
+            DependencyProperty.Register(
+                "SelectedValuePath",
+                typeof(string),
+                mType,
+                new FrameworkPropertyMetadata("Key")
+            );
+
+        public string SelectedValuePath
+        {
+            get { return (string)GetValue(SelectedValuePathProperty); }
+            set { SetValue(SelectedValuePathProperty, value); }
+        }
+
+        private static void OnParamViewModelChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (sender is RadioButtonGroupBoxParam radioButtonGroupBoxParam)
+            {
+                radioButtonGroupBoxParam.ParamViewModel = e.NewValue as ParamViewModel;
+
+                radioButtonGroupBoxParam.ParamViewModel.PropertyChanged += ParamViewModel_PropertyChanged;
+
+                // see ParamBinding
+                radioButtonGroupBoxParam.ParamViewModel.ControlObject = radioButtonGroupBoxParam;
+
+                radioButtonGroupBoxParam.UpdateItemsSource();
+                radioButtonGroupBoxParam.UpdateValueObject();
+            }
+        }
+
+        private static void ParamViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (sender is ParamViewModel paramViewModel)
+            {
+                if (paramViewModel.ControlObject is RadioButtonGroupBoxParam radioButtonGroupBoxParam)
+                {
+                    if (e.PropertyName == nameof(ParamViewModel.ItemsSource))
+                    {
+                        radioButtonGroupBoxParam.UpdateItemsSource();
+                        radioButtonGroupBoxParam.UpdateValueObject();
+                    }
+                    else if (e.PropertyName == nameof(ParamViewModel.ValueObject))
+                    {
+                        radioButtonGroupBoxParam.UpdateValueObject();
+                    }
+                }
+            }
+        }
+        #endregion
+
+        #region ToolTip
+
+        public static readonly DependencyProperty CustomToolTipProperty =
+            DependencyProperty.Register(
+                "CustomToolTip",
+                typeof(string),
+                mType,
+                new FrameworkPropertyMetadata(null, OnCustomToolTipChanged));
+
+
+
+        public string CustomToolTip
+        {
+            get { return (string)GetValue(CustomToolTipProperty); }
+            set { SetValue(CustomToolTipProperty, value); }
+        }
+
+        private static void OnCustomToolTipChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (sender is RadioButtonGroupBoxParam radioButtonGroupBoxParam)
+            {
+                radioButtonGroupBoxParam.SetToolTip();
+            }
+        }
+        #endregion
+        #endregion
+
+        #region Attribute
+
+        private string mToolTipText;
+        private System.Windows.Controls.Orientation mControlOrientation = System.Windows.Controls.Orientation.Vertical;
+        private Thickness mItemMargin = new Thickness(0, 3, 0, 3);
+
+        #endregion
+
+        #region Constructors
+        static RadioButtonGroupBoxParam()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(mType, new FrameworkPropertyMetadata(mType));
+        }
+
+        public RadioButtonGroupBoxParam()
+        { }
+        #endregion
+
+        #region Properties DP
+
+        /// <summary>
+        /// Связываем с ParamViewModel.ItemsSource
+        /// </summary>
+        public IEnumerable ItemsSource
+        {
+            get { return ParamViewModel?.ItemsSource; }
+        }
+
+        public object SelectedValue
+        {
+            get { return ParamViewModel?.ValueObject; }
+            set
+            {
+                if (value != null)
+                {
+                    if (!Equals(SelectedValue, value))
+                    {
+                        ParamViewModel.ValueObject = value;
+                        UpdateValueObject();
+                    }
+                }
+            }
+        }
+        #endregion
+
+        #region Update DP
+        private void UpdateItemsSource()
+        {
+            foreach (var radioButtonItemViewModel in ItemsSource)
+            {
+                if (radioButtonItemViewModel is RadioButtonItemViewModel item)
+                {
+                    item.PropertyChanged += RadioButtonItemViewModel_PropertyChanged;
+                }
+            }
+
+            RaisePropertyChanged(nameof(ItemsSource));
+        }
+        private void UpdateValueObject()
+        {
+            foreach (var radioButtonItemViewModel in ItemsSource)
+            {
+                if (radioButtonItemViewModel is RadioButtonItemViewModel item)
+                {
+                    item.IsChecked = Equals(item.Key, SelectedValue);
+                }
+            }
+
+            ValidateProperty(nameof(SelectedValue));
+            RaisePropertyChanged(nameof(SelectedValue));
+        }
+
+        private void RadioButtonItemViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (sender is RadioButtonItemViewModel radioButtonItemViewModel)
+            {
+                if (e.PropertyName == nameof(radioButtonItemViewModel.IsChecked))
+                {
+                    if (radioButtonItemViewModel.IsChecked)
+                    {
+                        SelectedValue = radioButtonItemViewModel.Key;
+                    }
+                }
+            }
+        }
+        #endregion
+
+        #region Геттеры
+
+        public string ToolTipText
+        {
+            get { return mToolTipText; }
+            set { Set(ref mToolTipText, value); }
+        }
+
+        public System.Windows.Controls.Orientation ControlOrientation
+        {
+            get { return mControlOrientation; }
+            set { Set(ref mControlOrientation, value); }
+        }
+
+        public Thickness ItemMargin
+        {
+            get { return mItemMargin; }
+            set { Set(ref mItemMargin, value); }
+        }
+
+        public string Header { get { return ParamViewModel.Title; } }
+
+        #endregion
+
+        #region Other code
+
+        private void SetToolTip()
+        {
+            string allErrors = null;
+            foreach (var error in mErrorsByPropertyName)
+            {
+                foreach (var item in error.Value)
+                {
+                    // костыль! skip error for control internal
+                    if (!item.StartsWith("_"))
+                    {
+                        allErrors += (allErrors == null ? string.Empty : Environment.NewLine) + item;
+                    }
+                }
+            }
+
+            if (!string.IsNullOrEmpty(CustomToolTip))
+            {
+                allErrors += (allErrors == null ? string.Empty : Environment.NewLine + Environment.NewLine) + CustomToolTip;
+            }
+            ToolTipText = allErrors;
+        }
+        #endregion
+
+        #region for Control - INotifyPropertyChanged
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        private bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (!Equals(field, value))
+            {
+                field = value;
+                RaisePropertyChanged(propertyName);
+                return true;
+            }
+            return false;
+        }
+        #endregion
+
+        #region for Control - INotifyDataErrorInfo
+
+        public event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
+
+        private readonly Dictionary<string, ICollection<string>>
+            mErrorsByPropertyName = new Dictionary<string, ICollection<string>>();
+
+        public bool HasErrors
+        {
+            get { return mErrorsByPropertyName.Count > 0; }
+        }
+
+        private void RaiseErrorsChanged(string propertyName)
+        {
+            ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        public IEnumerable GetErrors(string propertyName)
+        {
+            if (string.IsNullOrEmpty(propertyName) || !mErrorsByPropertyName.ContainsKey(propertyName))
+                return null;
+            return mErrorsByPropertyName[propertyName];
+        }
+
+        public void NotifyDataErrorValid(bool isValid, string text)
+        {
+            if (!isValid)
+            {
+                AddError(nameof(SelectedValue), text);
+            }
+            else
+            {
+                RemoveError(nameof(SelectedValue), text);
+            }
+
+            SetToolTip();
+
+            // call InverseBooleanConverter
+            ParamViewModel.IsValid = !HasErrors;
+        }
+
+        /// <summary>
+        /// Валидация свойства
+        /// 
+        /// Требует выбора только из ItemsSource.
+        /// </summary>
+        /// <param name="propertyName">Наименование свойства</param>
+        private void ValidateProperty(string propertyName)
+        {
+            if (SelectedValue == null)
+                return;
+
+            if (propertyName == nameof(SelectedValue))
+            {
+                if (ItemsSource != null)
+                {
+                    bool isValid = false;
+                    foreach (var o in ItemsSource)
+                    {
+                        string item = o.GetType().GetProperty(SelectedValuePath).GetValue(o).ToString();
+                        if (SelectedValue.ToString() == item)
+                        {
+                            isValid = true;
+                        }
+                    }
+                    NotifyDataErrorValid(isValid, Singleton.Instance.AppText.NoValidValueText);
+                }
+            }
+        }
+
+        private void AddError(string propertyName, string error)
+        {
+            if (!mErrorsByPropertyName.ContainsKey(propertyName))
+                mErrorsByPropertyName[propertyName] = new List<string>();
+
+            if (!mErrorsByPropertyName[propertyName].Contains(error))
+            {
+                mErrorsByPropertyName[propertyName].Add(error);
+                RaiseErrorsChanged(propertyName);
+            }
+        }
+        private void RemoveError(string propertyName, string error)
+        {
+            if (mErrorsByPropertyName.ContainsKey(propertyName) &&
+                mErrorsByPropertyName[propertyName].Contains(error))
+            {
+                mErrorsByPropertyName[propertyName].Remove(error);
+                if (mErrorsByPropertyName[propertyName].Count == 0)
+                    mErrorsByPropertyName.Remove(propertyName);
+                RaiseErrorsChanged(propertyName);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALMELIX.Controls.FbdEditor
+{    
+    public interface IHasEquation
+    {
+        string Equation { get; }
+    }
+}

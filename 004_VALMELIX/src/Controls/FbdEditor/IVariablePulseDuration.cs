@@ -1,0 +1,7 @@
+namespace VALMELIX.Controls.FbdEditor
+{
+    public interface IVariablePulseDuration
+    {
+        int PulseDuration { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALMELIX.Controls
+{
+    public interface IReversibleCommand
+    {
+        void Execute();
+        void UnExecute();
+    }
+}

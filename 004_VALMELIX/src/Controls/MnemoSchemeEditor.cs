@@ -1,0 +1,16 @@
+using CommonControlsLibrary.Anchors;
+using CommonControlsLibrary.Assistans;
+using CommonControlsLibrary.ViewModels;
+using VALMELIX.Adorners;
+using VALMELIX.ConfigReader;
+using VALMELIX.Controls.MnemoSchemeEditor.Components;
+using VALMELIX.CustomRibbon;
+using VALMELIX.Helpers;
+using VALMELIX.Language;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace VALMELIX.Controls
+{
+    public delegate void SelectedItemChangedDelegate(IComponent component);
+}

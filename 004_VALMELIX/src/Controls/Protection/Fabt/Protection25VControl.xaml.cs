@@ -1,0 +1,37 @@
+using System.Windows;
+using System.Windows.Controls;
+using VALMELIX.ViewModels.Protection.Fabt;
+
+namespace VALMELIX.Controls.Protection.Fabt
+{
+    /// <summary>
+    /// Логика взаимодействия для Protection25VControl.xaml
+    /// </summary>
+    public partial class Protection25VControl : UserControl
+    {
+        #region Data
+        private Protection25VViewModel mDataContext;
+        #endregion
+
+        #region Constructor
+        public Protection25VControl()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        #region Methods
+        #region Additional
+        #endregion
+        #endregion
+
+        #region Events
+        #region Window
+        private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            this.mDataContext = this.DataContext as Protection25VViewModel;
+        }
+        #endregion
+        #endregion
+    }
+}

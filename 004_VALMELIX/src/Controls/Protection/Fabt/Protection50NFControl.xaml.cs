@@ -1,0 +1,37 @@
+using System.Windows;
+using System.Windows.Controls;
+using VALMELIX.ViewModels.Protection.Fabt;
+
+namespace VALMELIX.Controls.Protection.Fabt
+{
+    /// <summary>
+    /// Логика взаимодействия для Protection50NFControl.xaml
+    /// </summary>
+    public partial class Protection50NFControl : UserControl
+    {
+        #region Data
+        private Protection50NFViewModel mDataContext;
+        #endregion
+
+        #region Constructor
+        public Protection50NFControl()
+        {
+            InitializeComponent();
+        }
+        #endregion
+
+        #region Methods
+        #region Additional
+        #endregion
+        #endregion
+
+        #region Events
+        #region Window
+        private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            this.mDataContext = this.DataContext as Protection50NFViewModel;
+        }
+        #endregion
+        #endregion
+    }
+}

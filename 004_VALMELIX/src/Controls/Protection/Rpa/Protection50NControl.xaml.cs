@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using VALMELIX.ViewModels.Protection.Rpa;
+
+namespace VALMELIX.Controls.Protection.Rpa
+{
+    public partial class Protection50NControl : UserControl
+    {
+        public Protection50NControl()
+        {
+            InitializeComponent();
+        }
+
+        Protection50NViewModel mDataContext = null;
+        private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            mDataContext = this.DataContext as Protection50NViewModel;
+        }
+    }
+}

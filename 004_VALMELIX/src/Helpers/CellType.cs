@@ -1,0 +1,7 @@
+namespace VALMELIX.Helpers
+{
+    public enum CellType
+    {
+        Title, CheckBox, Led, LocalMessage, EnglishMessage, StartOsc, Text
+    }
+}

@@ -1,0 +1,30 @@
+using CommonControlsLibrary.Helpers;
+
+namespace VALMELIX.Helpers
+{
+    public class EditMessageMatrix : EditMatrix
+    {
+        /// <summary>
+        /// Код сообщения
+        /// </summary>
+        public int Code { get; set; }
+
+        /// <summary>
+        /// Список функций
+        /// </summary>
+        public string Function { get; set; }
+
+        /// <summary>
+        /// Видимость ячеек матрицы сообщений (нужна при фильтрации ячеек идентичных сообщений)
+        /// </summary>
+        public bool IsVisible { get; set; } = true;
+
+        public EditMessageMatrix() { }
+        public EditMessageMatrix(int code, string function, string messageLocal, string messageEnglish, string currentLanguage, bool isDefault) : 
+            base(messageLocal, messageEnglish, currentLanguage, isDefault)
+        {
+            Code = code;
+            Function = function;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALMELIX.Helpers
+{  
+    public enum MeasureType
+    {
+        Secondary = 0,
+        Angle,
+        Primary,
+    }
+}

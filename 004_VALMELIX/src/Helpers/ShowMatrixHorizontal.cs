@@ -1,0 +1,9 @@
+namespace VALMELIX.Helpers
+{
+    public enum ShowMatrixHorizontal : int
+    {
+        DiscreteOut,
+        Led,
+        Event
+    }
+}

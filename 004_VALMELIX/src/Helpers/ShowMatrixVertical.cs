@@ -1,0 +1,10 @@
+namespace VALMELIX.Helpers
+{
+    public enum ShowMatrixVertical : int
+    {
+        Protection,
+        Function,
+        DiscreteIn,
+        LogicVar
+    }
+}

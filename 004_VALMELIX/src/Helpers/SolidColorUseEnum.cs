@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace VALMELIX.Helpers
+{
+    public enum SolidColorUseEnum : int
+    {
+        Use,
+        NoUse,
+        UseDefault,
+    }
+}

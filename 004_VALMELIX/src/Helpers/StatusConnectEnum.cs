@@ -1,0 +1,10 @@
+namespace VALMELIX.Helpers
+{
+    public enum StatusConnectEnum
+    {
+        Offline,
+        NoConnect,
+        Connect,
+        Connecting
+    };
+}

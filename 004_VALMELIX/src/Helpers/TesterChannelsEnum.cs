@@ -1,0 +1,30 @@
+namespace VALMELIX.Helpers
+{
+    public enum TesterChannelsEnum
+    {
+        Ia,
+        Ib,
+        Ic,
+        Ua,
+        Ub,
+        Uc,
+        IaPhase,
+        IbPhase,
+        IcPhase,
+        UaPhase,
+        UbPhase,
+        UcPhase,
+		IA,
+		IB,
+		IC,
+		UA,
+		UB,
+		UC,
+		IAPhase,
+		IBPhase,
+		ICPhase,
+		UAPhase,
+		UBPhase,
+		UCPhase
+	}
+}

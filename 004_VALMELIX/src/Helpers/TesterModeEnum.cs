@@ -1,0 +1,8 @@
+namespace VALMELIX.Helpers
+{
+    public enum TesterModeEnum
+    {
+        ThreePhase,
+        SixPhase
+    }
+}

@@ -1,0 +1,8 @@
+namespace VALMELIX.Helpers
+{
+    public enum TypeTarget
+    {
+        Terminal,
+        ValmeLix
+    }
+}

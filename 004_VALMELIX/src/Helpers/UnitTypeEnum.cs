@@ -1,0 +1,9 @@
+namespace VALMELIX.Helpers
+{
+    public enum UnitTypeEnum : int
+    {
+        WithText,
+        WithComboBox,
+        WithCustomText
+    }
+}

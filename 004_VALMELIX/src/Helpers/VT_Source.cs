@@ -1,0 +1,5 @@
+namespace VALMELIX.Helpers
+{
+    public enum VT_Source { BBVT, CLVT }
+
+}

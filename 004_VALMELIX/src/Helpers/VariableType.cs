@@ -1,0 +1,9 @@
+namespace VALMELIX.Helpers
+{
+    public enum VariableType
+    {
+        Input,
+        Output,
+        Local,
+    }
+}

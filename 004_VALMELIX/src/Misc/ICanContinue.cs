@@ -1,0 +1,7 @@
+namespace VALMELIX.Misc
+{
+    public interface ICanContinue
+    {
+        void Continue();
+    }
+}

@@ -1,0 +1,7 @@
+namespace VALMELIX.Misc
+{
+    interface IPSIEditorSavingFile
+    {
+        void SetFolderName(string path);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace VALMELIX.Misc
+{
+    public class OscNotDownloadedErrorArgs : EventArgs
+    {
+        public OscNotDownloadedErrorArgs() : base() { }
+    }
+}

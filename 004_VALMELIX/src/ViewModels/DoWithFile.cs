@@ -1,0 +1,9 @@
+namespace VALMELIX.ViewModels
+{
+    public enum DoWithFile : int
+    {
+        New,
+        Open,
+        Connect
+    }
+}

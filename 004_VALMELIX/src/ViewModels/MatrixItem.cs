@@ -1,0 +1,11 @@
+namespace VALMELIX.ViewModels
+{
+    public abstract class MatrixItem
+    {
+        public string ElementName;
+        protected MatrixItem(string elementName)
+        {
+            ElementName = elementName;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace VALMELIX.ViewModels.VectorDiagram
+{
+	public class VectorDefaultViewModel
+	{
+		public int Number;
+
+
+		public VectorDefaultViewModel()
+		{
+
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Modbus
+{
+    public class IllegalModbusFunctionException : Exception
+    {
+        public readonly string FunctionName;
+
+        internal IllegalModbusFunctionException(FunctionCode code)
+        {
+            FunctionName = code.ToString();
+        }
+    }
+}

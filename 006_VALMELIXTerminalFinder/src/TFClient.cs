@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace VALMELIX.TerminalFinder
+{
+    public class TFClient
+    {
+        private readonly CancellationTokenSource mStop = new CancellationTokenSource();
+        private readonly Task mClientTask;
+
+        public readonly ObservableCollection<ConnectionInfo> Devices = new ObservableCollection<ConnectionInfo>();
+        public readonly Object DevicesLocker = new Object();
+        public Func<ConnectionInfo, ConnectionInfo, int> SortComparer = (a, b) => 0;
+
+        public TFClient(Int32 port = 8888)
+        {
+            mClientTask = new Task(() => ClientTask(port), mStop.Token);
+        }
+
+        public void Start()
+        {
+            mClientTask.Start();
+        }
+
+        public void Stop()
+        {
+            mStop.Cancel();
+        }
+
+        private void ClientTask(Int32 port)
+        {
+            TcpClient cli = null;
+            while (!mStop.IsCancellationRequested)
+            {
+                try
+                {
+                    cli = new TcpClient();
+                    cli.Connect(IPAddress.Loopback, port);
+                    while (!mStop.IsCancellationRequested)
+                    {
+                        new FindDevsPacket().Send(cli);
+
+                        var buf = new Byte[3];
+                        cli.Client.Receive(buf);
+                        var command = buf[0];
+                        var length = BitConverter.ToUInt16(buf, 1);
+                        buf = new Byte[length];
+                        if (length > 0)
+                            cli.Client.Receive(buf);
+
+                        if (command == 1)
+                        {
+                            lock (DevicesLocker)
+                            {
+                                var recedDevs = new List<ConnectionInfo>();
+                                using (var stream = new MemoryStream(buf))
+                                {
+                                    using (var reader = new BinaryReader(stream))
+                                    {
+                                        var devsCount = reader.ReadByte();
+                                        for (var i = 0; i < devsCount; i++)
+                                        {
+                                            var deviceLength = reader.ReadByte();
+                                            var devData = reader.ReadBytes(deviceLength);
+                                            var fields = TFField.GetFieldsFromServer(devData);
+                                            var dev = ConnectionInfo.Get(fields);
+                                            recedDevs.Add(dev);
+                                        }
+                                    }
+                                }
+                                recedDevs.RemoveAll(d => d.ChipID == null);
+
+                                foreach (var dev in Devices)
+                                    dev.IsObsolete = true;
+                                foreach (var newDev in recedDevs)
+                                {
+                                    var newDewEth = newDev as ConnectionInfoEth;
+                                    if (newDewEth != null && newDewEth.ChipID != null)
+                                    {
+                                        var duplicates = Devices.Where(g => g.AdditionalInfo == newDewEth.AdditionalInfo && !g.Is(newDewEth));
+                                        foreach (var dup in duplicates)
+                                        {
+                                            dup.IsDuplicate = true;
+                                            newDewEth.IsDuplicate = true;
+                                        }
+                                    }
+
+                                    var existingDevice = Devices.ToList().Find(d => d.Is(newDev));
+                                    if (existingDevice == null)
+                                    {
+                                        if (newDev is ConnectionInfoUsb)
+                                        {
+                                            Devices.Insert(0, newDev);
+                                        }
+                                        else
+                                        {
+                                            var index = Devices.Count;
+                                            foreach (var dev in Devices.OfType<ConnectionInfoEth>())
+                                                if (SortComparer(dev, newDev) > 0)
+                                                {
+                                                    index = Devices.IndexOf(dev);
+                                                    break;
+                                                }
+
+                                            Devices.Insert(index, newDev);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        existingDevice.IsObsolete = false;
+                                        existingDevice.Busy = newDev.Busy;
+                                        existingDevice.TerminalType = newDev.TerminalType;
+                                        existingDevice.SchemeType = newDev.SchemeType;
+                                        existingDevice.Location = newDev.Location;
+
+                                        if (newDewEth != null)
+                                        {
+                                            (existingDevice as ConnectionInfoEth).IP = newDewEth.IP;
+                                            (existingDevice as ConnectionInfoEth).Port = newDewEth.Port;
+                                        }
+                                    }
+                                }
+
+                                var obsoleteDevices = Devices.Where(d => d.IsObsolete).ToList();
+                                foreach (var obsolete in obsoleteDevices)
+                                {
+                                    var dupesToUnmark = Devices.Where(g => g.AdditionalInfo == obsolete.AdditionalInfo && !g.Is(obsolete)).ToList();
+                                    foreach (var dupe in dupesToUnmark)
+                                        dupe.IsDuplicate = false;
+                                    Devices.Remove(obsolete);
+                                }
+                            }
+                        }
+
+                        Task.Delay(200).Wait();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                finally
+                {
+                    cli?.Close();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace VALMELIX.TerminalFinder
+{
+    public enum ConnectionWay
+    {
+        Ethernet,
+        USB,
+        COM,
+    }
+
+    public enum DeviceType
+    {
+        Terminal,
+        SCM,
+    }
+}
