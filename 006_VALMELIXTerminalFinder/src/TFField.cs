@@ -385,6 +385,12 @@ namespace VALMELIX.TerminalFinder
 
         internal readonly String Value;
 
+        static LocationField()
+        {
+            // .NET 10: кодовая страница 1251 доступна только через этот провайдер
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
         internal LocationField(BinaryReader reader, Boolean fromDevice)
         {
             var lenght = fromDevice ? 65 : (Int32)reader.ReadByte();

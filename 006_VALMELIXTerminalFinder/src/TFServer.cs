@@ -50,6 +50,11 @@ namespace VALMELIX.TerminalFinder
             65534, // RS485 Dev.
         };
 
+        /// <summary>
+        /// Адрес рассылки запроса поиска; 127.0.0.1 - искать только на этой машине
+        /// </summary>
+        public IPAddress BroadcastAddress { get; set; } = IPAddress.Broadcast;
+
         public TFServer(int port = 8888)
         {
             mServerTask = new Task(() => { ServerTask(port); }, mServer.Token);
@@ -181,7 +186,7 @@ namespace VALMELIX.TerminalFinder
 
         void GetUdpDevices(UdpClient client, List<byte[]> terminalDescriptors)
         {
-            IPEndPoint broadcastEp = new IPEndPoint(IPAddress.Broadcast, 0xcccc);
+            IPEndPoint broadcastEp = new IPEndPoint(BroadcastAddress, 0xcccc);
             byte[] request = { 0x3e, 0x46, 0x00, 0x22, 0x6c };
 
             client.Send(request, request.Length, broadcastEp);
@@ -213,6 +218,13 @@ namespace VALMELIX.TerminalFinder
         {
             get
             {
+                if (IPAddress.IsLoopback(BroadcastAddress))
+                {
+                    using (UdpClient udpClient = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0xcccb)))
+                        yield return udpClient;
+                    yield break;
+                }
+
                 foreach (NetworkInterface ni in NetworkInterface.GetAllNetworkInterfaces())
                 {
                     if (ni.OperationalStatus == OperationalStatus.Up)

@@ -1,4 +1,3 @@
-using CommonControlLibrary;
 
 namespace VALMELIX.CommonViewModels
 {

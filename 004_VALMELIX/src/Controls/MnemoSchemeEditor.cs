@@ -1,5 +1,3 @@
-using CommonControlsLibrary.Anchors;
-using CommonControlsLibrary.Assistans;
 using CommonControlsLibrary.ViewModels;
 using VALMELIX.Adorners;
 using VALMELIX.ConfigReader;

@@ -1,4 +1,3 @@
-using CommonControlsLibrary.Fonts;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

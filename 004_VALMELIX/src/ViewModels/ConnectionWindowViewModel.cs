@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Input;
-using GARMENIX.Modbus;
+using APS.Modbus;
 using VALMELIX.Configuration;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Helpers;

@@ -1,4 +1,3 @@
-using CommonControlsLibrary.Modules;
 using CommonControlsLibrary.ViewModels;
 using CommonResources;
 using VALMELIX.CommonViewModels;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-namespace Modbus
+namespace APS.Modbus
 {
     public class FsProps
     {

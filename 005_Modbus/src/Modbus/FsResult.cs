@@ -1,4 +1,4 @@
-namespace Modbus
+namespace APS.Modbus
 {
     public enum FsResult : sbyte
     {

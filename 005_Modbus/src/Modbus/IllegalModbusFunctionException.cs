@@ -1,6 +1,6 @@
 using System;
 
-namespace Modbus
+namespace APS.Modbus
 {
     public class IllegalModbusFunctionException : Exception
     {

@@ -5,10 +5,16 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Modbus
+namespace APS.Modbus
 {
     public abstract class ModbusClient
     {
+        static ModbusClient()
+        {
+            // .NET 10: кодовая страница 1251 (пути, имена файлов) доступна только через этот провайдер
+            //XX Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
         /// <summary>
         /// 01: Write-охват регистров минимальный
         /// </summary>
@@ -855,7 +861,7 @@ namespace Modbus
                     while (true)
                     {
                         FsResult dirReadResult = DirRead(out FsProps fp);
-                        if (dirReadResult == FsResult.DIR_END || cancellationTokenSource.IsCancellationRequested)
+                        if (dirReadResult != FsResult.OK || cancellationTokenSource.IsCancellationRequested)
                         {
                             break;
                         }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
 
-namespace Modbus
+namespace APS.Modbus
 {
     public class ModbusClientTcp : ModbusClient
     {

@@ -3,7 +3,7 @@ using LibUsbDotNet.Main;
 using System;
 using System.Collections.Generic;
 
-namespace Modbus
+namespace APS.Modbus
 {
     public class ModbusClientUsb : ModbusClient
     {

@@ -1,7 +1,5 @@
 using CommonControlsLibrary.Helpers;
-using CommonControlsLibrary.MdiChild;
 using INIFileParser.Library;
-using CommonControlsLibrary.WindowsMessages;
 using LanguageHelper;
 using Newtonsoft.Json.Linq;
 using OxyPlot.Wpf.Shared;

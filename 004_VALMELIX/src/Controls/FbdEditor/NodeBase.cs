@@ -1,5 +1,4 @@
 using CommonControlsLibrary.Helpers;
-using CommonControlsLibrary.WindowsMessages;
 using SkiaSharp;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using CommonControlsLibrary.UtilsCCL;
 using CommonControlsLibrary.ViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;

@@ -1,4 +1,3 @@
-using CommonControlsLibrary;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;

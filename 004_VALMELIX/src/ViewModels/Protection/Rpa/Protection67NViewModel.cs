@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using CommonControlsLibrary.Controls.DataGrid;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Controls.CustomControl;

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using APS.Modbus;
+using TerminalStandIn;
+using Xunit;
+
+namespace Comm.Tests
+{
+    /// <summary>
+    /// ModbusClientTcp (005) against the terminal stand-in on 127.0.0.1
+    /// </summary>
+    [Collection("Terminal")]
+    public class ModbusTcpTests : IDisposable
+    {
+        private readonly string mFolder = Directory.CreateTempSubdirectory("terminal").FullName;
+        private readonly Terminal mTerminal;
+        private readonly ModbusClientTcp mClient;
+
+        public ModbusTcpTests()
+        {
+            Directory.CreateDirectory(Path.Combine(mFolder, "test_osc"));
+            mTerminal = new Terminal(mFolder, 0, 0);
+            mTerminal.Start();
+            mClient = new ModbusClientTcp("127.0.0.1", mTerminal.ModbusPort);
+            mClient.Connect();
+        }
+
+        public void Dispose()
+        {
+            mClient.Disconnect();
+            mTerminal.Stop();
+            Directory.Delete(mFolder, true);
+        }
+
+        [Fact]
+        public void WrittenRegistersAreReadBack()
+        {
+            mClient.WriteMultipleRegisters(84, 1, 0x8000, 0xFFFF);
+            Assert.Equal(new[] { 1, 0x8000, 0xFFFF }, mClient.ReadHoldingRegisters(84, 3));
+        }
+
+        [Fact(Timeout = 30000)] // the client retries a failing open without end
+        public async Task UploadedFileIsListedAndDownloadedBack()
+        {
+            var data = new byte[3000]; // три блока по 1024 байта
+            new Random(1).NextBytes(data);
+            await mClient.UploadFileAsync("test_osc/осц.dat", new MemoryStream(data));
+
+            var list = new List<FsProps>();
+            await mClient.GetDirContentAsync("test_osc", list);
+            FsProps item = Assert.Single(list);
+            Assert.Equal("осц.dat", item.Name);
+            Assert.Equal(3000u, item.Size);
+            Assert.True(item.IsFile);
+
+            var back = new MemoryStream();
+            await mClient.DownloadFileAsync("test_osc/осц.dat", back);
+            Assert.Equal(data, back.ToArray());
+        }
+
+        [Fact]
+        public async Task MissingDirectoryIsReported()
+        {
+            var ex = await Assert.ThrowsAsync<ModbusClientException>(() => mClient.GetDirContentAsync("nodir", new List<FsProps>()));
+            Assert.Equal(FsResult.DIR_NOT_EXIST, ex.Result);
+        }
+    }
+}
