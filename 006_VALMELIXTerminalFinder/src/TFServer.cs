@@ -221,7 +221,9 @@ namespace VALMELIX.TerminalFinder
                 if (IPAddress.IsLoopback(BroadcastAddress))
                 {
                     using (UdpClient udpClient = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0xcccb)))
+                    {
                         yield return udpClient;
+                    }
                     yield break;
                 }
 

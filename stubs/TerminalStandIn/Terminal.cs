@@ -18,6 +18,9 @@ namespace TerminalStandIn
         // Коды FsResult клиента 005
         private const byte DirNotExist = 3, DirClosed = 5, DirEnd = 7, FileNotExist = 8, FileClosed = 10;
 
+        // cp1251 straight from the provider: the stand-in registers nothing, so the tests see whether 005/006 do
+        private static readonly Encoding Cp1251 = CodePagesEncodingProvider.Instance.GetEncoding(1251);
+
         private readonly string mRoot;
         private readonly TcpListener mModbus;
         private readonly UdpClient mDiscovery;
@@ -29,11 +32,6 @@ namespace TerminalStandIn
         public byte SchemeType { get; set; }
         public bool Busy { get; set; }
         public string Location { get; set; } = "Stand-in";
-
-        static Terminal()
-        {
-            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-        }
 
         public Terminal(string root, int modbusPort, int discoveryPort)
         {
@@ -186,7 +184,7 @@ namespace TerminalStandIn
                     reply.AddRange(BitConverter.GetBytes((uint)((entry as FileInfo)?.Length ?? 0)));
                     reply.AddRange(new byte[] { (byte)t.Month, (byte)t.Day, (byte)(t.Year - 2000), (byte)t.Hour, (byte)t.Minute, (byte)t.Second });
                     reply.AddRange(BitConverter.GetBytes((ushort)t.Millisecond));
-                    reply.AddRange(Encoding.GetEncoding(1251).GetBytes(entry.Name + "\0"));
+                    reply.AddRange(Cp1251.GetBytes(entry.Name + "\0"));
                     break;
                 case 0x04: // DirClose
                     s.Entries = null;
@@ -239,7 +237,7 @@ namespace TerminalStandIn
         private string Resolve(byte[] pdu, int offset)
         {
             int end = Array.IndexOf(pdu, (byte)0, offset);
-            string path = Encoding.GetEncoding(1251).GetString(pdu, offset, (end < 0 ? pdu.Length : end) - offset);
+            string path = Cp1251.GetString(pdu, offset, (end < 0 ? pdu.Length : end) - offset);
             return Path.Combine(mRoot, path.Replace('\\', '/').TrimStart('/'));
         }
 
@@ -274,7 +272,7 @@ namespace TerminalStandIn
                 answer.AddRange(ChipId);
                 answer.Add((byte)'l');
                 var location = new byte[65];
-                Encoding.GetEncoding(1251).GetBytes(Location).CopyTo(location, 0);
+                Cp1251.GetBytes(Location).CopyTo(location, 0);
                 answer.AddRange(location);
                 answer.AddRange(new byte[] { (byte)'d', 0 });
                 ushort crc = Crc16(answer.ToArray());

@@ -12,7 +12,7 @@ namespace APS.Modbus
         static ModbusClient()
         {
             // .NET 10: кодовая страница 1251 (пути, имена файлов) доступна только через этот провайдер
-            //XX Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         }
 
         /// <summary>
@@ -894,7 +894,7 @@ namespace APS.Modbus
         {
             return await Task.Run(() =>
             {
-                FsResult res = FsResult.OK;
+                FsResult res = FsResult.FAILURE_ERROR;
                 uint fileSize = 0;
                 do
                 {
