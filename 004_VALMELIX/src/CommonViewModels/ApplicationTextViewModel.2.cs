@@ -81,6 +81,8 @@ namespace VALMELIX.CommonViewModels
         public string RDI_VT_MCB_CLOSED_2VV { get; set; }
         public string RDI_VT_MCB_OPEN_1VV { get; set; }
         public string RDI_VT_MCB_OPEN_2VV { get; set; }
+        public string RDI_VT_MCB_CLOSED_3VV { get; set; }
+        public string RDI_VT_MCB_OPEN_3VV { get; set; }
         public string RDI_READY_1VV { get; set; }
         public string RDI_READY_2VV { get; set; }
         public string RDI_READY_3VV { get; set; }

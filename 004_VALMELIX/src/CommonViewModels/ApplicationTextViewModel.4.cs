@@ -1008,6 +1008,8 @@ namespace VALMELIX.CommonViewModels
         public string MinimumI1Text { get; set; }
         public string TypeSignalHarmonicOption0Text { get; set; }
         public string TypeSignalHarmonicOption1Text { get; set; }
+        public string TypeSignalOption0Text { get; set; }
+        public string TypeSignalOption1Text { get; set; }
 
         public string TimeDelayNameNotValidText { get; set; }
 

@@ -710,6 +710,40 @@ namespace VALMELIX.CommonViewModels
         public string SR_BOARD_E13_REVISION_ERROR { get; set; }
         public string SR_50N_51NF_ERROR { get; set; }
         public string SR_67NF_ERROR { get; set; }
+        public string SR_MODIFIED { get; set; }
+        public string SR_MODIFIEDRESTART { get; set; }
+        public string SR_SIFCHANGED { get; set; }
+        public string SR_SIFCOMMAND { get; set; }
+        public string SR_SIFADDRESS { get; set; }
+        public string SR_SIMSIZE { get; set; }
+        public string SR_SINOCONTROL { get; set; }
+        public string SR_NOTSUPPORTMODULE { get; set; }
+        public string SR_NOTSUPPORTADC { get; set; }
+        public string SR_NOTSUPPORTDAC { get; set; }
+        public string SR_NOTSUPPORTEC { get; set; }
+        public string SR_NOTSUPPORTCHW { get; set; }
+        public string SR_NOTSUPPORTCHR { get; set; }
+        public string SR_DAT1_CLOSE { get; set; }
+        public string SR_DAT1_INVALIDE { get; set; }
+        public string SR_DAT2_INVALIDE { get; set; }
+        public string SR_CH_NOSELECTED { get; set; }
+        public string SR_NOCORRECTACD { get; set; }
+        public string SR_NOTSUPPORTFUN { get; set; }
+        public string SR_FLASHERASE { get; set; }
+        public string SR_FLASHPROT { get; set; }
+        public string SR_SECFUN_EXISTS { get; set; }
+        public string SR_SINOLEM { get; set; }
+        public string SR_SINOLEFM { get; set; }
+        public string SR_SINOLEP { get; set; }
+        public string SR_FMC_NOSYNCH { get; set; }
+        public string SR_FMC_SYNCH { get; set; }
+        public string SR_FM_SYNCHRONIZATION { get; set; }
+        public string SR_FM_RESTORE { get; set; }
+        public string SR_FM_ALL_NOMATCH { get; set; }
+        public string SR_CFG_RENTRY_ERROR { get; set; }
+        public string SR_LIMITATION_MATRIX_MSG { get; set; }
+        public string SR_LIST_TO_LONG { get; set; }
+        public string SR_MAX_ARRAY_ERROR { get; set; }
 
         #endregion
 

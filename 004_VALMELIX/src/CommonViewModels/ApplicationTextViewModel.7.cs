@@ -5,7 +5,6 @@ using System.Text;
 using LanguageHelper;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
-using Notifications.Wpf;
 
 namespace VALMELIX.CommonViewModels
 {
@@ -343,24 +342,6 @@ namespace VALMELIX.CommonViewModels
 
             public Dictionary<RDI, ElementLib> LogicInputAbt2ItemsSource { get; }
 
-            public Dictionary<NDI, ElementLib> NDIInfoRpa1ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoRpa2ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoRpa3ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoRpa4ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoRpa5ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoFabt1ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoFabt2ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoFabt3ItemsSource { get; }
-
-            public Dictionary<NDI, ElementLib> NDIInfoAbt2ItemsSource { get; }
-
             public Dictionary<HMI, ElementLib> HMIRpa1ItemsSource { get; }
 
             public Dictionary<HMI, ElementLib> HMIRpa2ItemsSource { get; }
@@ -397,14 +378,6 @@ namespace VALMELIX.CommonViewModels
 
             public Dictionary<string, ElementLib> TisAbt2ItemsSource { get; }
 
-            public Dictionary<string, ElementLib> AEInfoFabtItemsSource { get; }
-
-            public Dictionary<string, ElementLib> AEInfoRpaItemsSource { get; }
-
-            public Dictionary<string, ElementLib> AEInfoAbtItemsSource { get; }
-
-            public Dictionary<string, ElementLib> AIInfoItemsSource { get; }
-
             public Dictionary<string, ElementLib> ZonesInfoItemsSource { get; }
 
             public Dictionary<STATUS, ElementLib> StatusInfoItemsSource { get; }
@@ -436,6 +409,8 @@ namespace VALMELIX.CommonViewModels
             public Dictionary<string, ElementLib> IdZoneInfoItemsSource { get; }
 
             public Dictionary<string, ElementLib> SyncZoneItemsSource { get; }
+
+            public Dictionary<string, ElementLib> EnergyZoneItemsSource { get; }
         }
 
         #region CommonText

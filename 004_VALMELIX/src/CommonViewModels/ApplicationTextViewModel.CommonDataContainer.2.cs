@@ -9,7 +9,7 @@ namespace VALMELIX.CommonViewModels
 {
     public partial class ApplicationTextViewModel
     {
-        public class CommonDataContainer : ApplicationViewModelBase
+        public partial class CommonDataContainer : ApplicationViewModelBase
         {
             #region Methods
 

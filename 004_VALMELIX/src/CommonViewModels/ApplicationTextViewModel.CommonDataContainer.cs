@@ -1,6 +1,5 @@
 using System.Linq;
 using VALMELIX.Helpers;
-using VALMELIX.Services;
 using VALMELIX.ViewModels;
 
 

@@ -1,4 +1,3 @@
-using ASU_TP.Common;
 using System.Windows;
 
 namespace VALMELIX.CommonViewModels
@@ -485,6 +484,11 @@ namespace VALMELIX.CommonViewModels
         public string DirectionType3Option1Text { get; set; }
         public string DirectionType4Option0Text { get; set; }
         public string DirectionType4Option1Text { get; set; }
+        public string Type67NOption0Text { get; set; }
+        public string Type67NOption1Text { get; set; }
+        public string Type67NOption2Text { get; set; }
+        public string PowerDirectionRelayOption0Text { get; set; }
+        public string PowerDirectionRelayOption1Text { get; set; }
         public string LogicInputText { get; set; }
         public string ConfigurationText { get; set; }
         public string LegendText { get; set; }
@@ -624,6 +628,14 @@ namespace VALMELIX.CommonViewModels
 
         #region Переменные parameterless
         public string VtTypeNetwork { get; set; }
+        public string VtTypeVTText { get; set; }
+        public string VtTypeCDText { get; set; }
+        public string VtTypeCC_RR_IPMText { get; set; }
+        public string VtTypeCR_IPMText { get; set; }
+        public string CtTypeCTText { get; set; }
+        public string CtTypeRCText { get; set; }
+        public string CtTypeCT_IPMText { get; set; }
+        public string CtTypeRC_IPMText { get; set; }
         public string ControlViaHMI { get; set; }
         public string VTSText { get; set; }
         #endregion

@@ -11,22 +11,22 @@ namespace VALMELIX.CommonViewModels
         public partial class CommonDataContainer : ApplicationViewModelBase
         {
 
-            private void InitDictionary<T>(Dictionary<T, ElementLib> dictionary, ApplicationTextViewModel localAppText, ApplicationTextViewModel enAppText, bool isDefault, T function, string propertyName = null, string customName = null)
+            private void InitDictionary<T>(Dictionary<T, ElementLib> dictionary, ApplicationTextViewModel localAppText, ApplicationTextViewModel enAppText, bool isDefault, T function, string bindName = null, string bindToRangeName = null)
             {
                 var currentCulture = AppText.CurrentSupportedCultureContainer.CurrentSupportedCulture.Culture.Name;
 
-                if (customName != null)
+                if (bindToRangeName != null)
                 {
-                    dictionary[function] = new ElementLib(customName, customName, currentCulture, isDefault);
+                    dictionary[function] = new ElementLib(bindToRangeName, bindToRangeName, currentCulture, isDefault);
                     return;
                 }
 
-                if (propertyName == null)
+                if (bindName == null)
                 {
-                    propertyName = function.ToString().Replace("/", "_");
+                    bindName = function.ToString().Replace("/", "_");
                 }
 
-                PropertyInfo propInfo = typeof(ApplicationTextViewModel).GetProperty(propertyName);
+                PropertyInfo propInfo = typeof(ApplicationTextViewModel).GetProperty(bindName);
                 if (propInfo != null)
                 {
                     string FunctionNameLocalCulture = (string)propInfo.GetValue(localAppText);
@@ -34,7 +34,7 @@ namespace VALMELIX.CommonViewModels
                     dictionary[function] = new ElementLib(FunctionNameLocalCulture, FunctionNameEnCulture, currentCulture, isDefault);
                 } else
                 {
-                    throw new ArgumentNullException("Property \"" + propertyName + "\" not found!");
+                    throw new ArgumentNullException("Property \"" + bindName + "\" not found!");
                 }
             }
         }

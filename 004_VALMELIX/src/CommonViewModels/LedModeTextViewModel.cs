@@ -8,6 +8,7 @@ namespace VALMELIX.CommonViewModels
         #region Constructors
         public LedModeTextViewModel(ApplicationTextViewModel appText, LedModeEnum key) : base(appText, key) 
         {
+            SetSupportedCulture();
         }
         #endregion
 

@@ -9,6 +9,7 @@ namespace VALMELIX.CommonViewModels
 
         public TerminalTypeTextViewModel(ApplicationTextViewModel appText, TerminalTypeEnum key) : base(appText, key)
         {
+            SetSupportedCulture();
         }
         #endregion
 

@@ -5,7 +5,6 @@ using System.Reflection;
 using VALMELIX.Helpers;
 
 using SectionConfig = VALMELIX.Configuration.IpmAlgorithmConfig.ConfigPrbl.ConfigSections.ConfigSection;
-using static VALMELIX.Extensions.SersorExtension;
 
 namespace VALMELIX.Configuration
 {

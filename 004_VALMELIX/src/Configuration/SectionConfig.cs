@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALMELIX.Calculations;
 using VALMELIX.Helpers;
 using IniParser.Model;
-using VALMELIX.Configuration.Sections;
 
 namespace VALMELIX.Configuration
 {

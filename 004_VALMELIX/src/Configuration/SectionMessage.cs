@@ -1,7 +1,5 @@
 using IniParser.Model;
-using VALMELIX.Direct;
 using VALMELIX.Helpers;
-using VALMELIX.Windows.MatrixSetupWindow;
 using System.Collections.Generic;
 
 namespace VALMELIX.Configuration

@@ -1,5 +1,3 @@
-using Functions;
-using VALMELIX_Logic;
 using VALMELIX.Helpers;
 using SkiaSharp;
 

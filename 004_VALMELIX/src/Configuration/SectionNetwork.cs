@@ -5,7 +5,6 @@ using IniParser.Model;
 
 using VALMELIX.Helpers;
 
-using static VALMELIX.Configuration.FileData;
 
 namespace VALMELIX.Configuration
 {

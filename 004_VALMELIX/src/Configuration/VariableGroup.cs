@@ -7,7 +7,6 @@ using VALMELIX.Configuration.Fixed;
 using VALMELIX.Configuration.Protection.Fabt;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Helpers;
-using VALMELIX.ViewModels.Base;
 
 namespace VALMELIX.Configuration
 {

@@ -1,7 +1,6 @@
 using System.Windows.Media;
 using System.Windows;
 using System.Windows.Controls;
-using VALMELIX.Utilities.ExtensionMethod;
 using VALMELIX.ViewModels;
 using VALMELIX.Controls.CustomControl;
 using System.Windows.Documents;

@@ -320,10 +320,10 @@ namespace VALMELIX.Helpers
             };
         }
 
-        private System.Collections.Generic.List<object> SetVariablesFunction<T>(System.Collections.Generic.Dictionary<T, EditMessageMatrix> functionList)
+        private System.Collections.Generic.List<object> SetVariablesFunction<T>(System.Collections.Generic.Dictionary<T, ElementLib> functionList)
         {
             System.Collections.Generic.List<object> list = new System.Collections.Generic.List<object>();
-            foreach (KeyValuePair<T, EditMessageMatrix> function in functionList)
+            foreach (KeyValuePair<T, ElementLib> function in functionList)
             {
                 if (!mIsParamsInTree && function.Value.IsVisible)
                 {
@@ -386,9 +386,9 @@ namespace VALMELIX.Helpers
             SetVisibleVariables(locals, mFileData.Matrix.LocalFunctionList);
         }
 
-        private void SetVisibleVariables<T>(System.Collections.Generic.IEnumerable<VariableNameValueItemViewModel> source, System.Collections.Generic.Dictionary<T, EditMessageMatrix> functionList)
+        private void SetVisibleVariables<T>(System.Collections.Generic.IEnumerable<VariableNameValueItemViewModel> source, System.Collections.Generic.Dictionary<T, ElementLib> functionList)
         {
-            foreach (KeyValuePair<T, EditMessageMatrix> function in functionList)
+            foreach (KeyValuePair<T, ElementLib> function in functionList)
             {
                 VariableNameValueItemViewModel variableNameValueItemViewModel = source.SingleOrDefault((VariableNameValueItemViewModel g) => g.Name == function.Value.Function);
                 if (variableNameValueItemViewModel != null)

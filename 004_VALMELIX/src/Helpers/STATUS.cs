@@ -1,4 +1,3 @@
-using APS_ModbusClient;
 
 namespace VALMELIX.Helpers
 {

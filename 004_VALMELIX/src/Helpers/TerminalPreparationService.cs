@@ -1,4 +1,3 @@
-using Computer.InfoAcces.TerminalConfiguration;
 
 using VALMELIX.Configuration;
 

@@ -14,7 +14,7 @@ namespace VALMELIX.ViewModels
             get => mFunction;
             set => Set(ref mFunction, value);
         }
-        public EditMatrix MessageMatrix { get; set; }
+        public ElementLib MessageMatrix { get; set; }
         public CellMatrixModel(bool isEnable, SolidColorBrush backgroundColor, string function) : base(isEnable, backgroundColor, false)
         {
             this.Function = function;

@@ -1,7 +1,6 @@
 using CommonControlsLibrary.Helpers;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Helpers;
-using VALMELIX.Helpers.Extensions;
 using VALMELIX.Helpers.WordCreation;
 using VALMELIX.Misc;
 using VALMELIX.ViewModels.PSIEditor;
@@ -11,7 +10,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
-using static VALMELIX.Helpers.JalbetorEnums;
 
 namespace VALMELIX.ViewModels
 {

@@ -292,10 +292,10 @@ namespace VALMELIX.ViewModels
     /// </summary>
     public class CellMatrixMsgModel : CellTextModel
     {
-        public EditMatrix MessageMatrix { get; set; }
+        public ElementLib MessageMatrix { get; set; }
 
         public CellMatrixMsgModel(bool isEnable, MatrixFileFormat.SolidColorUseEnum backgroundColorCode, string windowText,
-            EditMatrix message) : base(windowText, isEnable, backgroundColorCode)
+            ElementLib message) : base(windowText, isEnable, backgroundColorCode)
         {
             MessageMatrix = message;
         }

@@ -1,8 +1,6 @@
 using CommonControlsLibrary.Helpers;
-using INIFileParser.Library;
 using LanguageHelper;
 using Newtonsoft.Json.Linq;
-using OxyPlot.Wpf.Shared;
 using SkiaSharp;
 namespace VALMELIX.Controls.FbdEditor
 {

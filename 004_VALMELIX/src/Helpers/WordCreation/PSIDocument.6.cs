@@ -8,7 +8,6 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using VALMELIX.Configuration;
 using VALMELIX.Misc;
 using VALMELIX.Windows;
-using VALMELIX.Windows.OscilloscopeTriggerControl;
 using Newtonsoft.Json;
 using SearchOption = System.IO.SearchOption;
 

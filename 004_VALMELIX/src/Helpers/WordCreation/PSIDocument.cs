@@ -3,7 +3,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using VALMELIX.Misc;
 using VALMELIX.Windows;
-using VALMELIX.XMLConfigs;
 using System.Windows;
 
 namespace VALMELIX.Helpers.WordCreation {

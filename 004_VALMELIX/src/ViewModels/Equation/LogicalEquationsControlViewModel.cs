@@ -1,9 +1,7 @@
 using ICSharpCode.AvalonEdit;
-using VALMELIX.Language;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
-using VALMELIX.ViewModels.OscillographSettings;
 using VALMELIX.Windows;
 using System;
 using System.Collections.Generic;
@@ -228,7 +226,7 @@ namespace VALMELIX.ViewModels.Equation
             }
 
             // Логический сигнал Дискретного входа
-            var modifiedUITypeItemSource = new Dictionary<RDI, EditMessageMatrix>(mFileData.DiscreteIn.LogicInputItemsSource);
+            var modifiedUITypeItemSource = new Dictionary<RDI, ElementLib>(mFileData.DiscreteIn.LogicInputItemsSource);
             modifiedUITypeItemSource.Remove(RDI.RDI_NOT_USED);
             modifiedUITypeItemSource.Remove(RDI.RDI_USER);
             foreach (var li in modifiedUITypeItemSource.Values)

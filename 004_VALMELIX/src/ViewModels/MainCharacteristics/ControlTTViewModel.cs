@@ -8,8 +8,6 @@ using System.ComponentModel;
 using System.Collections;
 using System.Linq;
 using System.Windows;
-using Xceed.Wpf.AvalonDock.Controls;
-using VALMELIX.Service;
 
 namespace VALMELIX.ViewModels.MainCharacteristics
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Media.Media3D;
 using IniParser.Model;
-using VALMELIX.Ditrit;
 using VALMELIX.Helpers;
 using VALMELIX.Properties;
 

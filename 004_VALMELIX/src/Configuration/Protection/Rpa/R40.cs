@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using IniParser.Model;
-using VALMELIX.Ditrit;
 using VALMELIX.Helpers;
 using VALMELIX.Properties;
 

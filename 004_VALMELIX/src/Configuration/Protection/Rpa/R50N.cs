@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using IniParser.Model;
 using VALMELIX.Helpers;
 using VALMELIX.Properties;
-using static VALMELIX.Helpers.Enums;
 
 namespace VALMELIX.Configuration.Protection.Rpa
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using VALMELIX.Helpers;
 using VALMELIX.Properties;
-using static VALMELIX.Helpers.Enums;
 
 namespace VALMELIX.Configuration.Protection.Rpa
 {

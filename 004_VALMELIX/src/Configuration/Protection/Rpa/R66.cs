@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 using System.Windows;
-using static VALMELIX.Helpers.Enums;
 
 namespace VALMELIX.Configuration.Protection.Rpa
 {

@@ -1,6 +1,4 @@
-using CommonLibrary;
 using VALMELIX.Configuration;
-using VALMELIX.Controls.MnemoSchemeEditor.StaticText;
 using Newtonsoft.Json;
 using SkiaSharp;
 using static System.Net.Mime.MediaTypeNames;

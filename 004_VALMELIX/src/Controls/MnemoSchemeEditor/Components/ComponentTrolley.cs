@@ -1,7 +1,4 @@
-using CommonLibrary;
-using Diagram.DiagramControl;
 using VALMELIX.Configuration;
-using VALMELIX.Controls.MnemoSchemeEditor.StaticText;
 using Newtonsoft.Json;
 using OxyPlot;
 using SkiaSharp;

@@ -3,7 +3,6 @@ using System.Windows;
 using VALMELIX.Helpers;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
-using VALMELIX.Binding;
 using VALMELIX.ViewModels.Other;
 
 #nullable disable

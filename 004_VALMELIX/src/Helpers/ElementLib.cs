@@ -4,36 +4,36 @@ namespace VALMELIX.Helpers
     /// Модель для кода, функции входа (выхода) и сообщения 
     /// на русском и английском языках
     /// </summary>
-    public class EditMatrix
+    public partial class ElementLib
     {
         private readonly string mCurrentLanguage = string.Empty;
 
         /// <summary>
         /// Сообщение на текущем языке
         /// </summary>
-        public string MessageCurrentLanguage => mCurrentLanguage == "en-US" ? MessageEnglish : MessageLocal;
+        public string MessageCurrentLanguage => mCurrentLanguage == "en-US" ? EnglishMessage : LocalMessage;
 
         /// <summary>
         /// Сообщение на русском языке
         /// </summary>
-        public string MessageLocal { get; set; }
+        public string LocalMessage { get; set; }
 
         /// <summary>
         /// Сообщение на английском языке
         /// </summary>
-        public string MessageEnglish { get; set; }
+        public string EnglishMessage { get; set; }
 
         /// <summary>
         /// Признак изменения сообщения
         /// </summary>
         public bool IsDefault { get; set; }
 
-        public EditMatrix() { }
-        public EditMatrix(string messageLocal, string messageEnglish, string currentLanguage, bool isDefault)
+        public ElementLib() { }
+        public ElementLib(string messageLocal, string messageEnglish, string currentLanguage, bool isDefault)
         {
             mCurrentLanguage = currentLanguage;
-            MessageLocal = messageLocal;
-            MessageEnglish = messageEnglish;
+            LocalMessage = messageLocal;
+            EnglishMessage = messageEnglish;
             IsDefault = isDefault;
         }
     }

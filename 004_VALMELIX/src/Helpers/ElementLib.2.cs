@@ -2,7 +2,7 @@ using CommonControlsLibrary.Helpers;
 
 namespace VALMELIX.Helpers
 {
-    public class EditMessageMatrix : EditMatrix
+    public partial class ElementLib
     {
         /// <summary>
         /// Код сообщения
@@ -19,9 +19,8 @@ namespace VALMELIX.Helpers
         /// </summary>
         public bool IsVisible { get; set; } = true;
 
-        public EditMessageMatrix() { }
-        public EditMessageMatrix(int code, string function, string messageLocal, string messageEnglish, string currentLanguage, bool isDefault) : 
-            base(messageLocal, messageEnglish, currentLanguage, isDefault)
+        public ElementLib(int code, string function, string messageLocal, string messageEnglish, string currentLanguage, bool isDefault) : 
+            this(messageLocal, messageEnglish, currentLanguage, isDefault)
         {
             Code = code;
             Function = function;
