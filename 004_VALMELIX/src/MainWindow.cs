@@ -27,10 +27,13 @@ namespace VALMELIX
             }
             catch (Exception ex)
             {
-                mModel.FreeResources();
-                foreach (var document in mModel.DeviceWindow.OpenDocuments)
+                mModel?.FreeResources();
+                if (mModel?.DeviceWindow != null)
                 {
-                    document.ConnectionTerminal.Modbus.Disconnect();
+                    foreach (var document in mModel.DeviceWindow.OpenDocuments)
+                    {
+                        document.ConnectionTerminal?.Modbus.Disconnect();
+                    }
                 }
                 Helpers.Utils.WriteErrorToFile(ex);
                 MessageBox.Show(ex.Message);
@@ -86,7 +89,7 @@ namespace VALMELIX
 
         private void GoToSite_OnClick(object sender, RoutedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://vendor.example");
+            System.Diagnostics.Process.Start(new ProcessStartInfo("https://vendor.example") { UseShellExecute = true });
         }
     }
 }

@@ -108,7 +108,7 @@ namespace VALMELIX.ViewModels
         {
             try
             {
-                Process.Start(mInstallerPath);
+                Process.Start(new ProcessStartInfo(mInstallerPath) { UseShellExecute = true });
                 System.Windows.Application.Current.Shutdown();
             }
             catch { }
@@ -120,7 +120,7 @@ namespace VALMELIX.ViewModels
         {
             if (o is string link)
             {
-                Process.Start(link);
+                Process.Start(new ProcessStartInfo(link) { UseShellExecute = true });
             }
         }
         #endregion
@@ -142,7 +142,7 @@ namespace VALMELIX.ViewModels
                 {
                     UpdateStatusText = mAppText.LatestVersionInstalledText;
                 }
-                else if (sargs.Result == CheckUpdateResult.Error)
+                else if (sargs.Result == CheckUpdateResult.Fail)
                 {
                     UpdateStatusText = mAppText.UpdateCheckFailedText;
                 }

@@ -212,7 +212,7 @@ namespace VALMELIX.Windows
             try
             {
                 // Open help file
-                Process.Start(Path.Combine(AppContext.BaseDirectory, "Help.chm"));
+                Process.Start(new ProcessStartInfo(Path.Combine(AppContext.BaseDirectory, "Help.chm")) { UseShellExecute = true });
             }
             catch
             {
@@ -221,6 +221,10 @@ namespace VALMELIX.Windows
 
         private void PrintLabelButton_Click(object sender, RoutedEventArgs e)
         {
+            if (this.mDataContext?.ActiveDocument == null)
+            {
+                return;
+            }
             if (this.mDataContext.ActiveDocument.CurrentViewModel is EditLedViewModel vm)
             {
                 if (vm.IsChanged)
