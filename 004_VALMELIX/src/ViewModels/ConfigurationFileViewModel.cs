@@ -91,7 +91,7 @@ namespace VALMELIX.ViewModels
         /// <summary>
         /// Панель, показанная в документе, и её модель
         /// </summary>
-        public UserControl CurrentControl { get; private set; }
+        public UserControl CurrentControl { get; set; }
 
         public PanelViewModel CurrentViewModel { get; private set; }
 
