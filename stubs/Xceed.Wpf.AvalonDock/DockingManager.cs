@@ -84,26 +84,64 @@ namespace Xceed.Wpf.AvalonDock
             ((DockingManager)d).SelectActiveContent();
         }
 
+        // Вкладки меняются по одной: содержимое документа (элемент управления) нельзя дважды вставить в дерево
         private void DocumentsSource_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            UpdateDocuments();
+            if (e.Action == NotifyCollectionChangedAction.Add)
+            {
+                mIsUpdating = true;
+                foreach (var item in e.NewItems)
+                {
+                    mTabControl.Items.Add(CreateTab(item));
+                }
+                mIsUpdating = false;
+                SelectActiveContent();
+            }
+            else if (e.Action == NotifyCollectionChangedAction.Remove)
+            {
+                mIsUpdating = true;
+                foreach (var item in e.OldItems)
+                {
+                    var tab = mTabControl.Items.OfType<TabItem>().FirstOrDefault(g => ReferenceEquals(g.Content, item));
+                    if (tab != null)
+                    {
+                        tab.Content = null;
+                        mTabControl.Items.Remove(tab);
+                    }
+                }
+                mIsUpdating = false;
+                SelectActiveContent();
+            }
+            else
+            {
+                UpdateDocuments();
+            }
+        }
+
+        private TabItem CreateTab(object item)
+        {
+            return new TabItem
+            {
+                Header = new LayoutDocument { Content = item },
+                HeaderTemplate = DocumentHeaderTemplate,
+                Content = item,
+                ContentTemplate = LayoutItemTemplate
+            };
         }
 
         private void UpdateDocuments()
         {
             mIsUpdating = true;
+            foreach (var tab in mTabControl.Items.OfType<TabItem>())
+            {
+                tab.Content = null;
+            }
             mTabControl.Items.Clear();
             if (DocumentsSource != null)
             {
                 foreach (var item in DocumentsSource)
                 {
-                    mTabControl.Items.Add(new TabItem
-                    {
-                        Header = new LayoutDocument { Content = item },
-                        HeaderTemplate = DocumentHeaderTemplate,
-                        Content = item,
-                        ContentTemplate = LayoutItemTemplate
-                    });
+                    mTabControl.Items.Add(CreateTab(item));
                 }
             }
             mIsUpdating = false;
