@@ -1,5 +1,6 @@
 using System.Linq;
 using VALMELIX.Helpers;
+using ModbusAddressUnloader = VALMELIX.Helpers.ModbusAddressUnloader;
 using VALMELIX.ViewModels;
 
 
