@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using VALMELIX.Helpers;
 
-using SectionConfig = VALMELIX.Configuration.IpmAlgorithmConfig.ConfigPrbl.ConfigSections.ConfigSection;
-using static VALMELIX.Extensions.SersorExtension;
 
 namespace VALMELIX.Configuration
 {
@@ -63,6 +61,61 @@ namespace VALMELIX.Configuration
         /// Список параметров
         /// </summary>
         public List<Param> ParameterList = new List<Param>();
+
+        /// <summary>
+        /// Создание параметров блока (ключи {поле}_{блок})
+        /// </summary>
+        public ConfigBus(FileData fileData, int bus)
+        {
+            double vtPrimaryMax = fileData.IsRpa4 ? 130000 : 40000;
+
+            CT_Enable = new ParamBool(true);
+            CT_Primary = new ParamDouble(1000, 1, 100000, UnitEnum.Current, 1);
+            CT_Secondary = new ParamDouble(5, 1, 5, UnitEnum.Current, 1);
+            CT_Scheme = new ParamEnum<CtSchemeEnum>(CtSchemeEnum._3);
+            CT_Factor = new ParamDouble(1, 0.001, 100000, UnitEnum.None, 0.001);
+            CT_Type = new ParamEnum<CtTypeEnum>(CtTypeEnum.CT);
+
+            ZSCT_Enable = new ParamBool(true);
+            ZSCT_Primary = new ParamDouble(100, 1, 100000, UnitEnum.Current, 1);
+            ZSCT_Secondary = new ParamDouble(1, 1, 5, UnitEnum.Current, 1);
+            ZSCT_Factor = new ParamDouble(1, 0.001, 100000, UnitEnum.None, 0.001);
+            ZSCT_Type = new ParamEnum<CtTypeEnum>(CtTypeEnum.CT);
+
+            BBVT_Enable = new ParamBool(true);
+            BBVT_Primary = new ParamDouble(10000, 1, vtPrimaryMax, UnitEnum.Voltage, 1);
+            BBVT_Secondary = new ParamDouble(100, 1, 120, UnitEnum.Voltage, 1);
+            BBVT_Scheme = new ParamEnum<VoltageSchemeEnum>(VoltageSchemeEnum._3Uph);
+            BBVT_V0Measurement = new ParamEnum<VoltageV0Enum>(VoltageV0Enum.Calc);
+            BBVT_WindingGroup = new ParamEnum<WindingGroupEnum>(WindingGroupEnum.NoSelect);
+            BBVT_CoordinatedAngle = new ParamDouble(0, -180, 180, UnitEnum.Degree, 1);
+            BBVT_Factor = new ParamDouble(1, 0.001, 100000, UnitEnum.None, 0.001);
+            BBVT_Type = new ParamEnum<VtTypeEnum>(VtTypeEnum.VT);
+
+            CLVT_Enable = new ParamBool(true);
+            CLVT_Primary = new ParamDouble(10000, 1, vtPrimaryMax, UnitEnum.Voltage, 1);
+            CLVT_Secondary = new ParamDouble(100, 1, 120, UnitEnum.Voltage, 1);
+            CLVT_Scheme = new ParamEnum<VoltageSchemeEnum>(VoltageSchemeEnum._3Uph);
+            CLVT_V0Measurement = new ParamEnum<VoltageV0Enum>(VoltageV0Enum.Calc);
+            CLVT_WindingGroup = new ParamEnum<WindingGroupEnum>(WindingGroupEnum.NoSelect);
+            CLVT_CoordinatedAngle = new ParamDouble(0, -180, 180, UnitEnum.Degree, 1);
+            CLVT_Factor = new ParamDouble(1, 0.001, 100000, UnitEnum.None, 0.001);
+            CLVT_Type = new ParamEnum<VtTypeEnum>(VtTypeEnum.VT);
+
+            InitVariables(bus);
+
+            // В файл пишутся только имеющиеся в схеме трансформаторы
+            bool isCT = fileData.CT_IsAvailable[bus];
+            bool isZSCT = fileData.ZSCT_IsAvailable[bus];
+            bool isBBVT = fileData.BBVT_IsAvailable[bus];
+            bool isCLVT = fileData.CLVT_IsAvailable[bus];
+            foreach (var param in ParameterList)
+            {
+                param.IsPrint = param.FieldName.StartsWith("CT_") ? isCT :
+                                param.FieldName.StartsWith("ZSCT_") ? isZSCT :
+                                param.FieldName.StartsWith("BBVT_") ? isBBVT : isCLVT;
+            }
+        }
 
         /// <summary>
         /// Конфигурация ТТ

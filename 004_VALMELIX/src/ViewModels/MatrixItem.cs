@@ -1,4 +1,4 @@
-namespace VALMELIX.ViewModels
+namespace VALMELIX.Helpers
 {
     public abstract class MatrixItem
     {
