@@ -57,7 +57,7 @@ namespace VALMELIX.Configuration
                 BindingModeList.Add(bindingMode);
                 OpenedState.Add((RDI)Enum.Parse(typeof(RDI), "RDI_CB_OPEN" + suffix));
                 ClosedState.Add((RDI)Enum.Parse(typeof(RDI), "RDI_CB_CLOSED" + suffix));
-                Title.Add(bindingMode.ToString());
+                Title.Add(GetTitle(bindingMode));
             }
 
             RELAY_TYPE = new ParamEnum<RelayTypeEnum>(RelayTypeEnum.Electromechanical);
@@ -131,6 +131,22 @@ namespace VALMELIX.Configuration
                 }
             }
             return list;
+        }
+
+        private string GetTitle(BindingModeEnum bindingMode)
+        {
+            switch (bindingMode)
+            {
+                case BindingModeEnum.CB: return mAppText.BreakerText;
+                case BindingModeEnum.CB_A: return mAppText.BreakerText + " A";
+                case BindingModeEnum.CB_B: return mAppText.BreakerText + " B";
+                case BindingModeEnum.CB_C: return mAppText.BreakerText + " C";
+                case BindingModeEnum.CB_BC: return mAppText.BusCouplerText;
+                case BindingModeEnum.CB_1BC: return "1" + mAppText.BusCouplerText;
+                case BindingModeEnum.CB_2BC: return "2" + mAppText.BusCouplerText;
+                case BindingModeEnum.CB_BC_BP: return mAppText.BusCouplerBypassText;
+                default: return $"{Array.IndexOf(mFeederBreakers, bindingMode) + 1}{mAppText.IFBText}";
+            }
         }
 
         private static string GetRdiSuffix(BindingModeEnum bindingMode)

@@ -474,12 +474,5 @@ namespace VALMELIX.Properties {
                 return ResourceManager.GetString("Timeout", resourceCulture);
             }
         }
-        
-        public static byte[] PT_Mono_Regular {
-            get {
-                object obj = ResourceManager.GetObject("PT_Mono_Regular", resourceCulture);
-                return ((byte[])(obj));
-            }
-        }
     }
 }
