@@ -139,7 +139,7 @@ namespace VALMELIX.ViewModels
         /// </summary>
         public void NewFile(ApplicationTypeEnum applicationType)
         {
-            FileData = new FileData(applicationType);
+            FileData = FileData.New(applicationType);
             ConfigText = null;
             IsChanged = false;
         }
@@ -178,7 +178,8 @@ namespace VALMELIX.ViewModels
             FileData fileData;
             try
             {
-                fileData = FileData.ReadData(text, errorList, resetList);
+                // Недопустимые значения сбрасываются и показываются списком
+                fileData = FileData.Load(text, true, errorList, resetList, ConnectionTerminal?.IdZone);
             }
             catch (Exception exception)
             {
@@ -187,9 +188,15 @@ namespace VALMELIX.ViewModels
                 return false;
             }
 
+            var lines = errorList.Concat(resetList).Select(g => g.Key + ": " + g.Value);
+            // Текст не разобран
+            if (fileData == null)
+            {
+                MessageBox.Show(mAppText.ErrorLoadConfigurationText + "\r\n" + string.Join("\r\n", lines), mAppText.ErrorTitleLoadConfigurationFileText, MessageBoxButton.OK, MessageBoxImage.Error);
+                return false;
+            }
             if (errorList.Count > 0 || resetList.Count > 0)
             {
-                var lines = errorList.Concat(resetList).Select(g => g.Key + ": " + g.Value);
                 MessageBox.Show(mAppText.FileParsingErrorText + "\r\n" + string.Join("\r\n", lines), mAppText.CaptionWarningMessageText, MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 
@@ -226,9 +233,8 @@ namespace VALMELIX.ViewModels
         /// </summary>
         public void ResetToDefault()
         {
-            FileData.SetDefault();
+            FileData = FileData.CreateDefault();
             IsChanged = true;
-            RaisePropertyChanged(nameof(FileData));
         }
 
         #endregion Файл
