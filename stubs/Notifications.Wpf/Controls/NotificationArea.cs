@@ -17,7 +17,13 @@ namespace Notifications.Wpf.Controls
         {
             HorizontalAlignment = HorizontalAlignment.Right;
             VerticalAlignment = VerticalAlignment.Bottom;
-            Loaded += (s, e) => Areas.Add(this);
+            Loaded += (s, e) =>
+            {
+                if (!Areas.Contains(this))
+                {
+                    Areas.Add(this);
+                }
+            };
             Unloaded += (s, e) => Areas.Remove(this);
         }
 
