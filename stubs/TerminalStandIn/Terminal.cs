@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace TerminalStandIn
 {
-    public class Terminal
+    public partial class Terminal
     {
         // Коды FsResult клиента 005
         private const byte DirNotExist = 3, DirClosed = 5, DirEnd = 7, FileNotExist = 8, FileClosed = 10;
@@ -129,6 +129,7 @@ namespace TerminalStandIn
             var reply = new List<byte> { 0x03, (byte)(quantity * 2) };
             lock (Registers)
             {
+                RefreshZones();
                 for (int i = address; i < address + quantity; i++)
                 {
                     reply.Add((byte)(Registers[i] >> 8));
@@ -149,6 +150,7 @@ namespace TerminalStandIn
                 {
                     Registers[address + i] = (ushort)((pdu[6 + 2 * i] << 8) | pdu[7 + 2 * i]);
                 }
+                TakeRegisters(address, quantity);
             }
             return pdu.Take(5).ToArray();
         }
@@ -220,7 +222,9 @@ namespace TerminalStandIn
                     s.File.Write(pdu, 8, BitConverter.ToUInt16(pdu, 6));
                     break;
                 case 0x08: // FileClose
+                    string written = s.File?.CanWrite == true ? s.File.Name : null;
                     s.File?.Dispose();
+                    if (written != null) TakeFile(written);
                     s.File = null;
                     break;
                 default:
