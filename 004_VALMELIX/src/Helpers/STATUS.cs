@@ -1,5 +1,3 @@
-using APS_ModbusClient;
-
 namespace VALMELIX.Helpers
 {
     public enum STATUS

@@ -12,8 +12,8 @@ namespace VALMELIX.Helpers
         public static bool ShowEnterPasswordWindow(ApplicationTextViewModel appText, ConnectionTerminal connectionTerminal, string refPassword)
         {
             Window owner = Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive);
-            EnterPasswordWindow window = new EnterPasswordWindow { Owner = owner };
-            EnterPasswordWindowViewModel viewModel = new EnterPasswordWindowViewModel(owner, connectionTerminal, refPassword, appText.TerminalPasswordText, appText.SetPasswordLabelPasswordText);
+            EnterPasswordWindows window = new EnterPasswordWindows { Owner = owner };
+            EnterPasswordWindowsViewModel viewModel = new EnterPasswordWindowsViewModel(owner, connectionTerminal, refPassword, appText.TerminalPasswordText, appText.SetPasswordLabelPasswordText);
 
             window.DataContext = viewModel;
             return window.ShowDialog().Value;

@@ -285,7 +285,7 @@ namespace VALMELIX.ViewModels
                     continue;
                 }
 
-                if (selectedDevice.DeviceType != DeviceType.IPM)
+                if (selectedDevice.DeviceType != DeviceType.SCM)
                 {
                     ModbusClient dev = null;
                     ConnectionTerminal connectionTerminal = null;
@@ -383,7 +383,7 @@ namespace VALMELIX.ViewModels
                     dev = null;
                     connectionTerminal = null;
                 }
-                else if (selectedDevice.DeviceType == DeviceType.IPM)
+                else if (selectedDevice.DeviceType == DeviceType.SCM)
                 {
                     MessageBox.Show("Подключение ИПМ в разработке!", AppText.CaptionInformationMessageText, MessageBoxButton.OK,
                         MessageBoxImage.Information);
@@ -402,7 +402,7 @@ namespace VALMELIX.ViewModels
         public Command ConnectEthernetCommand { get; }
         private void ConnectEthernet(object o)
         {
-            var ethDev = new ConnectionInfoEth(DeviceType.TERM, Address, ushort.Parse(StringPort))
+            var ethDev = new ConnectionInfoEth(DeviceType.Terminal, Address, ushort.Parse(StringPort))
                 { Timeout = int.Parse(StringTimeout) };
             
             ethDev.ManuallyConnected = true;
@@ -413,7 +413,7 @@ namespace VALMELIX.ViewModels
         public Command ConnectComCommand { get; }
         private void ConnectCom(object o)
         {
-            var ethDev = new ConnectionInfoCom(StringSelectedPort, (int)SelectedBaudRate, (int)SelectedParity, SlaveID, DeviceType.TERM);
+            var ethDev = new ConnectionInfoCom(StringSelectedPort, (int)SelectedBaudRate, (int)SelectedParity, SlaveID, DeviceType.Terminal);
             
             ethDev.ManuallyConnected = true;
             
