@@ -45,7 +45,7 @@ namespace TerminalStandIn
         /// </summary>
         private void RefreshZones()
         {
-            DateTime now = DateTime.Now + mClockOffset;
+            DateTime now = DateTime.UtcNow + mClockOffset; // часы терминала - UTC (прошивки с 1.11.0)
             ushort ms = (ushort)(now.Second * 1000 + now.Millisecond);
             byte[] time = { (byte)(now.Year - 2000), 0, (byte)now.Month, (byte)now.Day, (byte)now.Minute, (byte)now.Hour, (byte)ms, (byte)(ms >> 8) };
             for (int i = 0; i < 4; i++)
@@ -87,7 +87,7 @@ namespace TerminalStandIn
                 byte[] t = Enumerable.Range(SyncZone, 4).SelectMany(i => new[] { (byte)Registers[i], (byte)(Registers[i] >> 8) }).ToArray();
                 int ms = t[6] | (t[7] << 8);
                 var time = new DateTime(2000 + (t[0] & 0x7F), t[2] & 0xF, t[3] & 0x1F, t[5] & 0x1F, t[4] & 0x3F, ms / 1000, ms % 1000);
-                mClockOffset = time - DateTime.Now;
+                mClockOffset = time - DateTime.UtcNow;
                 SetStatus(StatusDateTimeUpdated, true);
                 Console.WriteLine($"Clock set to {time}");
             }
