@@ -1,3 +1,4 @@
+
 namespace VALMELIX.Helpers
 {
     public enum STATUS
