@@ -32,7 +32,7 @@ namespace VALMELIX.ViewModels
         #endregion
         public ProtectionSettingsRpaViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            foreach (VariableGroup item in mDocument.FileData.Protections.ProtectionList)
+            foreach (VariableGroup item in mDocument.FileData.Protections.ItemList)
             {
                 ButtonPanelViewModel optionItem = null;
                 UserControl control = null;
@@ -131,6 +131,18 @@ namespace VALMELIX.ViewModels
                         optionItem = new Protection87MViewModel(mWindow, document, item.ProtectionCode);
                         control = new Protection87MControl();
                         break;
+                    case ProtectionEnum.P21FL:
+                        optionItem = new Protection21FLViewModel(mWindow, document, item.ProtectionCode);
+                        control = new Protection21FLControl();
+                        break;
+                    case ProtectionEnum.P49:
+                        optionItem = new Protection49ViewModel(mWindow, document, item.ProtectionCode);
+                        control = new Protection49Control();
+                        break;
+                    case ProtectionEnum.P66:
+                        optionItem = new Protection66ViewModel(mWindow, document, item.ProtectionCode);
+                        control = new Protection66Control();
+                        break;
                 }
                 if (optionItem != null && control != null)
                 {
@@ -169,7 +181,7 @@ namespace VALMELIX.ViewModels
         protected override void SetSupportedCulture()
         {
             base.SetSupportedCulture();
-            WindowText = mApplicationText.ProtectionCaptionText;
+            WindowText = mAppText.ProtectionCaptionText;
         }
 
         public override MessageBoxResult SaveFixChange(bool isCloseWindow = false)

@@ -182,6 +182,12 @@ namespace VALMELIX.ViewModels
             SetSupportedCulture();
         }
 
+        protected override void SetSupportedCulture()
+        {
+            base.SetSupportedCulture();
+            WindowText = mAppText.ProtectionCaptionText;
+        }
+
         private void OnUpdateIsAction(TabItemViewModel item)
         {
             UpdateIsAction(item.Parent);

@@ -1,17 +1,14 @@
 using CommonControlsLibrary.ViewModels;
-using CommonResources;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
 using VALMELIX.Misc;
 using VALMELIX.ViewModels.MainCharacteristics;
 using VALMELIX.ViewModels.Other;
-using MIRB;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using static VALMELIX.CommonResources.Common;
 
 namespace VALMELIX.ViewModels
 {

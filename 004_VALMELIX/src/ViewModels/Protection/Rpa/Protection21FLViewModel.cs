@@ -144,7 +144,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
 
             InitObject(vg.ParameterList, mVG.ParameterList);
             CancelModel();
-            InitVtsBox(protectionEnableVts: false, protectionEnablePowerSupply: false);
+            InitVtsBox(false, false);
             SetSupportedCulture();
         }
 

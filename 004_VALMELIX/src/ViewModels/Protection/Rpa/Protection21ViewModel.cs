@@ -3,7 +3,6 @@ using System.Windows;
 using VALMELIX.Helpers;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
-using VALMELIX.Binding;
 using VALMELIX.ViewModels.Other;
 
 #nullable disable
@@ -122,11 +121,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
 
             InitObject(vg.ParameterList, mVG.ParameterList);
             CancelModel();
-            InitVtsBox(
-                applyVTS: false,
-                alsoApplyMatrix: false,
-                applyLogicControlVTS: null
-                );
+            InitVtsBox(false, false, null);
             InitCtsBox();
 
             SetSupportedCulture();

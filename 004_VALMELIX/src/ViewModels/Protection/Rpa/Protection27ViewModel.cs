@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
 using VALMELIX.Configuration;
-using VALMELIX.Configuration.Input;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Helpers;
 using VALMELIX.ViewModels.Other;

@@ -3,7 +3,6 @@ using System.Windows;
 using VALMELIX.Helpers;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
-using VALMELIX.Binding;
 using VALMELIX.ViewModels.Other;
 
 #nullable disable
@@ -77,11 +76,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
 
             InitObject(vg.ParameterList, mVG.ParameterList);
             CancelModel();
-            InitVtsBox(
-                applyVTS: false,
-                alsoApplyMatrix: false,
-                applyLogicControlVTS: null
-                );
+            InitVtsBox(false, false, null);
 
             SetSupportedCulture();
         }

@@ -75,11 +75,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
 
             InitObject(vg.ParameterList, mVG.ParameterList);
             CancelModel();
-            InitVtsBox(
-                applyVTS: false,
-                alsoApplyMatrix: false,
-                applyLogicControlVTS: null
-                );
+            InitVtsBox(false, false, null);
 
             SetSupportedCulture();
         }

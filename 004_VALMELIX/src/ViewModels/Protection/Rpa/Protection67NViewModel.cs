@@ -7,7 +7,6 @@ using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Controls.CustomControl;
 using VALMELIX.Helpers;
-using VALMELIX.Services;
 using VALMELIX.ViewModels.Other;
 
 namespace VALMELIX.ViewModels.Protection.Rpa

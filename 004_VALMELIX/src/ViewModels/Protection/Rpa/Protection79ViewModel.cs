@@ -6,7 +6,6 @@ using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Helpers;
-using VALMELIX.Services;
 using VALMELIX.ViewModels.Other;
 
 namespace VALMELIX.ViewModels.Protection.Rpa

@@ -1,5 +1,4 @@
 using System.Windows;
-using VALMELIX.Configuration.Input;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Helpers;
 using VALMELIX.ViewModels.Other;
