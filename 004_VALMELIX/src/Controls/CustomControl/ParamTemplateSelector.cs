@@ -17,10 +17,19 @@ namespace VALMELIX.Controls.CustomControl
         public DataTemplate CheckBoxTemplate { get; set; }
         public DataTemplate TextBoxTemplate { get; set; }
 
+        /// <summary>
+        /// Параметр, показанный отдельным элементом (не выводится в списке)
+        /// </summary>
+        public string HiddenFieldName { get; set; }
+
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
             if (item is ParamViewModel param)
             {
+                if (param.Param.FieldName == HiddenFieldName)
+                {
+                    return EmptyTemplate;
+                }
                 if (param.ItemsSource != null)
                 {
                     return ComboBoxTemplate;
@@ -29,6 +38,8 @@ namespace VALMELIX.Controls.CustomControl
             }
             return base.SelectTemplate(item, container);
         }
+
+        private static readonly DataTemplate EmptyTemplate = new DataTemplate();
     }
 
     /// <summary>
