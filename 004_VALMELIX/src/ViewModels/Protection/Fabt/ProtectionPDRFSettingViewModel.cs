@@ -156,13 +156,13 @@ namespace VALMELIX.ViewModels.Protection.Fabt
 
         protected override void SetSupportedCulture()
         {
-            if (mFileData.Config.SchemeType == SchemeEnum.Breaker && mFileData.Settings.BusSectionList[0].BBVT_Enable.Value == true && mFileData.Settings.BusSectionList[0].BBVT_Scheme.Value != VoltageSchemeEnum._Ul)
+            if (mFileData.Config.BusCouplerType.Value == BusCouplerTypeEnum.Breaker && mFileData.Settings.BusSectionList[0].BBVT_Enable.Value == true && mFileData.Settings.BusSectionList[0].BBVT_Scheme.Value != VoltageSchemeEnum._Ul)
             {
-                ConnectCoefficientText = ApplicationText.KcvToVoltage80mclaterText;
+                ConnectCoefficientText = AppText.KcvToVoltage80mclaterText;
             }
             else
             {
-                ConnectCoefficientText = ApplicationText.ConnectCoefficientText;
+                ConnectCoefficientText = AppText.ConnectCoefficientText;
             }
         }
 
