@@ -1,3 +1,4 @@
+using CommonControlsLibrary.Helpers;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
