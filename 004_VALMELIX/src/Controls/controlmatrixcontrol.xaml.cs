@@ -1,5 +1,4 @@
 using VALMELIX.Helpers;
-using VALMELIX.I18n;
 using VALMELIX.ViewModels;
 using System.Windows;
 using System.Windows.Controls;

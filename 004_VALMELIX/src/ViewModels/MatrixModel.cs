@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CommonControlsLibrary.Helpers;
 using System;
+using VALMELIX.Utilities.ExtensionMethod;
 
 namespace VALMELIX.ViewModels
 {

@@ -29,6 +29,7 @@ namespace VALMELIX.Windows
         {
             if (!(DataContext is EnterPasswordWindowsViewModel viewModel))
                 return;
+            viewModel.Password = Box.Password;
             if (viewModel.PasswordValidate())
                 DialogResult = true;
         }

@@ -560,7 +560,7 @@ namespace VALMELIX.Controls.CustomControl
                     case CellOscModel o:
                         if (e.LeftButton == MouseButtonState.Pressed && o.IsEnabled)
                         {
-                            if (o.OscMode < OscModeEnum.ForceOn)
+                            if (o.OscMode < OscModeEnum.Signal)
                             {
                                 o.OscMode = ++o.OscMode;
                             }

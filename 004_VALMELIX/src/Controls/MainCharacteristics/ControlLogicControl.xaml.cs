@@ -93,7 +93,7 @@ namespace VALMELIX.Controls.MainCharacteristics
 
         private void TextBoxValidation_ValidChanged(object sender, RoutedEventArgs e)
         {
-            var textBox = sender as Controls.CustomControl.TextBoxValid;
+            var textBox = sender as Controls.CustomControl.TextBoxValidation;
             if (IsVisible)
             {
                 mDataContext?.SetValid(textBox.IsValid, textBox, null);

@@ -8,8 +8,6 @@ using System.ComponentModel;
 using System.Collections;
 using System.Linq;
 using System.Windows;
-using Xceed.Wpf.AvalonDock.Controls;
-using VALMELIX.Service;
 
 namespace VALMELIX.ViewModels.MainCharacteristics
 {
@@ -482,7 +480,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                                 BSVLisEnable = false;
                             }
                             if (!mFileData.Settings.BusSectionList[i].BBVT_Enable.Value || 
-                                mFileData.Settings.BusSectionList[i].BBVT_Scheme.Value != VoltageSchemeEnum._4Uab_1Ul ||
+                                mFileData.Settings.BusSectionList[i].BBVT_Scheme.Value != VoltageSchemeEnum._3Uph ||
                                 mFileData.Settings.BusSectionList[i].BBVT_V0Measurement.Value != VoltageV0Enum.Meas3)
                             {
                                 VoltageSisEnable = false;
@@ -495,7 +493,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                                 BSVLisEnable = false;
                             }
                             if (!mFileData.Settings.BusSectionList[i].CLVT_Enable.Value || 
-                                mFileData.Settings.BusSectionList[i].CLVT_Scheme.Value != VoltageSchemeEnum._4Uab_1Ul ||
+                                mFileData.Settings.BusSectionList[i].CLVT_Scheme.Value != VoltageSchemeEnum._3Uph ||
                                 mFileData.Settings.BusSectionList[i].CLVT_V0Measurement.Value != VoltageV0Enum.Meas3)
                             {
                                 VoltageSisEnable = false;

@@ -111,8 +111,8 @@ public class PasswordViewModel : ButtonPanelViewModel, IDataErrorInfo
     {
         mNewPasswordHash = Utils.GetPasswordHash(Resources.DefaultPassword);
 
-        EnterPasswordWindow enterWindow = new EnterPasswordWindow { Owner = mWindow };
-        EnterPasswordWindowViewModel context = new EnterPasswordWindowViewModel(mWindow, mDocument.ConnectionTerminal,
+        EnterPasswordWindows enterWindow = new EnterPasswordWindows { Owner = mWindow };
+        EnterPasswordWindowsViewModel context = new EnterPasswordWindowsViewModel(mWindow, mDocument.ConnectionTerminal,
             mNewPasswordHash, AppText.ResetPasswordText, AppText.ForResetPasswordEnterCurrentText);
         enterWindow.DataContext = context;
         if ((bool)enterWindow.ShowDialog())

@@ -4,6 +4,7 @@ using System.Windows;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
 using VALMELIX.ViewModels.Other;
+using VALMELIX.Utilities.ExtensionMethod;
 
 namespace VALMELIX.ViewModels.SettingConnect
 {

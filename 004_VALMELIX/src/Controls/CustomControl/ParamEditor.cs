@@ -1,0 +1,76 @@
+using System.Collections;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Data;
+using VALMELIX.Helpers;
+using VALMELIX.ViewModels.Other;
+
+namespace VALMELIX.Controls.CustomControl
+{
+    /// <summary>
+    /// Подпись и поле параметра: флажок для логического, список для параметра с ItemsSource, поле ввода для остальных
+    /// </summary>
+    public class ParamEditor : ContentControl
+    {
+        public static readonly DependencyProperty ParamViewModelProperty =
+            DependencyProperty.Register(nameof(ParamViewModel), typeof(ParamViewModel), typeof(ParamEditor),
+                new FrameworkPropertyMetadata(null, OnParamViewModelChanged));
+
+        public ParamViewModel ParamViewModel
+        {
+            get => (ParamViewModel)GetValue(ParamViewModelProperty);
+            set => SetValue(ParamViewModelProperty, value);
+        }
+
+        private static void OnParamViewModelChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
+            var editor = (ParamEditor)sender;
+            var param = e.NewValue as ParamViewModel;
+            editor.Content = param == null ? null : editor.CreateContent(param);
+        }
+
+        private FrameworkElement CreateContent(ParamViewModel param)
+        {
+            var panel = new DockPanel { Margin = new Thickness(2), DataContext = param };
+            panel.SetBinding(IsEnabledProperty, nameof(ParamViewModel.IsEnabled));
+            panel.SetBinding(VisibilityProperty, new Binding(nameof(ParamViewModel.IsVisible)) { Converter = new BooleanToVisibilityConverter() });
+            panel.SetBinding(ToolTipProperty, nameof(ParamViewModel.ToolTip));
+
+            var title = new TextBlock { Width = 220, VerticalAlignment = VerticalAlignment.Center, TextWrapping = TextWrapping.Wrap };
+            title.SetBinding(TextBlock.TextProperty, nameof(ParamViewModel.Title));
+            panel.Children.Add(title);
+
+            FrameworkElement field;
+            if (param.Param is ParamBool)
+            {
+                var checkBox = new CheckBox { VerticalAlignment = VerticalAlignment.Center };
+                checkBox.SetBinding(ToggleButtonIsCheckedProperty, nameof(ParamViewModel.ValueObject));
+                field = checkBox;
+            }
+            else if (param.ItemsSource != null)
+            {
+                var comboBox = new ComboBox { MinWidth = 120, SelectedValuePath = "Key" };
+                comboBox.DisplayMemberPath = DisplayPath(param.ItemsSource);
+                comboBox.SetBinding(ItemsControl.ItemsSourceProperty, nameof(ParamViewModel.ItemsSource));
+                comboBox.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedValueProperty, nameof(ParamViewModel.ValueObject));
+                field = comboBox;
+            }
+            else
+            {
+                field = new TextBoxValidation { MinWidth = 120, ParamViewModel = param };
+            }
+            panel.Children.Add(field);
+            return panel;
+        }
+
+        private static readonly DependencyProperty ToggleButtonIsCheckedProperty = System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty;
+
+        // Элементы списков - KeyValue (Key/Value) или RadioButtonItemViewModel (Key/Text)
+        private static string DisplayPath(IEnumerable itemsSource)
+        {
+            object item = itemsSource.Cast<object>().FirstOrDefault();
+            return item != null && item.GetType().GetProperty("Value") != null ? "Value" : "Text";
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Windows;
+using System.Windows.Threading;
+
+namespace VALMELIX.ViewModels.MainCharacteristics
+{
+    /// <summary>
+    /// Отладочные переменные документа (секция [Debug]); пока экран виден, он следует за изменениями документа
+    /// </summary>
+    public class DebugVariablesViewModel : ButtonPanelViewModel
+    {
+        private readonly DispatcherTimer mDispatcherTimer;
+
+        public DebugVariablesViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
+        {
+            InitObject(mFileData.Debug.ParameterList, ParamCopy.Copy(mFileData.Debug.ParameterList));
+            mDispatcherTimer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 1) };
+            mDispatcherTimer.Tick += (s, e) => { if (!IsCancel) CancelModel(); };
+            CancelModel();
+            SetSupportedCulture();
+        }
+
+        public void StartUpdate()
+        {
+            mDispatcherTimer.Start();
+        }
+
+        public void StopUpdate()
+        {
+            mDispatcherTimer.Stop();
+        }
+
+        protected override void SetSupportedCulture()
+        {
+            base.SetSupportedCulture();
+            WindowText = mAppText.DebugVariablesText;
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows;
+using VALMELIX.Configuration;
+using VALMELIX.Helpers;
+using VALMELIX.ViewModels.Other;
+
+namespace VALMELIX.ViewModels.MainCharacteristics
+{
+    /// <summary>
+    /// Вкладка "Уставки": частота сети и подключённые ТТ/ТН по присоединениям
+    /// </summary>
+    public class SettingsControlViewModel : ButtonPanelViewModel
+    {
+        private bool mIsUpdate;
+
+        /// <summary>
+        /// Поля ТТ/ТН по присоединениям
+        /// </summary>
+        public List<SettingBoxFieldViewModel> BusList { get; } = new List<SettingBoxFieldViewModel>();
+
+        public SettingsControlViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
+        {
+            List<Param> parameterListModel = new List<Param> { mFileData.Settings.Frequency };
+            foreach (ConfigBus bus in mFileData.Settings.BusSectionList)
+            {
+                parameterListModel.AddRange(bus.ParameterList);
+            }
+            InitObject(parameterListModel, null);
+            CancelModel();
+            SetSupportedCulture();
+        }
+
+        protected override void InitObject(List<Param> parameterListModel, List<Param> parameterListView)
+        {
+            ParameterDictionary.Add(new ParamViewModel(ParamCopy.Copy(mFileData.Settings.Frequency)));
+            mParameterListView.AddRange(ParameterDictionary.Values);
+
+            for (int i = 0; i < mFileData.BusCount && i < mFileData.Settings.BusSectionList.Count; i++)
+            {
+                var box = new SettingBoxFieldViewModel(mFileData, i);
+                foreach (Param param in ParamCopy.Copy(mFileData.Settings.BusSectionList[i].ParameterList))
+                {
+                    box.ParameterDictionary.Add(new ParamViewModel(param) { Bus = i });
+                }
+                mParameterListView.AddRange(box.ParameterDictionary.Values);
+                BusList.Add(box);
+            }
+
+            InitParameterDictionary(parameterListModel, mParameterListView, ParameterList_PropertyChanged);
+        }
+
+        protected override void ParameterList_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (mIsUpdate && e.PropertyName == nameof(ParamViewModel.ValueObject))
+            {
+                UpdateVisibility();
+            }
+            base.ParameterList_PropertyChanged(sender, e);
+        }
+
+        /// <summary>
+        /// Начало слежения за типами ТТ/ТН на экране (видимость вторичных величин и коэффициентов)
+        /// </summary>
+        public void StartUpdate()
+        {
+            mIsUpdate = true;
+            UpdateVisibility();
+        }
+
+        public void StopUpdate()
+        {
+            mIsUpdate = false;
+        }
+
+        private void UpdateVisibility()
+        {
+            bool ctSecondary = false, ctFactor = false, zsctSecondary = false, zsctFactor = false;
+            bool bbvtSecondary = false, bbvtFactor = false, clvtSecondary = false, clvtFactor = false;
+            foreach (var box in BusList)
+            {
+                var ctType = (CtTypeEnum)box.ParameterDictionary[nameof(ConfigBus.CT_Type)].ValueObject;
+                var zsctType = (CtTypeEnum)box.ParameterDictionary[nameof(ConfigBus.ZSCT_Type)].ValueObject;
+                var bbvtType = (VtTypeEnum)box.ParameterDictionary[nameof(ConfigBus.BBVT_Type)].ValueObject;
+                var clvtType = (VtTypeEnum)box.ParameterDictionary[nameof(ConfigBus.CLVT_Type)].ValueObject;
+
+                box.CT_SecondaryValueVisibility = ctType == CtTypeEnum.CT ? Visibility.Visible : Visibility.Hidden;
+                box.CT_FactorValueVisibility = ConfigBus.IsHaveFactor(ctType) ? Visibility.Visible : Visibility.Hidden;
+                box.ZSCT_SecondaryValueVisibility = zsctType == CtTypeEnum.CT ? Visibility.Visible : Visibility.Hidden;
+                box.ZSCT_FactorValueVisibility = ConfigBus.IsHaveFactor(zsctType) ? Visibility.Visible : Visibility.Hidden;
+                box.BBVT_SecondaryValueVisibility = bbvtType == VtTypeEnum.VT ? Visibility.Visible : Visibility.Hidden;
+                box.BBVT_FactorValueVisibility = ConfigBus.IsHaveFactor(bbvtType) ? Visibility.Visible : Visibility.Hidden;
+                box.CLVT_SecondaryValueVisibility = clvtType == VtTypeEnum.VT ? Visibility.Visible : Visibility.Hidden;
+                box.CLVT_FactorValueVisibility = ConfigBus.IsHaveFactor(clvtType) ? Visibility.Visible : Visibility.Hidden;
+
+                ctSecondary |= box.CT_SecondaryValueVisibility == Visibility.Visible;
+                ctFactor |= box.CT_FactorValueVisibility == Visibility.Visible;
+                zsctSecondary |= box.ZSCT_SecondaryValueVisibility == Visibility.Visible;
+                zsctFactor |= box.ZSCT_FactorValueVisibility == Visibility.Visible;
+                bbvtSecondary |= box.BBVT_SecondaryValueVisibility == Visibility.Visible;
+                bbvtFactor |= box.BBVT_FactorValueVisibility == Visibility.Visible;
+                clvtSecondary |= box.CLVT_SecondaryValueVisibility == Visibility.Visible;
+                clvtFactor |= box.CLVT_FactorValueVisibility == Visibility.Visible;
+            }
+            foreach (var box in BusList)
+            {
+                box.CT_SecondaryVisibility = ctSecondary ? Visibility.Visible : Visibility.Collapsed;
+                box.CT_FactorVisibility = ctFactor ? Visibility.Visible : Visibility.Collapsed;
+                box.ZSCT_SecondaryVisibility = zsctSecondary ? Visibility.Visible : Visibility.Collapsed;
+                box.ZSCT_FactorVisibility = zsctFactor ? Visibility.Visible : Visibility.Collapsed;
+                box.BBVT_SecondaryVisibility = bbvtSecondary ? Visibility.Visible : Visibility.Collapsed;
+                box.BBVT_FactorVisibility = bbvtFactor ? Visibility.Visible : Visibility.Collapsed;
+                box.CLVT_SecondaryVisibility = clvtSecondary ? Visibility.Visible : Visibility.Collapsed;
+                box.CLVT_FactorVisibility = clvtFactor ? Visibility.Visible : Visibility.Collapsed;
+            }
+        }
+
+        protected override void SetSupportedCulture()
+        {
+            base.SetSupportedCulture();
+            WindowText = mAppText.SettingsText;
+            ParameterDictionary[mFileData.Settings.Frequency.FieldName].Title = mAppText.FrequencyText;
+        }
+    }
+}
