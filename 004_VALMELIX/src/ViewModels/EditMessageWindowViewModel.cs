@@ -69,7 +69,7 @@ namespace VALMELIX.ViewModels
         public override bool SaveModel()
         {
             base.SaveModel();
-            mWindow.DialogResult = true;
+            CloseWindow(true);
             return true;
         }
 

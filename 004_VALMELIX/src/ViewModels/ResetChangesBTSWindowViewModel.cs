@@ -3,6 +3,7 @@ using System.Windows;
 using System.Linq;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Helpers;
+using ModbusAddressUnloader = VALMELIX.Helpers.ModbusAddressUnloader;
 using APS.Modbus;
 
 namespace VALMELIX.ViewModels

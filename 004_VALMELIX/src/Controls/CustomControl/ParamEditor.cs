@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Linq;
 using System.Windows;
@@ -9,7 +10,7 @@ using VALMELIX.ViewModels.Other;
 namespace VALMELIX.Controls.CustomControl
 {
     /// <summary>
-    /// Подпись и поле параметра: флажок для логического, список для параметра с ItemsSource, поле ввода для остальных
+    /// Подпись и поле параметра: флажок для логического, список для параметра с ItemsSource или перечисления, поле ввода для остальных
     /// </summary>
     public class ParamEditor : ContentControl
     {
@@ -54,6 +55,12 @@ namespace VALMELIX.Controls.CustomControl
                 comboBox.DisplayMemberPath = DisplayPath(param.ItemsSource);
                 comboBox.SetBinding(ItemsControl.ItemsSourceProperty, nameof(ParamViewModel.ItemsSource));
                 comboBox.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedValueProperty, nameof(ParamViewModel.ValueObject));
+                field = comboBox;
+            }
+            else if (param.ValueObject is Enum value)
+            {
+                var comboBox = new ComboBox { MinWidth = 120, ItemsSource = Enum.GetValues(value.GetType()) };
+                comboBox.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedItemProperty, nameof(ParamViewModel.ValueObject));
                 field = comboBox;
             }
             else

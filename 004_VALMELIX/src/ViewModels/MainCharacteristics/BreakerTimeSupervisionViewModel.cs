@@ -7,6 +7,7 @@ using System.Windows.Threading;
 using APS.Modbus;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using ModbusAddressUnloader = VALMELIX.Helpers.ModbusAddressUnloader;
 using VALMELIX.ViewModels.Other;
 using VALMELIX.Windows;
 

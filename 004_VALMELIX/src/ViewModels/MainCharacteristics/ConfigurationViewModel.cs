@@ -30,8 +30,8 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             ParameterDictionary.Add(new ParamViewModel(mVG.Terminal));
             ParameterDictionary.Add(new ParamViewModel(mVG.Location));
-            ParameterDictionary.Add(new ParamViewModel(mVG.TerminalNumber));
-            ParameterDictionary.Add(new ParamViewModel(mVG.CompanyName));
+            ParameterDictionary.Add(new ParamViewModel(mVG.TerminalNumber) { Title = mAppText.NumberTerminalText });
+            ParameterDictionary.Add(new ParamViewModel(mVG.CompanyName) { Title = mAppText.CompanyNameText });
             mParameterListView.AddRange(ParameterDictionary.Values);
             InitParameterDictionary(parameterListModel, mParameterListView, ParameterList_PropertyChanged);
         }

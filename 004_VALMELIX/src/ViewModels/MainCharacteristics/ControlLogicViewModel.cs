@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Threading;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using ModbusAddressUnloader = VALMELIX.Helpers.ModbusAddressUnloader;
 
 namespace VALMELIX.ViewModels.MainCharacteristics
 {
@@ -15,7 +16,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
     public class ControlLogicViewModel : ButtonPanelViewModel
     {
         private readonly DispatcherTimer mDispatcherTimer;
-        private double mInputListHeight = double.NaN;
+        private double mInputListHeight = double.PositiveInfinity;
 
         /// <summary>
         /// Логические входы терминала

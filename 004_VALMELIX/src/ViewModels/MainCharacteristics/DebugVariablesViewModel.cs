@@ -15,9 +15,18 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             InitObject(mFileData.Debug.ParameterList, ParamCopy.Copy(mFileData.Debug.ParameterList));
             mDispatcherTimer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 1) };
-            mDispatcherTimer.Tick += (s, e) => { if (!IsCancel) CancelModel(); };
+            mDispatcherTimer.Tick += TimerHandler;
             CancelModel();
             SetSupportedCulture();
+        }
+
+        // Пока пользователь не менял значения, экран показывает текущие значения документа
+        private void TimerHandler(object sender, EventArgs e)
+        {
+            if (!IsCancel)
+            {
+                CancelModel();
+            }
         }
 
         public void StartUpdate()

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
@@ -33,7 +34,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
 
         protected override void InitObject(List<Param> parameterListModel, List<Param> parameterListView)
         {
-            ParameterDictionary.Add(new ParamViewModel(ParamCopy.Copy(mFileData.Settings.Frequency)));
+            ParameterDictionary.Add(new ParamViewModel(ParamCopy.Copy(mFileData.Settings.Frequency), mAppText.CommonData.FrequencyItemsSource));
             mParameterListView.AddRange(ParameterDictionary.Values);
 
             for (int i = 0; i < mFileData.BusCount && i < mFileData.Settings.BusSectionList.Count; i++)
@@ -41,13 +42,27 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                 var box = new SettingBoxFieldViewModel(mFileData, i);
                 foreach (Param param in ParamCopy.Copy(mFileData.Settings.BusSectionList[i].ParameterList))
                 {
-                    box.ParameterDictionary.Add(new ParamViewModel(param) { Bus = i });
+                    box.ParameterDictionary.Add(new ParamViewModel(param, GetItemsSource(param)) { Bus = i });
                 }
                 mParameterListView.AddRange(box.ParameterDictionary.Values);
                 BusList.Add(box);
             }
 
             InitParameterDictionary(parameterListModel, mParameterListView, ParameterList_PropertyChanged);
+        }
+
+        // Списки выбора для перечислений ТТ/ТН
+        private IEnumerable GetItemsSource(Param param)
+        {
+            switch (param.ValueObject)
+            {
+                case CtTypeEnum _: return mAppText.CommonData.CtTypeItemsSource;
+                case VtTypeEnum _: return mAppText.CommonData.VtTypeItemsSource;
+                case VoltageSchemeEnum _: return mAppText.CommonData.VoltageSchemeItemsSource;
+                case VoltageV0Enum _: return mAppText.CommonData.VoltageV0ItemsSource;
+                case WindingGroupEnum _: return mAppText.CommonData.WindingGroupItemsSource;
+                default: return null;
+            }
         }
 
         protected override void ParameterList_PropertyChanged(object sender, PropertyChangedEventArgs e)
