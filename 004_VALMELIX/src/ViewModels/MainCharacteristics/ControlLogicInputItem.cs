@@ -1,4 +1,3 @@
-using System;
 using CommonControlsLibrary.Helpers;
 using VALMELIX.Configuration;
 
@@ -14,8 +13,8 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         private bool mCustomNameChecked;
         private string mLogicInput;
         private bool mInversion;
-        private int mTriggerDi;
-        private int mReturnDi;
+        private double mTriggerDi;
+        private double mReturnDi;
         private bool mState;
 
         /// <summary>
@@ -50,13 +49,13 @@ namespace VALMELIX.ViewModels.MainCharacteristics
             set => Set(ref mInversion, value);
         }
 
-        public int TriggerDi
+        public double TriggerDi
         {
             get => mTriggerDi;
             set => Set(ref mTriggerDi, value);
         }
 
-        public int ReturnDi
+        public double ReturnDi
         {
             get => mReturnDi;
             set => Set(ref mReturnDi, value);
@@ -83,8 +82,8 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                    CustomNameChecked != mModel.CustomNameChecked ||
                    LogicInput != mModel.LogicInput ||
                    Inversion != mModel.Inversion ||
-                   TriggerDi != Convert.ToInt32(mModel.TriggerDi) ||
-                   ReturnDi != Convert.ToInt32(mModel.ReturnDi);
+                   TriggerDi != mModel.TriggerDi ||
+                   ReturnDi != mModel.ReturnDi;
         }
 
         public void Save()
@@ -103,8 +102,8 @@ namespace VALMELIX.ViewModels.MainCharacteristics
             CustomNameChecked = mModel.CustomNameChecked;
             LogicInput = mModel.LogicInput;
             Inversion = mModel.Inversion;
-            TriggerDi = Convert.ToInt32(mModel.TriggerDi);
-            ReturnDi = Convert.ToInt32(mModel.ReturnDi);
+            TriggerDi = mModel.TriggerDi;
+            ReturnDi = mModel.ReturnDi;
         }
     }
 }

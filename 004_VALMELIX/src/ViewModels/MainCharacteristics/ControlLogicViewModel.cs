@@ -6,16 +6,18 @@ using System.Windows;
 using System.Windows.Threading;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using VALMELIX.ViewModels.Other;
 using ModbusAddressUnloader = VALMELIX.Helpers.ModbusAddressUnloader;
 
 namespace VALMELIX.ViewModels.MainCharacteristics
 {
     /// <summary>
-    /// Вкладка "Логика управления": назначение функций логическим входам и их текущее состояние
+    /// Вкладка "Логика управления": параметры логики управления, назначение функций логическим входам и их текущее состояние
     /// </summary>
     public class ControlLogicViewModel : ButtonPanelViewModel
     {
         private readonly DispatcherTimer mDispatcherTimer;
+        private readonly SectionLogicControl mVG;
         private double mInputListHeight = double.PositiveInfinity;
 
         /// <summary>
@@ -30,6 +32,11 @@ namespace VALMELIX.ViewModels.MainCharacteristics
             mFileData.LogicInputItemsSource.Where(g => g.Value.IsVisible)
                                            .Select(g => new KeyValuePair<RDI, string>(g.Key, g.Value.MessageCurrentLanguage))
                                            .ToList();
+
+        /// <summary>
+        /// Параметры логики управления выключателем
+        /// </summary>
+        public List<ParamViewModel> LogicControlList => mParameterListView;
 
         public double InputListHeight
         {
@@ -46,11 +53,25 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                 LogicInputList.Add(input);
             }
 
+            SectionLogicControl logicControl = mFileData.LogicControl;
+            mVG = logicControl.CopyTo(new SectionLogicControl(mFileData));
+            InitObject(logicControl.ParameterList, mVG.ParameterList);
+
             mDispatcherTimer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 1) };
             mDispatcherTimer.Tick += TimerHandler;
 
             CancelModel();
             SetSupportedCulture();
+        }
+
+        // Параметры-списки (V1, V2, ...) имеют одно имя поля: каждый параметр - своя строка
+        protected override void InitObject(List<Param> parameterListModel, List<Param> parameterListView)
+        {
+            foreach (Param param in parameterListView)
+            {
+                mParameterListView.Add(new ParamViewModel(param) { IsVisible = param.IsPrint });
+            }
+            InitParameterDictionary(parameterListModel, mParameterListView, ParameterList_PropertyChanged);
         }
 
         private void Input_PropertyChanged(object sender, PropertyChangedEventArgs e)

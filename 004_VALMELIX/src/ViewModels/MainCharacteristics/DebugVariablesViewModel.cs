@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Threading;
+using VALMELIX.Configuration;
 
 namespace VALMELIX.ViewModels.MainCharacteristics
 {
@@ -10,10 +11,13 @@ namespace VALMELIX.ViewModels.MainCharacteristics
     public class DebugVariablesViewModel : ButtonPanelViewModel
     {
         private readonly DispatcherTimer mDispatcherTimer;
+        private readonly SectionDebug mVG;
 
         public DebugVariablesViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            InitObject(mFileData.Debug.ParameterList, ParamCopy.Copy(mFileData.Debug.ParameterList));
+            SectionDebug debug = mFileData.Debug;
+            mVG = debug.CopyTo(new SectionDebug(mFileData));
+            InitObject(debug.ParameterList, mVG.ParameterList);
             mDispatcherTimer = new DispatcherTimer { Interval = new TimeSpan(0, 0, 1) };
             mDispatcherTimer.Tick += TimerHandler;
             CancelModel();

@@ -9,7 +9,7 @@ using VALMELIX.ViewModels.Other;
 namespace VALMELIX.ViewModels.MainCharacteristics
 {
     /// <summary>
-    /// Вкладка "Уставки": частота сети и подключённые ТТ/ТН по присоединениям
+    /// Вкладка "Уставки": общие уставки терминала и подключённые ТТ/ТН по присоединениям
     /// </summary>
     public class SettingsControlViewModel : ButtonPanelViewModel
     {
@@ -20,27 +20,34 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         /// </summary>
         public List<SettingBoxFieldViewModel> BusList { get; } = new List<SettingBoxFieldViewModel>();
 
+        private readonly SectionSettings mVG;
+
         public SettingsControlViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            List<Param> parameterListModel = new List<Param> { mFileData.Settings.Frequency };
-            foreach (ConfigBus bus in mFileData.Settings.BusSectionList)
-            {
-                parameterListModel.AddRange(bus.ParameterList);
-            }
-            InitObject(parameterListModel, null);
+            SectionSettings settings = mFileData.Settings;
+            mVG = settings.CopyTo(new SectionSettings(mFileData));
+            InitObject(settings.ParameterList, mVG.ParameterList);
             CancelModel();
             SetSupportedCulture();
         }
 
         protected override void InitObject(List<Param> parameterListModel, List<Param> parameterListView)
         {
-            ParameterDictionary.Add(new ParamViewModel(ParamCopy.Copy(mFileData.Settings.Frequency), mAppText.CommonData.FrequencyItemsSource));
+            ParameterDictionary.Add(new ParamViewModel(mVG.Frequency, mAppText.CommonData.FrequencyItemsSource) { IsVisible = mVG.Frequency.IsPrint });
+            ParameterDictionary.Add(new ParamViewModel(mVG.ActiveSettingsGroup, mAppText.CommonData.ActiveSettingsGroupItemsSource) { IsVisible = mVG.ActiveSettingsGroup.IsPrint });
+            foreach (Param param in new List<Param> { mVG.Telecontrol, mVG.ControlViaHMI, mVG.OperVoltage, mVG.PT_NominalPower, mVG.PT_GroupNumber,
+                                                      mVG.EM_NominalPower, mVG.EM_PowerRatio, mVG.EM_NominalVoltage })
+            {
+                ParameterDictionary.Add(new ParamViewModel(param) { IsVisible = param.IsPrint });
+            }
             mParameterListView.AddRange(ParameterDictionary.Values);
 
-            for (int i = 0; i < mFileData.BusCount && i < mFileData.Settings.BusSectionList.Count; i++)
+            for (int i = 0; i < mVG.BusSectionList.Count; i++)
             {
                 var box = new SettingBoxFieldViewModel(mFileData, i);
-                foreach (Param param in ParamCopy.Copy(mFileData.Settings.BusSectionList[i].ParameterList))
+                box.ParameterDictionary.Add(new ParamViewModel(mVG.PT_WindingGroup[i]) { IsVisible = mVG.PT_WindingGroup[i].IsPrint });
+                box.ParameterDictionary.Add(new ParamViewModel(mVG.PT_NominalVoltage[i]) { IsVisible = mVG.PT_NominalVoltage[i].IsPrint });
+                foreach (Param param in mVG.BusSectionList[i].ParameterList)
                 {
                     box.ParameterDictionary.Add(new ParamViewModel(param, GetItemsSource(param)) { Bus = i });
                 }
@@ -134,7 +141,12 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             base.SetSupportedCulture();
             WindowText = mAppText.SettingsText;
-            ParameterDictionary[mFileData.Settings.Frequency.FieldName].Title = mAppText.FrequencyText;
+            ParameterDictionary[nameof(SectionSettings.Frequency)].Title = mAppText.FrequencyText;
+            ParameterDictionary[nameof(SectionSettings.Telecontrol)].Title = mAppText.Telecontrol;
+            ParameterDictionary[nameof(SectionSettings.ControlViaHMI)].Title = mAppText.ControlViaHMI;
+            ParameterDictionary[nameof(SectionSettings.PT_GroupNumber)].Title = mAppText.GroupNumberText;
+            ParameterDictionary[nameof(SectionSettings.EM_PowerRatio)].Title = mAppText.PowerRatioText;
+            ParameterDictionary[nameof(SectionSettings.EM_NominalVoltage)].Title = mAppText.NominalVoltageText;
         }
     }
 }
