@@ -18,6 +18,7 @@ namespace TerminalStandIn
             }
             var terminal = new Terminal(args[0], args.Length > 1 ? int.Parse(args[1]) : 1502, args.Length > 2 ? int.Parse(args[2]) : 0xcccc);
             terminal.Start();
+            terminal.PrepareMonitoring();
             Console.WriteLine($"Terminal stand-in {terminal.SerialNumber}: Modbus TCP 127.0.0.1:{terminal.ModbusPort}, folder {args[0]}");
             Thread.Sleep(Timeout.Infinite);
         }

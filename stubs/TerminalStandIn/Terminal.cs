@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace TerminalStandIn
 {
-    public class Terminal
+    public partial class Terminal
     {
         // Коды FsResult клиента 005
         private const byte DirNotExist = 3, DirClosed = 5, DirEnd = 7, FileNotExist = 8, FileClosed = 10;
@@ -220,8 +220,10 @@ namespace TerminalStandIn
                     s.File.Write(pdu, 8, BitConverter.ToUInt16(pdu, 6));
                     break;
                 case 0x08: // FileClose
+                    string closed = s.File?.CanWrite == true ? s.File.Name : null;
                     s.File?.Dispose();
                     s.File = null;
+                    OnFileClosed(closed);
                     break;
                 default:
                     return new byte[] { 0xC1, 0x01 }; // Illegal function
