@@ -11,7 +11,7 @@ namespace VALMELIX.Controls
   /// </summary>
   public partial class LogListMbControl : UserControl
   {
-    private LogListMbViewModel mDataContext;
+    private LogListViewModel mDataContext;
 
     /// <summary>
     /// the constructor
@@ -26,7 +26,7 @@ namespace VALMELIX.Controls
     /// </summary>
     private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
     {
-      mDataContext = DataContext as LogListMbViewModel;
+      mDataContext = DataContext as LogListViewModel;
       if (mDataContext != null)
       {
         mDataContext.LvRecord = lvRecord;

@@ -323,13 +323,13 @@ namespace VALMELIX.ViewModels
             test.Report.Add(newOscName);
 
             string newOscPath = Path.Combine(mDocument.ConnectionTerminal.PathToTempData, mOscFolderName, newOscName);
-            mModbus.DownloadFile(Path.Combine(mOscFolderName, newOscName + ".dat"), newOscPath
+            result = mModbus.DownloadFile(Path.Combine(mOscFolderName, newOscName + ".dat"), newOscPath
                 + ".dat");
             if (!result)
             {
                 throw new Exception($"Ошибка скачивания файла {newOscName}!");
             }
-            mModbus.DownloadFile(Path.Combine(mOscFolderName, newOscName + ".cfg"), newOscPath
+            result = mModbus.DownloadFile(Path.Combine(mOscFolderName, newOscName + ".cfg"), newOscPath
                 + ".cfg");
             if (!result)
             {
@@ -437,6 +437,9 @@ namespace VALMELIX.ViewModels
 
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {            
+            mWorker.RunWorkerCompleted -= Worker_RunWorkerCompleted;
+            mWorker.DoWork -= Worker_DoWork;
+            mWorker.ProgressChanged -= Worker_ProgressChanged;
             mProgressBarWindow.ActionCancel -= ActionCancel;
             mProgressBarWindow.Close();
             RaisePropertyChanged(nameof(StartIsEnabled));
@@ -485,7 +488,7 @@ namespace VALMELIX.ViewModels
         {
             if (Directory.Exists(TestsFolder))
             {
-                Process.Start(TestsFolder);
+                Process.Start(new ProcessStartInfo(TestsFolder) { UseShellExecute = true });
             }
             else
             {
@@ -551,7 +554,7 @@ namespace VALMELIX.ViewModels
             string path = Path.Combine(test.FullPath, fileName);
             if (File.Exists(path))
             {
-                Process.Start(path);
+                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
             }
         }
 
@@ -561,7 +564,7 @@ namespace VALMELIX.ViewModels
             string path = Path.Combine(mDocument.ConnectionTerminal.PathToTempData, mOscFolderName, fileName);
             if (File.Exists(path))
             {
-                Process.Start(path);
+                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
             }
         }
 

@@ -56,7 +56,7 @@ namespace VALMELIX.ViewModels {
 				if (e.NewItems[0] is FsProps prop) {
 					Application.Current.Dispatcher.Invoke(() => {
 						ModbusFsItems.Add(new FileMgrItem(prop));
-						ModbusFsItems.Sort((a, b) => (!a.IsDirectory || b.IsDirectory) ? (!a.IsDirectory || !b.IsDirectory) ? 1 : !a.IsGoUp ? 1 : -1 : -1);
+						ModbusFsItems.Sort((a, b) => a.IsDirectory != b.IsDirectory ? (a.IsDirectory ? -1 : 1) : a.IsGoUp != b.IsGoUp ? (a.IsGoUp ? -1 : 1) : 0);
 					});
 				}
 			}
@@ -68,13 +68,13 @@ namespace VALMELIX.ViewModels {
 		public ICommand DownloadCommand { get; }
 		private void Download(object o) {
 			if(DownloadItems(SelectModbusFsItems.Where(g=>!g.IsDirectory).ToObservableCollection(),false)) {
-				Process.Start(PathToItem);
+				Process.Start(new ProcessStartInfo(PathToItem) { UseShellExecute = true });
 			}
 		}
 		public ICommand DownloadAllCommand { get; }
 		private void DownloadAll(object o) {
 			if (DownloadItems(ModbusFsItems.Where(g => !g.IsDirectory).ToObservableCollection(), false)) {
-				Process.Start(PathToItem);
+				Process.Start(new ProcessStartInfo(PathToItem) { UseShellExecute = true });
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace VALMELIX.ViewModels {
 				if (DownloadItems(new List<FileMgrItem> { item },true)) {
 					var folder = string.Empty;
 					mPath.ForEach(g => folder = Path.Combine(folder, g));
-					Process.Start(Path.Combine(PathToItem, item.FullName));
+					Process.Start(new ProcessStartInfo(Path.Combine(PathToItem, item.FullName)) { UseShellExecute = true });
 				}
 			}
 

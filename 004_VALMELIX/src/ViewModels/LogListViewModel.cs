@@ -318,7 +318,7 @@ namespace VALMELIX.ViewModels
     private void Download(object o)
     {
       if (DownloadItem(SelectModbusFsItems)) {
-        System.Diagnostics.Process.Start(PathToItem);
+        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(PathToItem) { UseShellExecute = true });
       }
     }
 
@@ -340,7 +340,7 @@ namespace VALMELIX.ViewModels
     private void DownloadAll(object o)
     {
       if (DownloadItems(ModbusFsItems)) {
-        System.Diagnostics.Process.Start(PathToItem);
+        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(PathToItem) { UseShellExecute = true });
       }
     }
     #endregion
@@ -391,7 +391,7 @@ namespace VALMELIX.ViewModels
       if (obj is FileDirectoryInfo item) {
         List<FileDirectoryInfo> items = new List<FileDirectoryInfo> {item};
         if (DownloadItems(items, true)) {
-          System.Diagnostics.Process.Start(Path.Combine(PathToItem, item.Name) + ".log");
+          System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(Path.Combine(PathToItem, item.Name) + ".log") { UseShellExecute = true });
         }
       }
     }

@@ -50,7 +50,7 @@ namespace VALMELIX.ViewModels.Measuring
                 try
                 {
                     mAnalogEq = mModbus.ReadHoldingRegistersExFloat(3632,
-                                                            mDocument.GetMbLength(ModbusAddressUnloader.MbCode.AnalogEq));
+                                                            mDocument.GetMbLength(Helpers.ModbusAddressUnloader.MbCode.AnalogEq));
 
                     if (mAnalogEq != null)
                     {
@@ -60,7 +60,7 @@ namespace VALMELIX.ViewModels.Measuring
                     if (mFileData.IsRpa)
                     {
                         mEnergyZone = mModbus.ReadHoldingRegistersExFloat(4834,
-                                                                          mDocument.GetMbLength(ModbusAddressUnloader.MbCode.EnergyZone));
+                                                                          mDocument.GetMbLength(Helpers.ModbusAddressUnloader.MbCode.EnergyZone));
                         if (mEnergyZone != null)
                         {
                             UpdateEnergyValues();
@@ -82,9 +82,9 @@ namespace VALMELIX.ViewModels.Measuring
                 {
                     var power = PowerList[i];
 
-                    power.ActivePower   = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_PowerP, i, MeasureType.Primary) / 1000.0);
-                    power.ReactivePower = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_PowerQ, i, MeasureType.Primary) / 1000.0);
-                    power.FullPower     = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_PowerS, i, MeasureType.Primary) / 1000.0);
+                    power.ActivePower   = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_PowerP, i, MeasureType.Primary) / 1000.0, 3);
+                    power.ReactivePower = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_PowerQ, i, MeasureType.Primary) / 1000.0, 3);
+                    power.FullPower     = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_PowerS, i, MeasureType.Primary) / 1000.0, 3);
 
                     var index = (int)mDocument.GetAE(mAnalogEq, AE.AE_cosFi, i, MeasureType.Angle);
 
@@ -104,7 +104,7 @@ namespace VALMELIX.ViewModels.Measuring
                         power.CosFiToolTip = null;
                     }
 
-                    power.CosFi         = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_cosFi, i, MeasureType.Primary));
+                    power.CosFi         = Utils.GetRoundValue(mDocument.GetAE(mAnalogEq, AE.AE_cosFi, i, MeasureType.Primary), 3);
                 }
             }
         }
@@ -118,10 +118,10 @@ namespace VALMELIX.ViewModels.Measuring
                     var energy = EnergiesList[i];
                     int energyTimeIndex = mAppText.CommonData.PeriodUnitItemsSource.IndexOf(energy.SelectedPeriodUnit);
 
-                    energy.ActiveEnergyPlus     = Utils.GetRoundValue(mEnergyZone[i * 20 + energyTimeIndex * 2 + 0] / (energy.SelectedActiveEnergyPlusUnit.Key / 1000.0));
-                    energy.ActiveEnergyMinus    = Utils.GetRoundValue(mEnergyZone[i * 20 + energyTimeIndex * 2 + 1] / (energy.SelectedActiveEnergyMinusUnit.Key / 1000.0));
-                    energy.ReactiveEnergyPlus   = Utils.GetRoundValue(mEnergyZone[i * 20 + 10 + energyTimeIndex * 2 + 0] / (energy.SelectedReactiveEnergyPlusUnit.Key / 1000.0));
-                    energy.ReactiveEnergyMinus  = Utils.GetRoundValue(mEnergyZone[i * 20 + 10 + energyTimeIndex * 2 + 1] / (energy.SelectedReactiveEnergyMinusUnit.Key / 1000.0));
+                    energy.ActiveEnergyPlus     = Utils.GetRoundValue(mEnergyZone[i * 20 + energyTimeIndex * 2 + 0] / (energy.SelectedActiveEnergyPlusUnit.Key / 1000.0), 3);
+                    energy.ActiveEnergyMinus    = Utils.GetRoundValue(mEnergyZone[i * 20 + energyTimeIndex * 2 + 1] / (energy.SelectedActiveEnergyMinusUnit.Key / 1000.0), 3);
+                    energy.ReactiveEnergyPlus   = Utils.GetRoundValue(mEnergyZone[i * 20 + 10 + energyTimeIndex * 2 + 0] / (energy.SelectedReactiveEnergyPlusUnit.Key / 1000.0), 3);
+                    energy.ReactiveEnergyMinus  = Utils.GetRoundValue(mEnergyZone[i * 20 + 10 + energyTimeIndex * 2 + 1] / (energy.SelectedReactiveEnergyMinusUnit.Key / 1000.0), 3);
                 }
             }
         }
@@ -142,7 +142,7 @@ namespace VALMELIX.ViewModels.Measuring
             if (!mDocument.ConnectionTerminal.TryLogin(true))
                 return;
 
-            var data = new int[mDocument.GetMbLength(ModbusAddressUnloader.MbCode.Telecommand) / 2];
+            var data = new int[mDocument.GetMbLength(Helpers.ModbusAddressUnloader.MbCode.Telecommand) / 2];
             Utils.SetBit(ref data, TC.TC_RESET_ENERGY, 1);
 
             try

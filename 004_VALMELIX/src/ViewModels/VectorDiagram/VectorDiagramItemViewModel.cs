@@ -175,14 +175,14 @@ namespace VALMELIX.ViewModels.VectorDiagram
             this.BusCount = this.mFileData.BusCount;
             this.mVectorSettings = vectorSettings;
             this.mSignalsDefault = signalsDefault;
-            this.mItemViewResetAll = new ContextMenuItemViewModel(null, AppText.ResetAllText, isCheckeble: true, addSeparator: false);
-            this.mItemViewChannels = new ContextMenuItemViewModel(null, AppText.ChannelsText, isCheckeble: false, addSeparator: false);
-            this.mItemViewAngles = new ContextMenuItemViewModel(null, AppText.AngleReportsText, isCheckeble: false, addSeparator: false);
-            this.mItemViewOnlyDirection = new ContextMenuItemViewModel(null, AppText.DirectionOnlyText, isCheckeble: true, addSeparator: false);
-            this.mItemViewVectorLabelsVisible = new ContextMenuItemViewModel(null, AppText.ShowSignaturesText, isCheckeble: true, addSeparator: false);
-            this.mItemViewColor = new ContextMenuItemViewModel(null, AppText.ColorText, isCheckeble: false, addSeparator: false)
+            this.mItemViewResetAll = new ContextMenuItemViewModel(null, AppText.ResetAllText, isCheckable: true, staysOpenOnClick: false);
+            this.mItemViewChannels = new ContextMenuItemViewModel(null, AppText.ChannelsText, isCheckable: false, staysOpenOnClick: false);
+            this.mItemViewAngles = new ContextMenuItemViewModel(null, AppText.AngleReportsText, isCheckable: false, staysOpenOnClick: false);
+            this.mItemViewOnlyDirection = new ContextMenuItemViewModel(null, AppText.DirectionOnlyText, isCheckable: true, staysOpenOnClick: false);
+            this.mItemViewVectorLabelsVisible = new ContextMenuItemViewModel(null, AppText.ShowSignaturesText, isCheckable: true, staysOpenOnClick: false);
+            this.mItemViewColor = new ContextMenuItemViewModel(null, AppText.ColorText, isCheckable: false, staysOpenOnClick: false)
             { DashMenuItemsList = new List<DashMenuItemViewModel>() };
-            this.mTypeLine = new ContextMenuItemViewModel(null, AppText.TypeLineText, isCheckeble: false, addSeparator: false)
+            this.mTypeLine = new ContextMenuItemViewModel(null, AppText.TypeLineText, isCheckable: false, staysOpenOnClick: false)
             { DashMenuItemsList = new List<DashMenuItemViewModel>() };
             this.mItemViewVectorLabelsVisible.IsChecked = true;
             this.mDirectionOnly = this.mVectorSettings.DirectionOnly;
@@ -235,7 +235,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
             for (int i = 0; i < this.LegendColorsList.Count; i++)
             {
                 DashMenuItemViewModel dashMenuItemViewModel = new DashMenuItemViewModel
-                (isStroke: true, null, this.LegendColorsList[i]) { Index = i };
+                (isCheckable: true, null, this.LegendColorsList[i]) { Index = i };
                 dashMenuItemViewModel.PropertyChanged += this.ColorDashMenuItem_PropertyChanged;
                 this.ColorMenuItems.Add(dashMenuItemViewModel);
             }
@@ -246,7 +246,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
                 double[] dashArray = LineStyleHelper.GetDashArray(list[j]);
                 DoubleCollection dashArray2 = ((dashArray == null) ? null : new DoubleCollection(dashArray));
                 DashMenuItemViewModel dashMenuItemViewModel = new DashMenuItemViewModel
-                (isStroke: true, dashArray2, Colors.Black) { Index = j };
+                (isCheckable: true, dashArray2, Colors.Black) { Index = j };
                 dashMenuItemViewModel.PropertyChanged += this.TypeLineDashMenuItem_PropertyChanged;
                 this.DashMenuItems.Add(dashMenuItemViewModel);
             }
@@ -373,7 +373,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
                             this.AddVector($"UC_{i + 1}BB", "UC " + text + AppText.BBText, AE.AE_Uc_BB, i, lineStyle, LineColorRed, VectorType.BBVT);
                         }
                     }
-                    if (busSectionList[i].BBVT_Scheme.Value == VoltageSchemeEnum._3)
+                    if (busSectionList[i].BBVT_Scheme.Value == VoltageSchemeEnum._3Uph)
                     {
                         this.AddVector($"UA_{i + 1}BB", "UA " + text + AppText.BBText, AI.AI_U1_BB, i, lineStyle, LineColorOrange, VectorType.BBVT);
                         this.AddVector($"UB_{i + 1}BB", "UB " + text + AppText.BBText, AI.AI_U2_BB, i, lineStyle, LineColorGreen, VectorType.BBVT);
@@ -422,7 +422,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
                             this.AddVector($"UC_{i + 1}CL", "UC " + text + AppText.CLText, AE.AE_Uc_CL, i, lineStyle, LineColorRed, VectorType.CLVT);
                         }
                     }
-                    if (busSectionList[i].CLVT_Scheme.Value == VoltageSchemeEnum._3)
+                    if (busSectionList[i].CLVT_Scheme.Value == VoltageSchemeEnum._3Uph)
                     {
                         this.AddVector($"UA_{i + 1}CL", "UA " + text + AppText.CLText, AI.AI_U1_CL, i, lineStyle, LineColorOrange, VectorType.CLVT);
                         this.AddVector($"UB_{i + 1}CL", "UB " + text + AppText.CLText, AI.AI_U2_CL, i, lineStyle, LineColorGreen, VectorType.CLVT);
@@ -727,10 +727,10 @@ namespace VALMELIX.ViewModels.VectorDiagram
             this.mItemViewChannels.MenuItems.Add(null);
             foreach (KeyValuePair<string, VectorSignal> item in dictionary)
             {
-                VectorMenuItemViewModel vectorMenuItemViewModel = new VectorMenuItemViewModel(item.Value, null, isCheckeble: true);
+                VectorMenuItemViewModel vectorMenuItemViewModel = new VectorMenuItemViewModel(item.Value, null, staysOpenOnClick: true);
                 vectorMenuItemViewModel.PropertyChanged += this.ItemChannels_PropertyChanged;
                 this.mItemViewChannels.MenuItems.Add(vectorMenuItemViewModel);
-                ContextMenuItemViewModel contextMenuItemViewModel = new ContextMenuItemViewModel(item.Value, null, isCheckeble: true, addSeparator: false, (VectorSignal chrt) => chrt.DisplayOnVectorChart);
+                ContextMenuItemViewModel contextMenuItemViewModel = new ContextMenuItemViewModel(item.Value, null, isCheckable: true, staysOpenOnClick: false, (VectorSignal chrt) => chrt.DisplayOnVectorChart);
                 contextMenuItemViewModel.IsChecked = item.Value.Name == this.ChartReference.Name;
                 contextMenuItemViewModel.PropertyChanged += this.AngleItem_PropertyChanged;
                 this.mItemViewAngles.MenuItems.Add(contextMenuItemViewModel);

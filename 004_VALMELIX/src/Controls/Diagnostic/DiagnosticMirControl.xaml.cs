@@ -1,0 +1,46 @@
+using System.Windows;
+using System.Windows.Controls;
+using VALMELIX.ViewModels.Diagnostic;
+
+namespace VALMELIX.Controls.Diagnostic
+{
+    /// <summary>
+    /// Логика взаимодействия для DiagnosticMirControl.xaml: пока вкладка видна, модель читает терминал
+    /// </summary>
+    public partial class DiagnosticMirControl : UserControl
+    {
+        private DiagnosticMirViewModel mDataContext;
+
+        public DiagnosticMirControl()
+        {
+            InitializeComponent();
+        }
+
+        private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            mDataContext?.StopUpdate();
+            mDataContext = DataContext as DiagnosticMirViewModel;
+            if (IsVisible)
+            {
+                mDataContext?.StartUpdate();
+            }
+        }
+
+        private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (IsVisible)
+            {
+                mDataContext?.StartUpdate();
+            }
+            else
+            {
+                mDataContext?.StopUpdate();
+            }
+        }
+
+        private void UserControl_Unloaded(object sender, RoutedEventArgs e)
+        {
+            mDataContext?.StopUpdate();
+        }
+    }
+}

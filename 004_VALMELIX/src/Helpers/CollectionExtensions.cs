@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace VALMELIX.Helpers
+{
+    /// <summary>
+    /// Действия над ObservableCollection, которых у неё нет (у List они есть)
+    /// </summary>
+    public static class ObservableCollectionExtensions
+    {
+        public static void ForEach<T>(this ObservableCollection<T> collection, Action<T> action)
+        {
+            foreach (T item in collection)
+            {
+                action(item);
+            }
+        }
+
+        public static void AddRange<T>(this ObservableCollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (T item in items.ToList())
+            {
+                collection.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Сортировка на месте (Move), чтобы привязанные списки видели перестановки
+        /// </summary>
+        public static void Sort<T>(this ObservableCollection<T> collection, Comparison<T> comparison)
+        {
+            List<T> sorted = collection.ToList();
+            sorted.Sort(comparison);
+            for (int i = 0; i < sorted.Count; i++)
+            {
+                int oldIndex = collection.IndexOf(sorted[i]);
+                if (oldIndex != i)
+                {
+                    collection.Move(oldIndex, i);
+                }
+            }
+        }
+
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> items)
+        {
+            return new ObservableCollection<T>(items);
+        }
+    }
+}
