@@ -26,6 +26,7 @@ namespace TerminalStandIn
                 File.WriteAllText(setup, $"[Config]\r\nVersion=\"1.32.0\"\r\nTerminalType={terminal.TerminalType}\r\nSchemeType={terminal.SchemeType}\r\n");
             }
             terminal.Start();
+            terminal.PrepareMonitoring();
             Console.WriteLine($"Terminal stand-in {terminal.SerialNumber}: Modbus TCP 127.0.0.1:{terminal.ModbusPort}, folder {args[0]}");
             Thread.Sleep(Timeout.Infinite);
         }
