@@ -1,15 +1,15 @@
 using System.Windows;
 using System.Windows.Controls;
-using VALMELIX.ViewModels;
+using VALMELIX.ViewModels.Equation;
 
 namespace VALMELIX.Controls
 {
   public partial class EquationOperatorsControl : UserControl
   {
-    private EquationOperatorsControlViewModel mDataContext;
+    private EquationOperatorsViewModel mDataContext;
     public EquationOperatorsControl() { InitializeComponent(); }
 
-    private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e) { mDataContext = DataContext as EquationOperatorsControlViewModel; }
+    private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e) { mDataContext = DataContext as EquationOperatorsViewModel; }
     private void EquallyButton_Click(object sender, RoutedEventArgs e) { mDataContext?.AddEqually(); }
     private void AndButton_Click(object sender, RoutedEventArgs e) { mDataContext?.AddAnd(); }
     private void OrButton_Click(object sender, RoutedEventArgs e) { mDataContext?.AddOr(); }

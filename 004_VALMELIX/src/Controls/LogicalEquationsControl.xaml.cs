@@ -3,9 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using VALMELIX.Helpers;
-using VALMELIX.ViewModels;
+using VALMELIX.ViewModels.Equation;
 using LanguageHelper;
-using VALMELIX.AppValues;
 
 namespace VALMELIX.Controls
 {

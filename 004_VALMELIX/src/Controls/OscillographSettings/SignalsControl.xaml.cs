@@ -1,3 +1,4 @@
+using VALMELIX.Helpers;
 using VALMELIX.ViewModels.MainCharacteristics;
 using VALMELIX.ViewModels.OscillographSettings;
 using System.Windows;
@@ -23,6 +24,14 @@ namespace VALMELIX.Controls.OscillographSettings
         private void ListBoxItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             mDataContext?.InsertVariableDoubleClick();
+        }
+
+        private void TreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            if (mDataContext != null)
+            {
+                mDataContext.SelectedTreeItem = e.NewValue as SignalTreeModel;
+            }
         }
 
         private void ContentPresenter_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)

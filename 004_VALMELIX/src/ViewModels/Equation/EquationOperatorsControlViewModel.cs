@@ -7,7 +7,7 @@ namespace VALMELIX.ViewModels.Equation
     /// <summary>
     /// Модель представления: панель операторов для расчетных уравнений.
     /// </summary>
-    public class EquationOperatorsControlViewModel : ApplicationViewModelBase
+    public class EquationOperatorsControlViewModel : WindowViewModelBase
 	{
 		/// <summary>
 		/// Событие вставки выбранного оператора
@@ -24,7 +24,7 @@ namespace VALMELIX.ViewModels.Equation
 		/// </summary>
 		protected override void SetSupportedCulture()
         {
-            WindowText = mApplicationText.OperationListText;
+            WindowText = mAppText.OperationListText;
         }
 
 		public void AddEqually()

@@ -1,5 +1,4 @@
 using ICSharpCode.AvalonEdit;
-using VALMELIX.Language;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
@@ -48,6 +47,7 @@ namespace VALMELIX.ViewModels.Equation
                         CodeEditor.Text = value;
                     }
                     CheckEquations();
+                    RaisePropertyChanged(nameof(EquationLines));
                 }
             }
         }
@@ -59,20 +59,20 @@ namespace VALMELIX.ViewModels.Equation
 		{
 			get
             {
-                if (mLogicEq.EqList.GetString() != EquationText)
+                if (mLogicEq.ItemList.GetString() != EquationText)
                 {
                     return true;
                 }
 
-                if (mLogicEqDt.TimeList.Count != TimeList.Count)
+                if (mLogicEqDt.ItemList.Count != TimeList.Count)
                 {
                     return true;
                 }
 
                 for (int i = 0; i < TimeList.Count; ++i)
                 {
-                    if ( mLogicEqDt.TimeList[i].Name.Value != TimeList[i].Name ||
-                         mLogicEqDt.TimeList[i].Value.Value != TimeList[i].TimeDelayTotal)
+                    if ( mLogicEqDt.ItemList[i].Name.Value != TimeList[i].Name ||
+                         mLogicEqDt.ItemList[i].Value.Value != TimeList[i].TimeDelayTotal)
                     {
                         return true;
                     }
@@ -86,10 +86,10 @@ namespace VALMELIX.ViewModels.Equation
         /// </summary>
         public override void SaveObject()
         {
-            mLogicEq.EqList.Clear();
-            mLogicEq.EqList = EquationText.GetEqList();
-            mLogicEqDt.TimeList.Clear();
-            TimeList.ForEach(g => mLogicEqDt.TimeList.Add(new SectionLogicEqDt.DtValue(g.Name, g.TimeDelayTotal)));
+            mLogicEq.ItemList.Clear();
+            mLogicEq.ItemList.AddRange(EquationText.GetLogicEqItemList());
+            mLogicEqDt.ItemList.Clear();
+            TimeList.ForEach(g => mLogicEqDt.ItemList.Add(new SectionLogicEqDt.LogicEqDtItem(g.Name, g.TimeDelayTotal)));
         }
 
         /// <summary>
@@ -97,11 +97,11 @@ namespace VALMELIX.ViewModels.Equation
         /// </summary>
         public override void CancelObject()
         {
-            EquationText = mLogicEq.EqList.GetString();
+            EquationText = mLogicEq.ItemList.GetString();
             mEquationIsValid = true;
             mDelayIsValid = true;
             TimeList.Clear();
-            foreach (var dtValue in mLogicEqDt.TimeList)
+            foreach (var dtValue in mLogicEqDt.ItemList)
             {
                 var timeDelayItem = new TimeDelayItemViewModel(dtValue.Name.Value, dtValue.Value.Value);
                 timeDelayItem.PropertyChanged += Item_PropertyChanged;
@@ -181,7 +181,7 @@ namespace VALMELIX.ViewModels.Equation
             {
                 foreach (var tis in group.TisList)
                 {
-                    CompletionKeys.Add(new CompletionData(tis.Element) { ToolTip = tis.FullHeader });
+                    CompletionKeys.Add(new CompletionData(tis.ElementName) { ToolTip = tis.FullHeader });
                 }
             }
 
@@ -210,19 +210,19 @@ namespace VALMELIX.ViewModels.Equation
             }
 
             // Пользовательская переменная
-            foreach (var uv in ApplicationText.CommonData.UserVariablesInfoItemsSource.Values)
+            foreach (var uv in AppText.CommonData.UserVariablesInfoItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(uv.Function) { ToolTip = uv.MessageCurrentLanguage });
             }
 
             // Входная логическая переменная
-            foreach (var vl in ApplicationText.CommonData.VLItemsSource.Values)
+            foreach (var vl in AppText.CommonData.VLItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(vl.Function) { ToolTip = vl.MessageCurrentLanguage });
             }
 
             // Выходная логическая переменная
-            foreach (var ve in ApplicationText.CommonData.VEItemsSource.Values)
+            foreach (var ve in AppText.CommonData.VEItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(ve.Function) { ToolTip = ve.MessageCurrentLanguage });
             }
@@ -243,7 +243,7 @@ namespace VALMELIX.ViewModels.Equation
         protected override void SetSupportedCulture()
         {
             base.SetSupportedCulture();
-            WindowText = mApplicationText.LogicalEquationsText;
+            WindowText = mAppText.LogicalEquationsText;
         }
 
         #region TimeDelayList
@@ -379,11 +379,11 @@ namespace VALMELIX.ViewModels.Equation
         {
             try
             {
-                List<SectionLogicEqDt.DtValue> timeList = new List<SectionLogicEqDt.DtValue>();
-                TimeList.ForEach(g => timeList.Add(new SectionLogicEqDt.DtValue(g.Name, g.TimeDelayTotal)));
+                List<SectionLogicEqDt.LogicEqDtItem> timeList = new List<SectionLogicEqDt.LogicEqDtItem>();
+                TimeList.ForEach(g => timeList.Add(new SectionLogicEqDt.LogicEqDtItem(g.Name, g.TimeDelayTotal)));
 
                 SyntaxAnalyzerMessages.Clear();
-                SyntaxAnalyzerMessages.AddRange(mSyntaxAnalyzer.Analyze(EquationText.GetEqList(), timeList));
+                SyntaxAnalyzerMessages.AddRange(mSyntaxAnalyzer.Analyze(EquationText.GetLogicEqItemList(), timeList));
                 mEquationIsValid = SyntaxAnalyzerMessages.Count == 0 && !TimeList.ToList().Exists(td => td.Error != null);
                 SetValid(mEquationIsValid && mDelayIsValid, this);
             }
@@ -393,6 +393,25 @@ namespace VALMELIX.ViewModels.Equation
             }
         }
 
+
+        /// <summary>
+        /// Строки уравнений для выбора проверяемой строки
+        /// </summary>
+        public List<string> EquationLines => EquationText?.GetLogicEqItemList().Select(g => g.Text.Value).ToList() ?? new List<string>();
+
+        /// <summary>
+        /// Тест синтаксического анализатора: проверка уравнений с выдержками и вывод сообщений
+        /// выбранной строки (индекс меньше нуля - всех строк)
+        /// </summary>
+        /// <param name="lineIndex">Индекс строки уравнений</param>
+        public void RunSyntaxAnalyzerTest(int lineIndex)
+        {
+            CheckEquations();
+            if (lineIndex >= 0)
+            {
+                SyntaxAnalyzerMessages.Where(g => g.Line != lineIndex + 1).ToList().ForEach(g => SyntaxAnalyzerMessages.Remove(g));
+            }
+        }
 
         #region EquationWindow
 
