@@ -171,7 +171,7 @@ namespace VALMELIX.ViewModels.Equation
 
             // ТИС
             var variableGroupList = new List<VariableGroup>();
-            variableGroupList.AddRange(mFileData.Protections.ProtectionList);
+            variableGroupList.AddRange(mFileData.Protections.ItemList);
             if (mFileData.CTS != null)
             {
                 variableGroupList.Add(mFileData.CTS);
@@ -185,7 +185,7 @@ namespace VALMELIX.ViewModels.Equation
             }
 
             // Дискретный вход
-            foreach (var di in mFileData.DiscreteIn.DiscreteInList)
+            foreach (var di in mFileData.DiscreteIn.ItemList)
             {
                 CompletionKeys.Add(new CompletionData(di.ElementName) { ToolTip = di.LogicInput });
             }
@@ -197,19 +197,19 @@ namespace VALMELIX.ViewModels.Equation
             }
 
             // Сигнал функции
-            foreach (var di in mFileData.ControlFunctionInputList.Values)
+            foreach (var di in mFileData.FunctionInputItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(di.Function) { ToolTip = di.MessageCurrentLanguage });
             }
 
             // Сигнал функции
-            foreach (var di in mFileData.ControlFunctionOutputList.Values)
+            foreach (var di in mFileData.FunctionOutputItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(di.Function) { ToolTip = di.MessageCurrentLanguage });
             }
 
             // Пользовательская переменная
-            foreach (var uv in AppText.CommonData.UserVariablesInfoItemsSource.Values)
+            foreach (var uv in mFileData.VItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(uv.Function) { ToolTip = uv.MessageCurrentLanguage });
             }

@@ -78,6 +78,7 @@ namespace VALMELIX.ViewModels.OscillographSettings
             signalTreeList.Initialize(mFileData);
             signalTreeList.SetVisibleProtection();
             Categories = new CategoriesSignalsViewModel(signalTreeList, ApplicationType, !mFileData.Config.ManyIFB);
+            Categories.SignalsList.ForEach(g => g.RemoveItems(item => !IsRecordable(item.Name)));
             foreach (var item in Categories.AllItems)
             {
                 item.PropertyChanged += Signal_PropertyChanged;
@@ -132,6 +133,16 @@ namespace VALMELIX.ViewModels.OscillographSettings
         {
             base.SetSupportedCulture();
             WindowText = mAppText.SignalRecordingText;
+        }
+
+        /// <summary>
+        /// Сигнал может запускать осциллограф: секция MatrixOsc хранит ТИС, переменные V и дискретные входы
+        /// </summary>
+        private bool IsRecordable(string name)
+        {
+            Element element = null;
+            return mFileData.SyntaxAnalyzer.GetElementByName(name, ref element) == SRESULT.SR_OK &&
+                   (element.Code == ElementCodeEnum.DISCRETE_TIS || element.Code == ElementCodeEnum.DISCRETE_V || element.Code == ElementCodeEnum.DISCRETE_IN);
         }
 
         private void AddRecordItem(SignalRecordingItemViewModel item)

@@ -177,9 +177,34 @@ namespace VALMELIX.ViewModels.OscillographSettings
             }
         }
 
+        /// <summary>
+        /// Убирает из категории переменные, подходящие под условие
+        /// </summary>
+        public void RemoveItems(System.Predicate<NameValueItemViewModel> match)
+        {
+            if (IsTree)
+            {
+                RemoveTreeItems(TreeItems, match);
+            }
+            else
+            {
+                mItems.RemoveAll(match);
+            }
+            UpdateNameValueItems();
+        }
+
         #endregion
 
         #region Private methods
+
+        private static void RemoveTreeItems(IEnumerable<SignalTreeModel> treeItems, System.Predicate<NameValueItemViewModel> match)
+        {
+            foreach (var item in treeItems)
+            {
+                item.VariableList.RemoveAll(match);
+                RemoveTreeItems(item.ChildItems, match);
+            }
+        }
 
         private void UpdateNameValueItems()
         {
