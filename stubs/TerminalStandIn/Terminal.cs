@@ -223,11 +223,10 @@ namespace TerminalStandIn
                     break;
                 case 0x08: // FileClose
                     string written = s.File?.CanWrite == true ? s.File.Name : null;
-                    string closed = s.File?.CanWrite == true ? s.File.Name : null;
                     s.File?.Dispose();
-                    if (written != null) TakeFile(written);
                     s.File = null;
-                    OnFileClosed(closed);
+                    if (written != null) TakeFile(written);
+                    OnFileClosed(written);
                     break;
                 default:
                     return new byte[] { 0xC1, 0x01 }; // Illegal function

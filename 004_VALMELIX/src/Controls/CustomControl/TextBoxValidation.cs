@@ -1,7 +1,7 @@
+using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
-using System;
 using System.Windows.Media;
 using VALMELIX.Helpers;
 using VALMELIX.ViewModels.Other;
@@ -9,60 +9,54 @@ using VALMELIX.ViewModels.Other;
 namespace VALMELIX.Controls.CustomControl
 {
     /// <summary>
-    /// Поле ввода числа с проверкой диапазона [Minimum, Maximum]; при смене результата проверки - событие ValidChanged
+    /// Поле ввода значения параметра (число или строка) с проверкой диапазона.
+    /// Верное значение записывается в ParamViewModel, смена признака верности - событие ValidChanged.
+    /// Без ParamViewModel проверяется число в диапазоне [Minimum, Maximum]
     /// </summary>
     public class TextBoxValidation : TextBox
     {
-        public static readonly RoutedEvent ValidChangedEvent =
-            EventManager.RegisterRoutedEvent(nameof(ValidChanged), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(TextBoxValidation));
-
-        public static readonly DependencyProperty MinimumProperty =
-            DependencyProperty.Register(nameof(Minimum), typeof(double), typeof(TextBoxValidation), new FrameworkPropertyMetadata(double.MinValue, OnRangeChanged));
-
-        public static readonly DependencyProperty MaximumProperty =
-            DependencyProperty.Register(nameof(Maximum), typeof(double), typeof(TextBoxValidation), new FrameworkPropertyMetadata(double.MaxValue, OnRangeChanged));
-
-        public event RoutedEventHandler ValidChanged
-        {
-            add { AddHandler(ValidChangedEvent, value); }
-            remove { RemoveHandler(ValidChangedEvent, value); }
-        }
-
-        public double Minimum
-        {
-            get { return (double)GetValue(MinimumProperty); }
-            set { SetValue(MinimumProperty, value); }
-        }
-
-        public double Maximum
-        {
-            get { return (double)GetValue(MaximumProperty); }
-            set { SetValue(MaximumProperty, value); }
-        }
-
-        public bool IsValid { get; private set; } = true;
-
-        private static void OnRangeChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
-        {
-            (sender as TextBoxValidation)?.Validate();
-    /// Поле ввода значения параметра (число или строка) с проверкой диапазона.
-    /// Верное значение записывается в ParamViewModel, смена признака верности - событие ValidChanged
         public static readonly DependencyProperty ParamViewModelProperty =
             DependencyProperty.Register(nameof(ParamViewModel), typeof(ParamViewModel), typeof(TextBoxValidation),
                 new FrameworkPropertyMetadata(null, OnParamViewModelChanged));
 
+        public static readonly DependencyProperty MinimumProperty =
+            DependencyProperty.Register(nameof(Minimum), typeof(double), typeof(TextBoxValidation), new FrameworkPropertyMetadata(double.MinValue));
+
+        public static readonly DependencyProperty MaximumProperty =
+            DependencyProperty.Register(nameof(Maximum), typeof(double), typeof(TextBoxValidation), new FrameworkPropertyMetadata(double.MaxValue));
+
+        public static readonly RoutedEvent ValidChangedEvent =
+            EventManager.RegisterRoutedEvent(nameof(ValidChanged), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(TextBoxValidation));
 
         private bool mIsValid = true;
         private bool mIsUpdate;
 
         public ParamViewModel ParamViewModel
+        {
             get => (ParamViewModel)GetValue(ParamViewModelProperty);
             set => SetValue(ParamViewModelProperty, value);
+        }
 
+        public double Minimum
+        {
+            get => (double)GetValue(MinimumProperty);
+            set => SetValue(MinimumProperty, value);
+        }
+
+        public double Maximum
+        {
+            get => (double)GetValue(MaximumProperty);
+            set => SetValue(MaximumProperty, value);
+        }
+
+        public event RoutedEventHandler ValidChanged
+        {
             add => AddHandler(ValidChangedEvent, value);
             remove => RemoveHandler(ValidChangedEvent, value);
+        }
 
         public bool IsValid
+        {
             get => mIsValid;
             private set
             {
@@ -77,8 +71,10 @@ namespace VALMELIX.Controls.CustomControl
                     RaiseEvent(new RoutedEventArgs(ValidChangedEvent, this));
                 }
             }
+        }
 
         private static void OnParamViewModelChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
+        {
             var textBox = (TextBoxValidation)sender;
             if (e.OldValue is ParamViewModel oldValue)
             {
@@ -93,14 +89,18 @@ namespace VALMELIX.Controls.CustomControl
                 }
                 textBox.UpdateText();
             }
+        }
 
         private void ParamViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
             if (e.PropertyName == nameof(ViewModels.Other.ParamViewModel.ValueObject))
             {
                 UpdateText();
             }
+        }
 
         private void UpdateText()
+        {
             mIsUpdate = true;
             Text = Convert.ToString(ParamViewModel.ValueObject, CultureInfo.CurrentCulture);
             IsValid = true;
@@ -110,29 +110,29 @@ namespace VALMELIX.Controls.CustomControl
         protected override void OnTextChanged(TextChangedEventArgs e)
         {
             base.OnTextChanged(e);
-            Validate();
-        }
-
-        private void Validate()
-        {
-            bool isValid = double.TryParse(Text?.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out double value) &&
-                           value >= Minimum && value <= Maximum;
-            if (isValid != IsValid)
+            if (mIsUpdate)
             {
-                IsValid = isValid;
-                RaiseEvent(new RoutedEventArgs(ValidChangedEvent, this));
-            if (mIsUpdate || ParamViewModel == null)
+                return;
+            }
+            if (ParamViewModel == null)
+            {
+                IsValid = double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double number) &&
+                          number >= Minimum && number <= Maximum;
                 return;
             }
             object value = Parse(ParamViewModel.Param, Text);
             IsValid = value != null;
             if (value != null)
+            {
                 ParamViewModel.ValueObject = value;
             }
+        }
 
         // Значение текста в типе параметра; null - текст неверен
         private static object Parse(Param param, string text)
+        {
             switch (param)
+            {
                 case ParamDouble paramDouble:
                     if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double valueDouble) &&
                         valueDouble >= paramDouble.ValueMin && valueDouble <= paramDouble.ValueMax)
