@@ -11,7 +11,7 @@ namespace TerminalStandIn
     public partial class Terminal
     {
         // Адреса зон (004 Helpers/ModbusAddressUnloader/MbAddress.cs)
-        private const int RuntimeStatistics = 96, DiscreteIn = 1160, DiscreteOut = 1164, Status = 1168, Hmi = 1186, Ndi = 1208, Led = 1240;
+        private const int RuntimeStatistics = 96, DiscreteIn = 1160, DiscreteOut = 1164, Hmi = 1186, Ndi = 1208, Led = 1240;
         private const int AnalogIn = 3160, AnalogEq = 3632, EnergyZone = 4834;
         private const string TestOscFolder = "test_osc", OscFolder = "osc";
 
@@ -40,7 +40,7 @@ namespace TerminalStandIn
             SetFloat(RuntimeStatistics + 6, 0.5f);
             lock (Registers)
             {
-                Registers[Status] = 0b1001; // STATUS_READY, STATUS_WORK_MODE
+                Registers[Status] |= 0b1001; // STATUS_READY, STATUS_WORK_MODE
                 Registers[DiscreteIn] = 0b0101;
                 Registers[DiscreteOut] = 0b0011;
                 Registers[Hmi] = 0b0001;
