@@ -18,7 +18,13 @@ namespace VALMELIX.ViewModels.SettingConnect
         public override void CancelModel()
         {
             base.CancelModel();
-            ParameterDictionary["TimeSync_Protocol"].UpdateItemsSource(GetProtocolItemsSource());
+            var protocol = ParameterDictionary["TimeSync_Protocol"];
+            var protocolItemsSource = GetProtocolItemsSource();
+            if (protocolItemsSource.Count > 0 && !protocolItemsSource.Exists(g => g.Key.Equals(protocol.ValueObject)))
+            {
+                protocol.ValueObject = protocolItemsSource[0].Key;
+            }
+            protocol.ItemsSource = protocolItemsSource;
             UpdateSyncIsEnabled();
         }
 
