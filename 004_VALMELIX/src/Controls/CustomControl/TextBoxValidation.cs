@@ -10,13 +10,20 @@ namespace VALMELIX.Controls.CustomControl
 {
     /// <summary>
     /// Поле ввода значения параметра (число или строка) с проверкой диапазона.
-    /// Верное значение записывается в ParamViewModel, смена признака верности - событие ValidChanged
+    /// Верное значение записывается в ParamViewModel, смена признака верности - событие ValidChanged.
+    /// Без ParamViewModel проверяется число в диапазоне [Minimum, Maximum]
     /// </summary>
     public class TextBoxValidation : TextBox
     {
         public static readonly DependencyProperty ParamViewModelProperty =
             DependencyProperty.Register(nameof(ParamViewModel), typeof(ParamViewModel), typeof(TextBoxValidation),
                 new FrameworkPropertyMetadata(null, OnParamViewModelChanged));
+
+        public static readonly DependencyProperty MinimumProperty =
+            DependencyProperty.Register(nameof(Minimum), typeof(double), typeof(TextBoxValidation), new FrameworkPropertyMetadata(double.MinValue));
+
+        public static readonly DependencyProperty MaximumProperty =
+            DependencyProperty.Register(nameof(Maximum), typeof(double), typeof(TextBoxValidation), new FrameworkPropertyMetadata(double.MaxValue));
 
         public static readonly RoutedEvent ValidChangedEvent =
             EventManager.RegisterRoutedEvent(nameof(ValidChanged), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(TextBoxValidation));
@@ -28,6 +35,18 @@ namespace VALMELIX.Controls.CustomControl
         {
             get => (ParamViewModel)GetValue(ParamViewModelProperty);
             set => SetValue(ParamViewModelProperty, value);
+        }
+
+        public double Minimum
+        {
+            get => (double)GetValue(MinimumProperty);
+            set => SetValue(MinimumProperty, value);
+        }
+
+        public double Maximum
+        {
+            get => (double)GetValue(MaximumProperty);
+            set => SetValue(MaximumProperty, value);
         }
 
         public event RoutedEventHandler ValidChanged
@@ -91,8 +110,14 @@ namespace VALMELIX.Controls.CustomControl
         protected override void OnTextChanged(TextChangedEventArgs e)
         {
             base.OnTextChanged(e);
-            if (mIsUpdate || ParamViewModel == null)
+            if (mIsUpdate)
             {
+                return;
+            }
+            if (ParamViewModel == null)
+            {
+                IsValid = double.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out double number) &&
+                          number >= Minimum && number <= Maximum;
                 return;
             }
             object value = Parse(ParamViewModel.Param, Text);

@@ -1,3 +1,4 @@
+using CommonControlsLibrary.Helpers;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
@@ -144,7 +145,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
 
             InitObject(vg.ParameterList, mVG.ParameterList);
             CancelModel();
-            InitVtsBox(protectionEnableVts: false, protectionEnablePowerSupply: false);
+            InitVtsBox(false, false);
             SetSupportedCulture();
         }
 
