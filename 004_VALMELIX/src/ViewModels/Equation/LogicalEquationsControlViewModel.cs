@@ -208,7 +208,7 @@ namespace VALMELIX.ViewModels.Equation
             }
 
             // Пользовательская переменная
-            foreach (var uv in ApplicationText.CommonData.UserVariablesInfoItemsSource.Values)
+            foreach (var uv in ApplicationText.CommonData.VItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(uv.Function) { ToolTip = uv.MessageCurrentLanguage });
             }
