@@ -139,7 +139,7 @@ namespace VALMELIX.ViewModels
         /// </summary>
         public void NewFile(ApplicationTypeEnum applicationType)
         {
-            FileData = FileData.New(applicationType);
+            FileData = new FileData(applicationType);
             ConfigText = null;
             IsChanged = false;
         }
@@ -179,7 +179,7 @@ namespace VALMELIX.ViewModels
             try
             {
                 // Недопустимые значения сбрасываются и показываются списком
-                fileData = FileData.Load(text, true, errorList, resetList, ConnectionTerminal?.IdZone);
+                fileData = FileData.ReadData(text, errorList, resetList, ConnectionTerminal?.IdZone);
             }
             catch (Exception exception)
             {
@@ -233,8 +233,9 @@ namespace VALMELIX.ViewModels
         /// </summary>
         public void ResetToDefault()
         {
-            FileData = FileData.CreateDefault();
+            FileData.SetDefault();
             IsChanged = true;
+            RaisePropertyChanged(nameof(FileData));
         }
 
         #endregion Файл
