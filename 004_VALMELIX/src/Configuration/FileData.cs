@@ -144,40 +144,16 @@ namespace VALMELIX.Configuration
         {
             Config = new SectionConfig(this, schemeType, terminalType);
             Config.SetDefaultIFB();
-            Build();
             SetDefault();
         }
 
         /// <summary>
         /// Новый файл по типу применения (кнопки "Новый FABT/ABT/RPA").
         /// </summary>
-        public static FileData New(ApplicationTypeEnum applicationType, IdZone idZone = null)
+        public FileData(ApplicationTypeEnum applicationType)
+            : this(applicationType == ApplicationTypeEnum.Fabt ? SchemeTypeEnum.Fabt1 : applicationType == ApplicationTypeEnum.Abt ? SchemeTypeEnum.Abt2 : SchemeTypeEnum.Rpa1,
+                   applicationType == ApplicationTypeEnum.Fabt ? TerminalTypeEnum.Type200 : TerminalTypeEnum.Type100)
         {
-            switch (applicationType)
-            {
-                case ApplicationTypeEnum.Fabt:
-                    return new FileData(SchemeTypeEnum.Fabt1, TerminalTypeEnum.Type200, idZone);
-                case ApplicationTypeEnum.Abt:
-                    return new FileData(SchemeTypeEnum.Abt2, TerminalTypeEnum.Type100, idZone);
-                default:
-                    return new FileData(SchemeTypeEnum.Rpa1, TerminalTypeEnum.Type100, idZone);
-            }
-        }
-
-        /// <summary>
-        /// Заводские настройки для той же схемы и типа терминала.
-        /// </summary>
-        public FileData CreateDefault()
-        {
-            var fileData = new FileData(IdZone);
-            fileData.Config = new SectionConfig(fileData, Config.SchemeType.Value, Config.TerminalType.Value);
-            for (int i = 0; i < Config.IFBCount.Count; i++)
-            {
-                fileData.Config.IFBCount[i].Value = Config.IFBCount[i].Value;
-            }
-            fileData.Build();
-            fileData.SetDefault();
-            return fileData;
         }
 
         #endregion
@@ -332,10 +308,11 @@ namespace VALMELIX.Configuration
         }
 
         /// <summary>
-        /// Значения по умолчанию всех секций.
+        /// Значения по умолчанию всех секций; схема, тип терминала и число вводов (секция Config) остаются.
         /// </summary>
         public void SetDefault()
         {
+            Build();
             Config.SetDefaultBoards();
             foreach (var section in SectionList.Where(g => g != Config))
             {
@@ -348,10 +325,10 @@ namespace VALMELIX.Configuration
         #region Чтение
 
         /// <summary>
-        /// Чтение файла конфигурации из текста. Ошибки и сброшенные значения собираются в списки.
+        /// Чтение файла конфигурации из текста. Ошибки и сброшенные (недопустимые) значения собираются в списки.
         /// Возвращает null, если текст не разобран.
         /// </summary>
-        public static FileData Load(string text, bool isResetEnable, List<KeyValuePair<string, string>> errorList, List<KeyValuePair<string, string>> resetList, IdZone idZone = null)
+        public static FileData ReadData(string text, List<KeyValuePair<string, string>> errorList, List<KeyValuePair<string, string>> resetList, IdZone idZone = null)
         {
             IniData iniData;
             try
@@ -395,7 +372,7 @@ namespace VALMELIX.Configuration
                 section.UpdateMinMaxValues();
                 if (section.IsPrint)
                 {
-                    section.ValidateAllVariables(isResetEnable, errorList, resetList);
+                    section.ValidateAllVariables(true, errorList, resetList);
                 }
             }
 

@@ -21,8 +21,8 @@ namespace VALMELIX.Configuration
         {
             Off, Green, Red
         };
-        public static SolidColorBrush ColorRed = new SolidColorBrush(Color.FromRgb(239, 83, 80));
-        public static SolidColorBrush ColorGreen = new SolidColorBrush(Color.FromRgb(76, 175, 80));
+        public static SolidColorBrush ColorRed = new SolidColorBrush(System.Windows.Media.Color.FromRgb(239, 83, 80));
+        public static SolidColorBrush ColorGreen = new SolidColorBrush(System.Windows.Media.Color.FromRgb(76, 175, 80));
         public static SolidColorBrush ColorGray = new SolidColorBrush(System.Windows.Media.Colors.DarkGray);
         private string mTitle;
         private LedCodeEnum mColorCode;
@@ -145,7 +145,7 @@ namespace VALMELIX.Configuration
 
         public void GetListLayerCount(object value, ref int layer)
         {
-            if(IsList(value))
+            if(IsList(value) && ((IList)value).Count > 0)
             {
                 layer++;
                 var obj0 = ((IList)value)[0];
@@ -221,7 +221,7 @@ namespace VALMELIX.Configuration
         {
             if (!ParameterList.Contains(obj)) ParameterList.Add(obj);
             
-            if (obj.FileName == string.Empty) obj.FileName = fileName;           
+            if (string.IsNullOrEmpty(obj.FileName)) obj.FileName = fileName;           
 
             if (obj.FieldName == null) obj.FieldName = fieldName;
         }

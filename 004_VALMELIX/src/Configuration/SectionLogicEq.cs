@@ -54,8 +54,8 @@ namespace VALMELIX.Configuration
 
                 if (items.Count == 3)
                 {
-                    value = items[1].Trim().Deshielding();
-                    var comment = items[2].Trim().Deshielding();
+                    value = Utils.Deshielding(items[1].Trim());
+                    var comment = Utils.Deshielding(items[2].Trim());
 
                     if (comment != string.Empty)
                     {
@@ -64,7 +64,7 @@ namespace VALMELIX.Configuration
                 }
                 else
                 {
-                    value = items[0].Trim().Deshielding();
+                    value = Utils.Deshielding(items[0].Trim());
                 }
 
                 if (value.Length > 192)
@@ -90,7 +90,7 @@ namespace VALMELIX.Configuration
             {
                 switch (log.Type)
                 {
-                    case LogEntryTypeEnum.ERROR:
+                    case LogTypeEnum.Error:
                         {
                             AddError(errorList, log.Line, log.Message);
                             break;
@@ -110,7 +110,7 @@ namespace VALMELIX.Configuration
 
             public override string ToString()
             {
-                return Text.Value.Shielding();
+                return Utils.Shielding(Text.Value);
             }
         }
     }

@@ -51,7 +51,7 @@ namespace VALMELIX.Configuration
                     break;
                 }
 
-                double.TryParse(result[1], out var value);
+                double.TryParse(result[1].Trim().Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var value);
                 ItemList.Add(new LogicEqDtItem(name, value));
             }
 

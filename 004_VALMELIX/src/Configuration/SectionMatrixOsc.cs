@@ -71,7 +71,7 @@ public class SectionMatrixOsc : SectionArray<MatrixOscItem>
             }
             else
             {
-                intValue = (int)OscModeEnum.Level;
+                intValue = (int)OscModeEnum.Rise;
             }
 
             if (!Enum.IsDefined(typeof(OscModeEnum), intValue))

@@ -78,12 +78,12 @@ namespace VALMELIX.Configuration
 
             if (mFileData.IsRpa2)
             {
-                result.Add(new KeyValue<BindingModeEnum>(BindingModeEnum.PT, mAppText.PowerTransformerText));
+                result.Add(new KeyValue<BindingModeEnum>(BindingModeEnum.PT, mAppText.TransformerText));
             }
 
             if (mFileData.IsRpa3)
             {
-                result.Add(new KeyValue<BindingModeEnum>(BindingModeEnum.EM, mAppText.ElectricMachineText));
+                result.Add(new KeyValue<BindingModeEnum>(BindingModeEnum.EM, mAppText.ComponentEMText));
             }
 
             return result;

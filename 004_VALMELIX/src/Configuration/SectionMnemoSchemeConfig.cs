@@ -21,7 +21,7 @@ namespace VALMELIX.Configuration
         {
             if (mFileData.IsRpa1)
             {
-                if (mFileData.Config.FeederType.Value == FeederTypeEnum.None ||
+                if (mFileData.Config.FeederType.Value == FeederTypeEnum.Undefined ||
                     mFileData.Config.FeederType.Value == FeederTypeEnum.Feeder)
                 {
                     ItemList.Add(new ModelLine(mAppText.BusText, new SKPoint(176, 40), new SKPoint(397, 40), 1, BindingModeEnum.None, "C_0", 8, 0));
@@ -565,7 +565,7 @@ namespace VALMELIX.Configuration
                             VI.VI_CB_CONTR_OPENED_6VV.ToString(), VI.VI_CB_CONTR_CLOSED_6VV.ToString()));
                     }
 
-                    if (mFileData.Config.BusCouplerType.Value == BusCouplerTypeEnum.None || 
+                    if (mFileData.Config.BusCouplerType.Value == BusCouplerTypeEnum.Breaker || 
                         mFileData.Config.BusCouplerType.Value == BusCouplerTypeEnum.Bypass)
                     {
                         ItemList.Add(new ModelLine(mAppText.LineText + " 1", new SKPoint(260, 250), new SKPoint(310, 250)));
@@ -681,7 +681,7 @@ namespace VALMELIX.Configuration
                         ItemList.Add(new ModelBreaker("2" + mAppText.IFBText, 480, 190, 0, 1, BindingModeEnum.CB_2IFB, "C_0",
                             VI.VI_CB_CONTR_OPENED_2VV.ToString(), VI.VI_CB_CONTR_CLOSED_2VV.ToString()));
 
-                        if (mFileData.Config.BusCouplerType.Value == BusCouplerTypeEnum.None || 
+                        if (mFileData.Config.BusCouplerType.Value == BusCouplerTypeEnum.Breaker || 
                             mFileData.Config.BusCouplerType.Value == BusCouplerTypeEnum.Bypass)
                         {
                             ItemList.Add(new ModelLine(mAppText.LineText + " 1", new SKPoint(240, 250), new SKPoint(310, 250)));

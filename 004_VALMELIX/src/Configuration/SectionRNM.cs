@@ -76,15 +76,15 @@ namespace VALMELIX.Configuration
                 Title = mAppText.BanRnmTo3U0Text
             };
 
-            V9 = new ParamBool(defaultValue: false)
+            V9 = new ParamBool(value: false)
             {
                 Title = mAppText.SyncCheckRnmText
             };
-            V14 = new ParamBool(defaultValue: false)
+            V14 = new ParamBool(value: false)
             {
                 Title = mAppText.BlockByAngleText
             };
-            V15 = new ParamBool(defaultValue: true);
+            V15 = new ParamBool(value: true);
 
             V16 = new ParamDouble(3.0, 1.0, 100.0, UnitEnum.None);
 
@@ -92,10 +92,10 @@ namespace VALMELIX.Configuration
 
             V19 = new ParamDouble(10.0, 0.0, 180.0, UnitEnum.Degree);
 
-            V26 = new ParamBool(defaultValue: true);
+            V26 = new ParamBool(value: true);
 
-            V27 = new ParamBool(defaultValue: false);
-            V29 = new ParamBool(defaultValue: false)
+            V27 = new ParamBool(value: false);
+            V29 = new ParamBool(value: false)
             {
                 Title = mAppText.BlockByFrequencyText
             };

@@ -33,7 +33,7 @@ namespace VALMELIX.Configuration
 
             Frequency = new ParamEnum<FrequencyEnum>(FrequencyEnum._50Hz) { IsPrint = mFileData.IsRpa };
             Telecontrol = new ParamBool(false);
-            ActiveSettingsGroup = new ParamEnum<ActiveSettingsGroupEnum>(ActiveSettingsGroupEnum.A) { Title = mAppText.ActiveSettingGroupText, IsPrint = !mFileData.IsRpa5 };
+            ActiveSettingsGroup = new ParamEnum<ActiveSettingsGroupEnum>(ActiveSettingsGroupEnum.A) { IsPrint = !mFileData.IsRpa5 };
             ControlViaHMI = new ParamBool(mFileData.IsRpa) { IsPrint = mFileData.IsRpa1 || mFileData.IsRpa3 || mFileData.IsRpa4 };
             OperVoltage = new ParamEnum<OperVoltageEnum>(OperVoltageEnum.DC) { IsPrint = mFileData.IsRpa };
             PT_NominalPower = new ParamDouble(6300, 1, 100000, UnitEnum.FullPower, 0.001) { IsPrint = mFileData.IsRpa2 };

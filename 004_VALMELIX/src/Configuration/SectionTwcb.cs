@@ -137,10 +137,10 @@ namespace VALMELIX.Configuration
         {
             switch (bindingMode)
             {
-                case BindingModeEnum.CB: return mAppText.BreakerText;
-                case BindingModeEnum.CB_A: return mAppText.BreakerText + " A";
-                case BindingModeEnum.CB_B: return mAppText.BreakerText + " B";
-                case BindingModeEnum.CB_C: return mAppText.BreakerText + " C";
+                case BindingModeEnum.CB: return mAppText.ComponentBreakerText;
+                case BindingModeEnum.CB_A: return mAppText.ComponentBreakerText + " A";
+                case BindingModeEnum.CB_B: return mAppText.ComponentBreakerText + " B";
+                case BindingModeEnum.CB_C: return mAppText.ComponentBreakerText + " C";
                 case BindingModeEnum.CB_BC: return mAppText.BusCouplerText;
                 case BindingModeEnum.CB_1BC: return "1" + mAppText.BusCouplerText;
                 case BindingModeEnum.CB_2BC: return "2" + mAppText.BusCouplerText;

@@ -136,13 +136,13 @@ namespace VALMELIX.Configuration
                 {
                     if ((mFileData.IsFabt1 && bus == 1 && level == 0))
                         continue;
-                    VoltageSourceEnum vs = level == 0 ? VoltageSourceEnum._U : VoltageSourceEnum._UaUbUc_or_UabUbcUca;
+                    VoltageSourceEnum vs = level == 0 ? VoltageSourceEnum.BBVT : VoltageSourceEnum.CLVT;
                     bool vt_enable = mFileData.Settings.GetVT_Enable(bus, vs);
                     VoltageSchemeEnum vt_sch = mFileData.Settings.GetVT_Scheme(bus, vs);
                     VoltageV0Enum vt_v0 = mFileData.Settings.GetVT_V0Measurement(bus, vs);
                     if (V1[bus][level].Value && (!vt_enable || vt_sch == VoltageSchemeEnum._Ul))
                         V1[bus][level].Reset(false, isResetEnable, errorList, resetList);
-                    if (V5[bus][level].Value && (!vt_enable || (vt_sch != VoltageSchemeEnum._UaUbUc_or_UabUbcUca || vt_v0 != VoltageV0Enum.Meas3)))
+                    if (V5[bus][level].Value && (!vt_enable || (vt_sch != VoltageSchemeEnum._3Uph || vt_v0 != VoltageV0Enum.Meas3)))
                         V5[bus][level].Reset(false, isResetEnable, errorList, resetList);
                     if (V14[bus][level].Value && (!vt_enable || !mFileData.DiscreteIn.ItemList.Exists(g => g.LogicInputCode == mFileData.DiscreteIn.Get_RDI_VT_MCB_OPEN_XX(bus, level))))
                         V14[bus][level].Reset(false, isResetEnable, errorList, resetList);
@@ -195,7 +195,7 @@ namespace VALMELIX.Configuration
                             V24[bus][level].Value = 5; V26[bus][level].Value = 5; V28[bus][level].Value = 5; V30[bus][level].Value = 5; V32[bus][level].Value = 5;
                             if (level == 0)
                             {
-                                V5[bus][level].Value = busSections[0].BBVT_Enable.Value && busSections[0].BBVT_Scheme.Value == VoltageSchemeEnum._UaUbUc_or_UabUbcUca && busSections[0].BBVT_V0Measurement.Value == VoltageV0Enum.Meas3 && mFileData.Protections.VR59N.V0.Value;
+                                V5[bus][level].Value = busSections[0].BBVT_Enable.Value && busSections[0].BBVT_Scheme.Value == VoltageSchemeEnum._3Uph && busSections[0].BBVT_V0Measurement.Value == VoltageV0Enum.Meas3 && mFileData.Protections.VR59N.V0.Value;
                             }
                             else
                             {
@@ -254,7 +254,7 @@ namespace VALMELIX.Configuration
                 {
                     for (int level = 0; level < LevelCount; level++)
                     {
-                        VoltageSourceEnum vs = level == 0 ? VoltageSourceEnum._U : VoltageSourceEnum._UaUbUc_or_UabUbcUca;
+                        VoltageSourceEnum vs = level == 0 ? VoltageSourceEnum.BBVT : VoltageSourceEnum.CLVT;
                         bool vt_enable = mFileData.Settings.GetVT_Enable(bus, vs);
                         if (V14[bus][level].Value && (!vt_enable || !mFileData.DiscreteIn.ItemList.Exists(g => g.LogicInputCode == mFileData.DiscreteIn.Get_RDI_VT_MCB_OPEN_XX(bus, level))))
                             V14[bus][level].Value = false;

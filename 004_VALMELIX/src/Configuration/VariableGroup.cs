@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using IniParser.Model;
-using VALMELIX.Configuration.Fixed;
 using VALMELIX.Configuration.Protection.Fabt;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Helpers;
@@ -92,9 +91,9 @@ namespace VALMELIX.Configuration
             AutomaticType = automaticType;
             ShortName = shortName;
             
-            ANSI = ProtectionCode == ProtectionEnum.PCTS || AutomaticType == AutomaticTypeEnum.Protection ? AnsiCode : AnsiCode.Remove(AnsiCode.Length - 1);
+            ANSI = ProtectionCode == ProtectionEnum.PCTS || AutomaticType == AutomaticTypeEnum.Rpa ? AnsiCode : AnsiCode.Remove(AnsiCode.Length - 1);
             Title = ANSI + " (" + ShortName + ")";
-            if (AutomaticType == AutomaticTypeEnum.Protection)
+            if (AutomaticType == AutomaticTypeEnum.Rpa)
             {
                 TisName = ANSI;
             }
@@ -266,7 +265,7 @@ namespace VALMELIX.Configuration
 
         public bool IsEnabledLevel(int bus,int level)
         {
-            if (AutomaticType == AutomaticTypeEnum.Protection)
+            if (AutomaticType == AutomaticTypeEnum.Rpa)
             {
                 if (WithoutLevel())
                 {
@@ -291,7 +290,7 @@ namespace VALMELIX.Configuration
 
         public bool WithoutLevel()
         {
-            if (AutomaticType == AutomaticTypeEnum.Protection)
+            if (AutomaticType == AutomaticTypeEnum.Rpa)
             {
                 return this is R79 || this is R21FL;
             }
@@ -300,7 +299,7 @@ namespace VALMELIX.Configuration
 
         public bool WithoutBus()
         {
-            if (AutomaticType == AutomaticTypeEnum.Protection)
+            if (AutomaticType == AutomaticTypeEnum.Rpa)
             {
                 return this is R25 || this is R87T || this is R87M || this is R66;
             }

@@ -376,7 +376,7 @@ namespace VALMELIX.Helpers
             fileName = fileName ?? FileName;
             if (sectionData.Keys.ContainsKey(fileName))
             {
-                Value = Utils.Deshielding(sectionData.Keys[fileName]);
+                Value = Utils.Deshielding(sectionData.Keys[fileName]) ?? string.Empty;
                 
                 if (Value.Length > MaxLength)
                 {

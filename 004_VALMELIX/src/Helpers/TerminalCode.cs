@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using VALMELIX.Configuration;
-using VALMELIX.Configuration.SectionConfig;
+using static VALMELIX.Configuration.SectionConfig;
 
 namespace VALMELIX.Helpers
 {

@@ -3,6 +3,7 @@ using VALMELIX;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using OxyPlot;
+using OxyPlot.Wpf;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using IniParser.Model;
 using VALMELIX.Helpers;
 
-namespace VALMELIX.Configuration.Fixed
+namespace VALMELIX.Configuration
 {
     public class SectionSerial: Section
     {

@@ -9,7 +9,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
     {
         public int V3max(FrequencyEnum frequency)
         {
-            if (frequency == FrequencyEnum._50hz)
+            if (frequency == FrequencyEnum._50Hz)
             {
                 return 50;
             }
@@ -142,11 +142,11 @@ namespace VALMELIX.Configuration.Protection.Fabt
             {
                 if (IsEnabledLevelByBBVT(busIndex))
                 {
-                    syncSources.Add(SyncSourceEnum.BBVT_U1 + busIndex * 2);
+                    syncSources.Add(SyncSourceEnum.BBVT_B1 + busIndex * 2);
                 }
                 if (IsEnabledLevelByCLVT(busIndex))
                 {
-                    syncSources.Add(SyncSourceEnum.CLVT_U1 + busIndex * 2);
+                    syncSources.Add(SyncSourceEnum.CLVT_B1 + busIndex * 2);
                 }
             }
 
@@ -172,7 +172,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
         {
             if (mFileData.Config.Version < new System.Version(1, 12, 0))
             {
-                ValidateDependentVariables(true, errorList);
+                ValidateDependentVariables(true, errorList, null);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
 
         public int V3max(FrequencyEnum frequency)
         {
-            return (frequency == FrequencyEnum._50) ? 50 : 60;
+            return (frequency == FrequencyEnum._50Hz) ? 50 : 60;
         }
 
         public R25F(FileData fileData)
@@ -161,11 +161,11 @@ namespace VALMELIX.Configuration.Protection.Fabt
             {
                 if (IsEnabledLevelByBBVT(bus))
                 {
-                    V14values.Add(SyncSourceEnum.BB + bus * 2);
+                    V14values.Add(SyncSourceEnum.BBVT_B1 + bus * 2);
                 }
                 if (IsEnabledLevelByCLVT(bus))
                 {
-                    V14values.Add(SyncSourceEnum.CL + bus * 2);
+                    V14values.Add(SyncSourceEnum.CLVT_B1 + bus * 2);
                 }
             }
 

@@ -47,7 +47,7 @@ public class R25V : VariableGroup
 
     public int V3max(FrequencyEnum frequency)
     {
-        return frequency == FrequencyEnum.Hz50 ? 50 : 60;
+        return frequency == FrequencyEnum._50Hz ? 50 : 60;
     }
 
     public List<ParamBool> V1 = new();

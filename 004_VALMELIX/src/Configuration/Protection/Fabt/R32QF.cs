@@ -126,7 +126,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
         {
             if (mFileData.Config.Version < new System.Version(1, 13, 0))
             {
-                ValidateDependentVariables(true, errorList);
+                ValidateDependentVariables(true, errorList, null);
             }
         }
     }

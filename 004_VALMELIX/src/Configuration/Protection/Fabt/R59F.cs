@@ -67,7 +67,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
                     V4[bus].Add(new ParamEnum<VoltageModeEnum>(VoltageModeEnum.Interphase, "") { Title = mAppText.VoltageModeText });
                     V5[bus].Add(new ParamDouble(g == 0 ? 90 : 115, 10, 150, UnitEnum.Percent, 1, 0, "") { Title = mAppText.UThresholdText });
                     V7[bus].Add(new ParamDouble(g == 0 ? 0 : 3000, 0, 100000, UnitEnum.Time, 1, 0, "") { Title = mAppText.TimeSettingText });
-                    V14[bus].Add(new ParamEnum<VoltageSourceEnum>(mFileData.Settings.BusSectionList[bus].BBVT_Enable.Value ? VoltageSourceEnum.ByBBVT : VoltageSourceEnum.ByCLVT, "") { Title = mAppText.SelectVtText });
+                    V14[bus].Add(new ParamEnum<VoltageSourceEnum>(mFileData.Settings.BusSectionList[bus].BBVT_Enable.Value ? VoltageSourceEnum.BBVT : VoltageSourceEnum.CLVT, "") { Title = mAppText.SelectVtText });
                 }
             }
 

@@ -82,8 +82,8 @@ namespace VALMELIX.Configuration.Protection.Fabt
                     AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), i + 1, j + 1, 113);
                     AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName), i + 1, j + 1, 1);
                     AddTis(string.Format(mAppText.TisNameTripLatch, TisName), i + 1, j + 1, 2);
-                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isPulsed: true, isDoOnly: true);
-                    AddTis(string.Format(mAppText.TisNameTrip, TisName), i + 1, j + 1, 4, isPulsed: true, isDoOnly: true);
+                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isMatrix: true, isRecord: true);
+                    AddTis(string.Format(mAppText.TisNameTrip, TisName), i + 1, j + 1, 4, isMatrix: true, isRecord: true);
                     AddTis(string.Format(mAppText.TisNameBlockByVTS, TisName), i + 1, j + 1, 27);
                 }
             }
@@ -111,7 +111,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
 
         public bool IsEnabledLevelByCLVT(int bus)
         {
-            return mBusSectionList[bus].CLVT_Enable.Value && mBusSectionList[bus].CLVT_V0Measurement.Value != VoltageSchemeEnum._Ul;
+            return mBusSectionList[bus].CLVT_Enable.Value && mBusSectionList[bus].CLVT_V0Measurement.Value != VoltageV0Enum.None;
         }
     }
 
@@ -201,8 +201,8 @@ namespace VALMELIX.Configuration.Protection.Fabt
                     AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), i + 1, j + 1, 113);
                     AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName), i + 1, j + 1, 1);
                     AddTis(string.Format(mAppText.TisNameTripLatch, TisName), i + 1, j + 1, 2);
-                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isPulsed: true, isDoOnly: true);
-                    AddTis(string.Format(mAppText.TisNameTrip, TisName), i + 1, j + 1, 4, isPulsed: true, isDoOnly: true);
+                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isMatrix: true, isRecord: true);
+                    AddTis(string.Format(mAppText.TisNameTrip, TisName), i + 1, j + 1, 4, isMatrix: true, isRecord: true);
                     //TisPhase
                     AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " AB/A"), i + 1, j + 1, 7, IsEnableTisPhase, false, true);
                     AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " BC/B"), i + 1, j + 1, 8, IsEnableTisPhase, false, true);

@@ -39,15 +39,15 @@ namespace VALMELIX.Configuration.Protection.Fabt
 
         public int V5min(FrequencyEnum frequency)
         {
-            return frequency == FrequencyEnum._55_60_Hz ? 45 : 55;
+            return frequency == FrequencyEnum._50Hz ? 45 : 55;
         }
         public int V5max(FrequencyEnum frequency)
         {
-            return frequency == FrequencyEnum._55_60_Hz ? 50 : 60;
+            return frequency == FrequencyEnum._50Hz ? 50 : 60;
         }
         public int V5default(FrequencyEnum frequency)
         {
-            return frequency == FrequencyEnum._55_60_Hz ? 45 : 55;
+            return frequency == FrequencyEnum._50Hz ? 45 : 55;
         }
 
         /// <summary>
@@ -139,8 +139,8 @@ namespace VALMELIX.Configuration.Protection.Fabt
                     AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), i + 1, j + 1, 113);
                     AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName), i + 1, j + 1, 1);
                     AddTis(string.Format(mAppText.TisNameTripLatch, TisName), i + 1, j + 1, 2);
-                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isPulsed: true, isDoOnly: true);
-                    AddTis(string.Format(mAppText.TisNameTrip, TisName), i + 1, j + 1, 4, isPulsed: true, isDoOnly: true);
+                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isMatrix: true, isRecord: true);
+                    AddTis(string.Format(mAppText.TisNameTrip, TisName), i + 1, j + 1, 4, isMatrix: true, isRecord: true);
                     AddTis(string.Format(mAppText.TisNameBlockByVTS, TisName), i + 1, j + 1, 27);
                 }
             }

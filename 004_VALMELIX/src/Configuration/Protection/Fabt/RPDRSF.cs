@@ -78,7 +78,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
       {
         double max = mBusSectionList[bus].CT_Primary.Value;
         V2.Add(new List<List<ParamDouble>>());
-        V14.Add(new ParamEnum<VoltageSourceEnum>((mFileData.Settings.BusSectionList[bus].BBVT_Enable.Value ? VoltageSourceEnum.BusBar : VoltageSourceEnum.LineVT), "")
+        V14.Add(new ParamEnum<VoltageSourceEnum>((mFileData.Settings.BusSectionList[bus].BBVT_Enable.Value ? VoltageSourceEnum.BBVT : VoltageSourceEnum.CLVT), "")
         {
           FileName = string.Format("{0}{1}_0_14", Prefix, bus + 1),
           Title = mAppText.SelectVtText
@@ -152,10 +152,10 @@ namespace VALMELIX.Configuration.Protection.Fabt
         for (int bus = 0; bus < BusCount; bus++)
         {
           AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), bus + 1, level + 1, 113);
-          AddTis(string.Format(mAppText.TisNamePdrPhase, "A"), bus + 1, level + 1, 7, IsEnableTisPhase, isResetEnable: false, isSetEnable: true);
-          AddTis(string.Format(mAppText.TisNamePdrPhase, "B"), bus + 1, level + 1, 8, IsEnableTisPhase, isResetEnable: false, isSetEnable: true);
-          AddTis(string.Format(mAppText.TisNamePdrPhase, "C"), bus + 1, level + 1, 9, IsEnableTisPhase, isResetEnable: false, isSetEnable: true);
-          AddTis(mAppText.TisNamePdrs, bus + 1, level + 1, 4, null, isResetEnable: true, isSetEnable: true);
+          AddTis(string.Format(mAppText.TisNamePdrPhase, "A"), bus + 1, level + 1, 7, IsEnableTisPhase, isMatrix: false, isRecord: true);
+          AddTis(string.Format(mAppText.TisNamePdrPhase, "B"), bus + 1, level + 1, 8, IsEnableTisPhase, isMatrix: false, isRecord: true);
+          AddTis(string.Format(mAppText.TisNamePdrPhase, "C"), bus + 1, level + 1, 9, IsEnableTisPhase, isMatrix: false, isRecord: true);
+          AddTis(mAppText.TisNamePdrs, bus + 1, level + 1, 4, null, isMatrix: true, isRecord: true);
         }
       }
     }
@@ -174,7 +174,7 @@ namespace VALMELIX.Configuration.Protection.Fabt
     {
       if (V0.Value && !IsEnabled())
       {
-        V0.Reset(init: false, isResetEnable, errorList, resetList);
+        V0.Reset(value: false, isResetEnable, errorList, resetList);
       }
       for (int level = 0; level < LevelCount; level++)
       {

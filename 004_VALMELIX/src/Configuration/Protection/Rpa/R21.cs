@@ -21,7 +21,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
         public System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamDouble>>> V20 = new System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamDouble>>>();
         public System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamBool>> V27 = new System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamBool>>();
         public System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamEnum<VALMELIX.Configuration.VoltageSourceEnum>>> V30 = new System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamEnum<VALMELIX.Configuration.VoltageSourceEnum>>>();
-        public R21(VALMELIX.Helpers.FileData fileData) : base(fileData, VALMELIX.Properties.Resources.R21, VALMELIX.Helpers.ProtectionEnum.P21, VALMELIX.Helpers.AutomaticTypeEnum.Rpa, VALMELIX.Helpers.Singleton.Instance.AppText.P21ShortText, true)
+        public R21(FileData fileData) : base(fileData, VALMELIX.Properties.Resources.R21, VALMELIX.Helpers.ProtectionEnum.P21, VALMELIX.Helpers.AutomaticTypeEnum.Rpa, VALMELIX.Helpers.Singleton.Instance.AppText.P21ShortText, true)
         {
             V22 = new VALMELIX.Helpers.ParamInt(0, 0, 1, VALMELIX.Helpers.UnitEnum.None, 1, 0, "");
             for (int bus = 0; bus < BusCount; bus++)

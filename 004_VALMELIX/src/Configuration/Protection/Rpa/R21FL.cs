@@ -106,7 +106,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
             ProtectionEnum.P21FL,
             AutomaticTypeEnum.Rpa,
             Singleton.Instance.AppText.P21FLShortText,
-            isShowTisTree: true)
+            fileNameWithPrefix: true)
         {
             V7 = new ParamDouble(10, 0, 1000, UnitEnum.Time);
             V10 = new ParamEnum<OperationMode21FLEnum>(OperationMode21FLEnum.ByOperationWithSwitchControl)
@@ -282,7 +282,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
             //1.13.0: Đổi V14 "Chọn sơ đồ nối BI và BU trong điện kháng"
             if (mFileData.Config.Version < new Version(1, 13, 0))
             {
-                ValidateVoltageSource(V14, IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true, errorList);
+                ValidateVoltageSource(V14, IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true, errorList, null);
             }
         }
     }

@@ -12,7 +12,7 @@ public class R25 : VariableGroup
     {
         return frequency switch
         {
-            FrequencyEnum.F50 => 50,
+            FrequencyEnum._50Hz => 50,
             _ => 60
         };
     }

@@ -138,7 +138,7 @@ public class R27R : VariableGroup
         {
             for (int j = 0; j < LevelCount; j++)
             {
-                ValidateVoltageSource(V14[0][j], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true, errorList);
+                ValidateVoltageSource(V14[0][j], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true, errorList, null);
             }
         }
     }

@@ -89,7 +89,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
                     V7[i].Add(new List<ParamDouble>());
                     V9[i].Add(new List<ParamDouble>());
                     V11[i].Add(new List<ParamDouble>());
-                    V14[i].Add(new ParamEnum<VoltageSourceEnum>(mFileData.Settings.BusSectionList[i].BBVT_Enable.Value ? VoltageSourceEnum.Vbbi : VoltageSourceEnum.Vlini) { Title = mAppText.SelectVtText });
+                    V14[i].Add(new ParamEnum<VoltageSourceEnum>(mFileData.Settings.BusSectionList[i].BBVT_Enable.Value ? VoltageSourceEnum.BBVT : VoltageSourceEnum.CLVT) { Title = mAppText.SelectVtText });
 
 
                     for (var l = 0; l < GroupCount; l++)
@@ -181,7 +181,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
             for (int i = 0; i < BusCount; i++)
             for (int j = 0; j < LevelCount; j++)
             {
-                ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(i), IsEnabledLevelByCLVT(i), true, errorList);
+                ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(i), IsEnabledLevelByCLVT(i), true, errorList, null);
             }
         }
     }

@@ -14,7 +14,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
         public System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamDouble>>> V11 = new System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamDouble>>>();
         public System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamEnum<VALMELIX.Configuration.VoltageSourceEnum>>> V14 = new System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamEnum<VALMELIX.Configuration.VoltageSourceEnum>>>();
         public System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamBool>> V27 = new System.Collections.Generic.List<System.Collections.Generic.List<VALMELIX.Helpers.ParamBool>>();
-        public R32Q(VALMELIX.Helpers.FileData fileData) : base(fileData, VALMELIX.Properties.Resources.R32Q, VALMELIX.Helpers.ProtectionEnum.P32Q, VALMELIX.Helpers.AutomaticTypeEnum.Rpa, VALMELIX.Helpers.Singleton.Instance.AppText.P32QShortText, true)
+        public R32Q(FileData fileData) : base(fileData, VALMELIX.Properties.Resources.R32Q, VALMELIX.Helpers.ProtectionEnum.P32Q, VALMELIX.Helpers.AutomaticTypeEnum.Rpa, VALMELIX.Helpers.Singleton.Instance.AppText.P32QShortText, true)
         {
             for (int bus = 0; bus < BusCount; bus++)
             {

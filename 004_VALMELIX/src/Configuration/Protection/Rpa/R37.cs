@@ -178,7 +178,7 @@ public class R37 : VariableGroup
     {
         if (mFileData.Config.Version < new Version(1, 0, 0) && sectionData is null)
         {
-            ValidateDependentVariables(true, errorList);
+            ValidateDependentVariables(true, errorList, null);
         }
     }
 

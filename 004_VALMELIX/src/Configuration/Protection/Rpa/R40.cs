@@ -126,7 +126,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
                     V2[i].Add(new ParamBool(false) { Title = mAppText.LatchText });
                     V27[i].Add(new ParamBool(true));
                     V30[i].Add(new ParamInt(0, 0, 1, UnitEnum.None, 1));
-                    V14[i].Add(new ParamEnum<VoltageSourceEnum>(mFileData.Settings.BusSectionList[i].BBVT_Enable.Value ? VoltageSourceEnum.Vbbi : VoltageSourceEnum.Vlini){Title = mAppText.SelectVtText});
+                    V14[i].Add(new ParamEnum<VoltageSourceEnum>(mFileData.Settings.BusSectionList[i].BBVT_Enable.Value ? VoltageSourceEnum.BBVT : VoltageSourceEnum.CLVT){Title = mAppText.SelectVtText});
 
                     V3[i].Add(new List<ParamDouble>());
                     V5[i].Add(new List<ParamDouble>());
@@ -220,7 +220,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
                 for (int i = 0; i < BusCount; i++)
                 for (int j = 0; j < LevelCount; j++)
                 {
-                    ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true,errorList);
+                    ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true,errorList, null);
                     for (int k = 0; k < GroupCount; k++)
                     {
                         V3[i][j][k].Value = Math.Abs(V3[i][j][k].Value);

@@ -173,7 +173,7 @@ public class R48_51LR : VariableGroup
     {
         if (mFileData.Config.Version < new Version(1, 0, 0) && sectionData is null)
         {
-           ValidateDependentVariables(true, errorList);
+           ValidateDependentVariables(true, errorList, null);
         }
 
         if (mFileData.Config.Version < new Version(1, 29, 0))

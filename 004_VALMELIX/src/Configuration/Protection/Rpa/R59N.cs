@@ -43,24 +43,24 @@ namespace VALMELIX.Configuration.Protection.Rpa
         {
             if (mFileData.IsRpa2)
             {
-                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 1, 0, 4, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false);
-                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 2, 0, 4, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false);
+                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 1, 0, 4, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false);
+                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 2, 0, 4, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false);
             }
             else
             {
-                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 0, 0, 4, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false);
+                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 0, 0, 4, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false);
             }
 
             for (int j = 0; j < BusCount; j++)
             {
                 for (int i = 0; i < LevelCount; i++)
                 {
-                    AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), j + 1, i + 1, 113, isSendDirect: false,isRecord: false,isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName), j + 1, i + 1, 1, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName), j + 1, i + 1, 2, isSendDirect: false, isRecord: false, isWARN: false);
+                    AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), j + 1, i + 1, 113, isMatrix: false,isRecord: false,blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName), j + 1, i + 1, 1, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName), j + 1, i + 1, 2, isMatrix: false, isRecord: false, blockMessage: false);
                     AddTis(string.Format(mAppText.TisNameStart, TisName), j + 1, i + 1, 3);
                     AddTis(string.Format(mAppText.TisNameTrip, TisName), j + 1, i + 1, 4);
-                    AddTis(string.Format(mAppText.TisNameBlockByVTS, TisName), j + 1, i + 1, 27, isSendDirect: false, isRecord: false, isWARN: false);
+                    AddTis(string.Format(mAppText.TisNameBlockByVTS, TisName), j + 1, i + 1, 27, isMatrix: false, isRecord: false, blockMessage: false);
                 }
             }
         }
@@ -98,9 +98,9 @@ namespace VALMELIX.Configuration.Protection.Rpa
 
         public bool IsEnabledLevel(int bus) => IsEnabledLevelByBBVT(bus) || IsEnabledLevelByCLVT(bus);
 
-        public bool IsEnabledLevelByBBVT(int bus) => mBusSectionList[bus].BBVT_Enable.Value && mBusSectionList[bus].BBVT_V0Measurement.Value != VoltageMeasurementEnum.Nothing;
+        public bool IsEnabledLevelByBBVT(int bus) => mBusSectionList[bus].BBVT_Enable.Value && mBusSectionList[bus].BBVT_V0Measurement.Value != VoltageV0Enum.None;
 
-        public bool IsEnabledLevelByCLVT(int bus) => mBusSectionList[bus].CLVT_Enable.Value && mBusSectionList[bus].CLVT_V0Measurement.Value != VoltageMeasurementEnum.Nothing;
+        public bool IsEnabledLevelByCLVT(int bus) => mBusSectionList[bus].CLVT_Enable.Value && mBusSectionList[bus].CLVT_V0Measurement.Value != VoltageV0Enum.None;
 
         public override void Legacy(IniData iniData, SectionData sectionData, List<KeyValuePair<string, string>> errorList)
         {
@@ -108,7 +108,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
             {
                 for (int i = 0; i < LevelCount; i++)
                 {
-                    ValidateVoltageSource(V14[0][i], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true, errorList);
+                    ValidateVoltageSource(V14[0][i], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true, errorList, null);
                 }
             }
         }

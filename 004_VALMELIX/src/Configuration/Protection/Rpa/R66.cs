@@ -57,7 +57,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
             ProtectionEnum.P66,
             AutomaticTypeEnum.Rpa,
             Singleton.Instance.AppText.P66ShortText,
-            isShowTisTree: true)
+            fileNameWithPrefix: true)
         {
             V1 = new List<ParamBool>();
             V7 = new List<ParamDouble>();
@@ -151,10 +151,9 @@ namespace VALMELIX.Configuration.Protection.Rpa
         /// </summary>
         public override void Legacy(IniData iniData, SectionData sectionData, List<KeyValuePair<string, string>> errorList)
         {
-            V0.Value = mFileData.LogicControl.V32.Value;
-
             if (mFileData.Config.Version < new Version(1, 30, 0))
             {
+                V0.Value = mFileData.LogicControl.V32.Value;
                 for (int i = 0; i < LevelCount; ++i)
                 {
                     V1[i].Value = mFileData.LogicControl.V32.Value;

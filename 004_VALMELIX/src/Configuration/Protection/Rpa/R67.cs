@@ -100,57 +100,57 @@ namespace VALMELIX.Configuration.Protection.Rpa
         {
             if (mFileData.IsRpa2)
             {
-                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 1, 0, 4, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false);
-                AddTis(string.Format(mAppText.TisNameBoostForOpenCB, TisName), 1, 0, 83, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false); // 83 boost
+                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 1, 0, 4, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false);
+                AddTis(string.Format(mAppText.TisNameBoostForOpenCB, TisName), 1, 0, 83, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false); // 83 boost
 
-                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 2, 0, 4, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false);
-                AddTis(string.Format(mAppText.TisNameBoostForOpenCB, TisName), 2, 0, 83, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false); // 83 boost
+                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 2, 0, 4, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false);
+                AddTis(string.Format(mAppText.TisNameBoostForOpenCB, TisName), 2, 0, 83, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false); // 83 boost
             }
             else
             {
-                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 0, 0, 4, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false);
-                AddTis(string.Format(mAppText.TisNameBoostForOpenCB, TisName), 0, 0, 83, IsEnableTisCommon, isSendDirect: false, isRecord: false, isWARN: false); // 83 boost
+                AddTis(string.Format(mAppText.TisNameOperationForOpenCB, TisName), 0, 0, 4, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false);
+                AddTis(string.Format(mAppText.TisNameBoostForOpenCB, TisName), 0, 0, 83, IsEnableTisCommon, isMatrix: false, isRecord: false, blockMessage: false); // 83 boost
             }
 
             for (int i = 0; i < BusCount; ++i)
             {
                 for (int j = 0; j < LevelCount; ++j)
                 {
-                    AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), i + 1, j + 1, 113, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName), i + 1, j + 1, 1, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName), i + 1, j + 1, 2, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isSendDirect: true, isRecord: false, isWARN: false);
+                    AddTis(string.Format(mAppText.TisNameBlockByLE, TisName), i + 1, j + 1, 113, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName), i + 1, j + 1, 1, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName), i + 1, j + 1, 2, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStart, TisName), i + 1, j + 1, 3, isMatrix: true, isRecord: false, blockMessage: false);
                     AddTis(string.Format(mAppText.TisNameTrip, TisName), i + 1, j + 1, 4);
-                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName), i + 1, j + 1, 31, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName), i + 1, j + 1, 32, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName), i + 1, j + 1, 33, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName), i + 1, j + 1, 34, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName), i + 1, j + 1, 35, isSendDirect: false, isRecord: false, isWARN: false);
+                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName), i + 1, j + 1, 31, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName), i + 1, j + 1, 32, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName), i + 1, j + 1, 33, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName), i + 1, j + 1, 34, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName), i + 1, j + 1, 35, isMatrix: false, isRecord: false, blockMessage: false);
 
-                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName + " A"), i + 1, j + 1, 10, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName + " B"), i + 1, j + 1, 11, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName + " C"), i + 1, j + 1, 12, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName + " A"), i + 1, j + 1, 38, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName + " B"), i + 1, j + 1, 39, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName + " C"), i + 1, j + 1, 40, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName + " A"), i + 1, j + 1, 41, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName + " B"), i + 1, j + 1, 42, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName + " C"), i + 1, j + 1, 43, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName + " A"), i + 1, j + 1, 44, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName + " B"), i + 1, j + 1, 45, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName + " C"), i + 1, j + 1, 46, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName + " A"), i + 1, j + 1, 13, isSendDirect: false, isRecord: true, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName + " B"), i + 1, j + 1, 14, isSendDirect: false, isRecord: true, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName + " C"), i + 1, j + 1, 15, isSendDirect: false, isRecord: true, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName + " A"), i + 1, j + 1, 47, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName + " B"), i + 1, j + 1, 48, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName + " C"), i + 1, j + 1, 49, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " A"), i + 1, j + 1, 7, isSendDirect: false, isRecord: true, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " B"), i + 1, j + 1, 8, isSendDirect: false, isRecord: true, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " C"), i + 1, j + 1, 9, isSendDirect: false, isRecord: true, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameBlockByVTS, TisName), i + 1, j + 1, 27, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameGlobalBlock, TisName), i + 1, j + 1, 82, isSendDirect: false, isRecord: false, isWARN: false);
-                    AddTis(string.Format(mAppText.TisNameBoost, TisName), i + 1, j + 1, 83, IsEnableTis83, isSendDirect: false, isRecord: false, isWARN: false); // 83 boost
+                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName + " A"), i + 1, j + 1, 10, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName + " B"), i + 1, j + 1, 11, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripLatch, TisName + " C"), i + 1, j + 1, 12, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName + " A"), i + 1, j + 1, 38, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName + " B"), i + 1, j + 1, 39, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripReverseZone, TisName + " C"), i + 1, j + 1, 40, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName + " A"), i + 1, j + 1, 41, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName + " B"), i + 1, j + 1, 42, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTrip08Is, TisName + " C"), i + 1, j + 1, 43, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName + " A"), i + 1, j + 1, 44, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName + " B"), i + 1, j + 1, 45, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripWithoutDirection, TisName + " C"), i + 1, j + 1, 46, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName + " A"), i + 1, j + 1, 13, isMatrix: false, isRecord: true, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName + " B"), i + 1, j + 1, 14, isMatrix: false, isRecord: true, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartDirection, TisName + " C"), i + 1, j + 1, 15, isMatrix: false, isRecord: true, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName + " A"), i + 1, j + 1, 47, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName + " B"), i + 1, j + 1, 48, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameStartWithoutDirection, TisName + " C"), i + 1, j + 1, 49, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " A"), i + 1, j + 1, 7, isMatrix: false, isRecord: true, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " B"), i + 1, j + 1, 8, isMatrix: false, isRecord: true, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameTripNoLatch, TisName + " C"), i + 1, j + 1, 9, isMatrix: false, isRecord: true, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameBlockByVTS, TisName), i + 1, j + 1, 27, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameGlobalBlock, TisName), i + 1, j + 1, 82, isMatrix: false, isRecord: false, blockMessage: false);
+                    AddTis(string.Format(mAppText.TisNameBoost, TisName), i + 1, j + 1, 83, IsEnableTis83, isMatrix: false, isRecord: false, blockMessage: false); // 83 boost
                 }
             }
         }
@@ -258,7 +258,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
                 {
                     for (int i = 0; i < LevelCount; i++)
                     {
-                        ValidateVoltageSource(V30[j][i], IsEnabledLevelByBBVT(j), IsEnabledLevelByCLVT(j), true, errorList);
+                        ValidateVoltageSource(V30[j][i], IsEnabledLevelByBBVT(j), IsEnabledLevelByCLVT(j), true, errorList, null);
                     }
                 }
             }

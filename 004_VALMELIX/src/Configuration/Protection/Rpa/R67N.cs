@@ -305,7 +305,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
         /// </returns>
         public bool IsEnabledLevelByBBVT(int bus)
         {
-            return mBusSectionList[bus].BBVT_Enable.Value && mBusSectionList[bus].BBVT_V0Measurement.Value != default(VoltageMeasurementEnum);
+            return mBusSectionList[bus].BBVT_Enable.Value && mBusSectionList[bus].BBVT_V0Measurement.Value != VoltageV0Enum.None;
         }
 
         /// <summary>
@@ -316,7 +316,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
         /// </returns>
         public bool IsEnabledLevelByCLVT(int bus)
         {
-            return mBusSectionList[bus].CLVT_Enable.Value && mBusSectionList[bus].CLVT_V0Measurement.Value != default(VoltageMeasurementEnum);
+            return mBusSectionList[bus].CLVT_Enable.Value && mBusSectionList[bus].CLVT_V0Measurement.Value != VoltageV0Enum.None;
         }
 
         public override void Legacy(IniData iniData, SectionData sectionData, List<KeyValuePair<string, string>> errorList)
@@ -328,7 +328,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
                     for (int levelIndex = 0; levelIndex < LevelCount; levelIndex++)
                     {
                         if ((V9[busIndex][levelIndex].Value == 0) && mBusSectionList[busIndex].ZSCT_Enable.Value && ((mBusSectionList[busIndex].CT_Scheme.Value == default(CtSchemeEnum)) || (V3[busIndex][levelIndex].Value == 0) || (V3[busIndex][levelIndex].Value == 2))) V9[busIndex][levelIndex].Value = 1;
-                        ValidateVoltageSource(V14[busIndex][levelIndex], IsEnabledLevelByBBVT(busIndex), IsEnabledLevelByCLVT(busIndex), true, errorList);
+                        ValidateVoltageSource(V14[busIndex][levelIndex], IsEnabledLevelByBBVT(busIndex), IsEnabledLevelByCLVT(busIndex), true, errorList, null);
 
                         for (int groupIndex = 0; groupIndex < GroupCount; groupIndex++)
                         {
@@ -337,7 +337,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
                     }
                 }
             }
-            if (mFileData.Config.Version < new Version(1, 2, 0) && mFileData.IsRpa2) ValidateDependentVariables(true, errorList);
+            if (mFileData.Config.Version < new Version(1, 2, 0) && mFileData.IsRpa2) ValidateDependentVariables(true, errorList, null);
         }
     }
 }

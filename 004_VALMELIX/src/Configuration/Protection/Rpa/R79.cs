@@ -1,5 +1,4 @@
 using VALMELIX.Helpers;
-using VALMELIX.Parts;
 using System.Collections.Generic;
 
 namespace VALMELIX.Configuration.Protection.Rpa

@@ -5,9 +5,9 @@ namespace VALMELIX.Configuration.Protection.Rpa
 {
     public class R81H : VariableGroup
     {
-        public int V5min(FrequencyEnum frequency) => frequency == FrequencyEnum.Hz50 ? 45 : 55;
-        public int V5max(FrequencyEnum frequency) => frequency == FrequencyEnum.Hz50 ? 55 : 65;
-        public int V5default(FrequencyEnum frequency) => frequency == FrequencyEnum.Hz50 ? 53 : 63;
+        public int V5min(FrequencyEnum frequency) => frequency == FrequencyEnum._50Hz ? 45 : 55;
+        public int V5max(FrequencyEnum frequency) => frequency == FrequencyEnum._50Hz ? 55 : 65;
+        public int V5default(FrequencyEnum frequency) => frequency == FrequencyEnum._50Hz ? 53 : 63;
 
         public List<List<ParamBool>> V1 = new List<List<ParamBool>>();
         public List<List<ParamBool>> V2 = new List<List<ParamBool>>();

@@ -44,17 +44,17 @@ public class R81L : VariableGroup
 
     public int V5min(FrequencyEnum frequency)
     {
-        return frequency == FrequencyEnum.Hz50 ? 45 : 55;
+        return frequency == FrequencyEnum._50Hz ? 45 : 55;
     }
 
     public int V5max(FrequencyEnum frequency)
     {
-        return frequency == FrequencyEnum.Hz50 ? 50 : 60;
+        return frequency == FrequencyEnum._50Hz ? 50 : 60;
     }
 
     public int V5default(FrequencyEnum frequency)
     {
-        return frequency == FrequencyEnum.Hz50 ? 45 : 55;
+        return frequency == FrequencyEnum._50Hz ? 45 : 55;
     }
 
     public List<List<ParamBool>> V1 = new();
