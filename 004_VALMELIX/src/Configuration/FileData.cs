@@ -77,6 +77,12 @@ namespace VALMELIX.Configuration
         public Dictionary<V, ElementLib> FunctionOutputItemsSource;
         public Dictionary<V, ElementLib> FunctionInputItemsSource;
         public Dictionary<V, ElementLib> VItemsSource;
+
+        /// <summary>
+        /// Сигналы функций (входы и выходы) для редактора уравнений.
+        /// </summary>
+        public Dictionary<V, ElementLib> ControlFunctionInputList => FunctionInputItemsSource;
+        public Dictionary<V, ElementLib> ControlFunctionOutputList => FunctionOutputItemsSource;
         public Dictionary<VL, ElementLib> VLItemsSource;
         public Dictionary<VE, ElementLib> VEItemsSource;
         public Dictionary<VI, ElementLib> VIItemsSource;

@@ -33,9 +33,43 @@ namespace VALMELIX.Configuration
             }
         }
 
+        /// <summary>
+        /// Логические входы по умолчанию по схемам (входы, которых нет на платах, пропускаются).
+        /// </summary>
+        private static readonly Dictionary<SchemeTypeEnum, string> mDefaultInputs = new Dictionary<SchemeTypeEnum, string>
+        {
+            { SchemeTypeEnum.Rpa1, "I1 RDI_CB_OPEN, I2 RDI_CB_CLOSED, I3 RDI_TRUCK_OPER_POS, I4 RDI_TRUCK_CONTR_POS, I7 RDI_CB_FAULT, I8 RDI_CB_READY, I9 RDI_RESET" },
+            { SchemeTypeEnum.Rpa2, "I1 RDI_RESET, I2 RDI_SHOW_MNEMO, I10 RDI_CB_OPEN_1VV, I11 RDI_CB_CLOSED_1VV, I13 RDI_VT_MCB_CLOSED_1BS, I18 RDI_CB_OPEN_2VV, I19 RDI_CB_CLOSED_2VV, I21 RDI_VT_MCB_CLOSED_2BS" },
+            { SchemeTypeEnum.Rpa3, "I1 RDI_CB_OPEN, I2 RDI_CB_CLOSED, I3 RDI_TRUCK_OPER_POS, I4 RDI_TRUCK_CONTR_POS, I7 RDI_CB_FAULT, I8 RDI_CB_READY, I9 RDI_RESET" },
+            { SchemeTypeEnum.Rpa4, "I1 RDI_CB_OPEN_A, I2 RDI_CB_CLOSED_A, I3 RDI_CB_OPEN_B, I4 RDI_CB_CLOSED_B, I5 RDI_CB_OPEN_C, I6 RDI_CB_CLOSED_C, I7 RDI_TRUCK_OPER_POS, I8 RDI_TRUCK_CONTR_POS, I9 RDI_RESET, " +
+                                   "I11 RDI_CBC_MCB_CLOSED_A, I12 RDI_CBC_MCB_CLOSED_B, I13 RDI_CBC_MCB_CLOSED_C, I14 RDI_SPRING_READY_A, I15 RDI_SPRING_READY_B, I16 RDI_SPRING_READY_C, " +
+                                   "I19 RDI_SF6_LOW_A, I20 RDI_SF6_LOW_B, I21 RDI_SF6_LOW_C, I22 RDI_SF6_FAULT_A, I23 RDI_SF6_FAULT_B, I24 RDI_SF6_FAULT_C" },
+            { SchemeTypeEnum.Fabt1, "I1 RDI_RESET, I2 RDI_SHOW_MNEMO, I3 RDI_FABT_KEY, I4 RDI_RNM_KEY, I5 RDI_ABT_KEY, I10 RDI_CB_OPEN_1VV, I11 RDI_CB_CLOSED_1VV, I13 RDI_VT_MCB_CLOSED_1BS, " +
+                                    "I14 RDI_VT_MCB_CLOSED_1VV, I18 RDI_CB_OPEN_2VV, I19 RDI_CB_CLOSED_2VV, I22 RDI_VT_MCB_CLOSED_2VV" },
+            { SchemeTypeEnum.Fabt2, "I1 RDI_RESET, I2 RDI_SHOW_MNEMO, I3 RDI_FABT_KEY, I4 RDI_RNM_KEY, I5 RDI_ABT_KEY, I10 RDI_CB_OPEN_1VV, I11 RDI_CB_CLOSED_1VV, I13 RDI_VT_MCB_CLOSED_1BS, " +
+                                    "I18 RDI_CB_OPEN_2VV, I19 RDI_CB_CLOSED_2VV, I21 RDI_VT_MCB_CLOSED_2BS, I26 RDI_CB_OPEN_SV, I27 RDI_CB_CLOSED_SV" },
+            { SchemeTypeEnum.Fabt3, "I1 RDI_RESET, I2 RDI_SHOW_MNEMO, I3 RDI_FABT_KEY, I4 RDI_RNM_KEY, I5 RDI_ABT_KEY, I10 RDI_CB_OPEN_1VV, I11 RDI_CB_CLOSED_1VV, I13 RDI_VT_MCB_CLOSED_1BS, " +
+                                    "I14 RDI_CB_OPEN_1SV, I15 RDI_CB_CLOSED_1SV, I18 RDI_CB_OPEN_2VV, I19 RDI_CB_CLOSED_2VV, I21 RDI_VT_MCB_CLOSED_2BS, I22 RDI_CB_OPEN_2SV, I23 RDI_CB_CLOSED_2SV, " +
+                                    "I26 RDI_CB_OPEN_3VV, I27 RDI_CB_CLOSED_3VV, I29 RDI_VT_MCB_CLOSED_3BS" }
+        };
+
         public override void SetDefault()
         {
             GenerateItems();
+            string defaults = mDefaultInputs.TryGetValue(mFileData.Config.SchemeType.Value, out string list) ? list : string.Empty;
+            if (mFileData.IsFabt2_Bypass)
+            {
+                defaults += ", I29 RDI_CB_OPEN_SV_BP, I30 RDI_CB_CLOSED_SV_BP";
+            }
+            foreach (string pair in defaults.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = pair.Split(' ');
+                DiscreteInItem item = ItemList.FirstOrDefault(g => g.ElementName == parts[0]);
+                if (item != null)
+                {
+                    item.LogicInputCode = (RDI)Enum.Parse(typeof(RDI), parts[1]);
+                }
+            }
         }
 
         public override void ReadVariables(SectionData sectionData, List<KeyValuePair<string, string>> errorList)
