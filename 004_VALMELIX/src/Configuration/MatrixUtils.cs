@@ -8,7 +8,7 @@ namespace VALMELIX.Configuration
     /// <summary>
     /// Матрицы сигналов: порядок записей и цвета ячеек.
     /// </summary>
-    public class MatrixUtils
+    public partial class MatrixUtils
     {
         private readonly FileData mFileData;
 
