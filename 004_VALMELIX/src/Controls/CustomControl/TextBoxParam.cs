@@ -131,20 +131,31 @@ namespace VALMELIX.Controls.CustomControl
             set
             {
                 mText = value;
-                if (TryParse(value, out object parsed))
+                mIsTextValid = TryParse(value, out object parsed);
+                if (mIsTextValid)
                 {
-                    mText = null;
+                    mIsSetting = true;
                     ParamViewModel.ValueObject = parsed;
+                    mIsSetting = false;
                 }
                 ValidateProperty(nameof(Value));
-                RaisePropertyChanged(nameof(Value));
             }
         }
 
         /// <summary>
-        /// Введенный текст, который не удалось разобрать как значение параметра
+        /// Текст, введенный пользователем (до смены значения извне)
         /// </summary>
         private string mText;
+
+        /// <summary>
+        /// Введенный текст разобран как значение параметра
+        /// </summary>
+        private bool mIsTextValid = true;
+
+        /// <summary>
+        /// Значение параметра меняется из поля ввода
+        /// </summary>
+        private bool mIsSetting;
 
         private static string FormatValue(object value)
         {
@@ -203,7 +214,13 @@ namespace VALMELIX.Controls.CustomControl
         #region Update Controls property
         private void UpdateValueObject()
         {
+            if (mIsSetting)
+            {
+                ValidateProperty(nameof(Value));
+                return;
+            }
             mText = null;
+            mIsTextValid = true;
             ValidateProperty(nameof(Value));
 
             RaisePropertyChanged(nameof(Value));
@@ -263,7 +280,7 @@ namespace VALMELIX.Controls.CustomControl
                 {
                     RemoveError(nameof(Value), mRangeText);
                 }
-                bool isValid = mText == null;
+                bool isValid = mIsTextValid;
                 switch (ParamViewModel.Param)
                 {
                     case ParamDouble p:
