@@ -1,6 +1,7 @@
 using APS.Modbus;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using ModbusAddressUnloader = VALMELIX.Helpers.ModbusAddressUnloader;
 using VALMELIX.ViewModels;
 using System;
 using System.Collections.Generic;

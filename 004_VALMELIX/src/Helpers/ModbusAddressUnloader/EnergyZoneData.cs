@@ -8,7 +8,7 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
         public BaseData(FormatEnum format, int count = 1)
         {
             Format = format;
-            if (Format == FormatEnum.INT32 || Format == FormatEnum.FLOAT32)
+            if (Format == FormatEnum.UINT32 || Format == FormatEnum.FLOAT32)
             {
                 this.Size = 2 * count;
             }

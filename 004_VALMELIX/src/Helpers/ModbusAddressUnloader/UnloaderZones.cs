@@ -36,7 +36,7 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
             }
             set
             {
-                if (value.Contains("1") || value.Contains("2") || value.Contains("5") || value.Contains("15"))
+                if (value.Split(',', ' ').Intersect(new[] { "1", "2", "5", "15" }).Any())
                 {
                     mAllowedFunctions = value + "*";
                 }

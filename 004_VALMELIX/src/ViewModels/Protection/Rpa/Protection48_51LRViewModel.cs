@@ -2,6 +2,7 @@ using APS.Modbus;
 using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Rpa;
 using VALMELIX.Helpers;
+using ModbusAddressUnloader = VALMELIX.Helpers.ModbusAddressUnloader;
 using VALMELIX.ViewModels.Other;
 using System;
 using System.Collections.Generic;
