@@ -52,15 +52,15 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
                     {
                         new object[] { mAppText.ZoneNameText, mAppText.StartingAddressText, mAppText.EndingAddressText, mAppText.RegistersCountText, mAppText.AllowedFunctionsText }
                     };
-                    zoneRows.AddRange(zones.Select(g => new object[] { g.Item2.ZoneName, g.Item2.BeginAddress, g.Item2.EndAddress, g.Item2.RegisterCount, g.Item2.AllowedFunctions }));
+                    zoneRows.AddRange(zones.Select(g => new object[] { g.Value.ZoneName, g.Value.BeginAddress, g.Value.EndAddress, g.Value.RegisterCount, g.Value.AllowedFunctions }));
                     AddSheet(workbookPart, sheets, mAppText.ZonesText, zoneRows);
 
                     foreach (var zone in zones)
                     {
-                        var rows = GetSignalRows(zone.Item1, zone.Item2.BeginAddress);
+                        var rows = GetSignalRows(zone.Key, zone.Value.BeginAddress);
                         if (rows != null)
                         {
-                            AddSheet(workbookPart, sheets, zone.Item1.ToString(), rows);
+                            AddSheet(workbookPart, sheets, zone.Key.ToString(), rows);
                         }
                     }
                     workbookPart.Workbook.Save();
@@ -80,9 +80,9 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
         /// <summary>
         /// Зоны карты адресов (MbAddress) с кодом MbCode и известной длиной: название, адреса, число регистров, функции
         /// </summary>
-        private List<Tuple<MbCode, UnloaderZones>> GetZones()
+        private List<KeyValuePair<MbCode, UnloaderZones>> GetZones()
         {
-            var zones = new List<Tuple<MbCode, UnloaderZones>>();
+            var zones = new List<KeyValuePair<MbCode, UnloaderZones>>();
             var addresses = Enum.GetValues<MbAddress>();
             foreach (MbAddress address in addresses)
             {
@@ -98,7 +98,7 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
                     Code = (int)code,
                     Name = mAppText.CommonData.ZonesInfoItemsSource.TryGetValue(code.ToString(), out var lib) ? lib.MessageCurrentLanguage : code.ToString()
                 };
-                zones.Add(Tuple.Create(code, new UnloaderZones(data.Name, data.StartAddress, data.EndAddress, data.RegCount, string.Join(", ", data.Func))));
+                zones.Add(new KeyValuePair<MbCode, UnloaderZones>(code, new UnloaderZones(data.Name, data.StartAddress, data.EndAddress, data.RegCount, string.Join(", ", data.Func))));
             }
             return zones;
         }
@@ -178,7 +178,8 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
                 {
                     var value = new BaseData(FormatEnum.FLOAT32);
                     int address = beginAddress + (item.Key * 3 + (int)type) * value.Size;
-                    rows.Add(new object[] { address, $"{item.Value.Name} ({measureTexts[type]})", item.Value.Unit.ToString(), value.Format.ToString(), value.Size });
+                    string unit = type == MeasureType.Angle ? (item.Value.HasAngle ? UnitHelper.GetUnit(UnitEnum.Degree)[0] : string.Empty) : UnitHelper.GetUnit(item.Value.Unit)[0];
+                    rows.Add(new object[] { address, $"{item.Value.Name} ({measureTexts[type]})", unit, value.Format.ToString(), value.Size });
                 }
             }
             return rows;
