@@ -15,10 +15,12 @@ namespace VALMELIX.ViewModels.Diagnostic
 
         public DiagnosticIndicatorsViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            int ledCount = document.FileData.Led.ItemList.Count;
-            for (int i = 0; i < ledCount; i++)
+            var leds = document.FileData.Led.ItemList;
+            for (int i = 0; i < leds.Count; i++)
             {
-                LedList.Add(new DiagnosticSignal(i, string.Format("{0} {1}", AppText.LEDZoneText, i + 1)));
+                // Подпись светодиода из конфигурации, без подписи - номер
+                string name = string.IsNullOrEmpty(leds[i].Name) ? (i + 1).ToString() : leds[i].Name;
+                LedList.Add(new DiagnosticSignal(i, string.Format("{0} {1}", AppText.LEDZoneText, name)));
             }
             foreach (Helpers.HMI hmi in System.Enum.GetValues(typeof(Helpers.HMI)))
             {
