@@ -46,6 +46,7 @@ namespace VALMELIX.ViewModels.Equation
                         CodeEditor.Text = value;
                     }
                     CheckEquations();
+                    RaisePropertyChanged(nameof(EquationLines));
                 }
             }
         }
@@ -57,20 +58,20 @@ namespace VALMELIX.ViewModels.Equation
 		{
 			get
             {
-                if (mLogicEq.EqList.GetString() != EquationText)
+                if (mLogicEq.ItemList.GetString() != EquationText)
                 {
                     return true;
                 }
 
-                if (mLogicEqDt.TimeList.Count != TimeList.Count)
+                if (mLogicEqDt.ItemList.Count != TimeList.Count)
                 {
                     return true;
                 }
 
                 for (int i = 0; i < TimeList.Count; ++i)
                 {
-                    if ( mLogicEqDt.TimeList[i].Name.Value != TimeList[i].Name ||
-                         mLogicEqDt.TimeList[i].Value.Value != TimeList[i].TimeDelayTotal)
+                    if ( mLogicEqDt.ItemList[i].Name.Value != TimeList[i].Name ||
+                         mLogicEqDt.ItemList[i].Value.Value != TimeList[i].TimeDelayTotal)
                     {
                         return true;
                     }
@@ -84,10 +85,10 @@ namespace VALMELIX.ViewModels.Equation
         /// </summary>
         public override void SaveObject()
         {
-            mLogicEq.EqList.Clear();
-            mLogicEq.EqList = EquationText.GetEqList();
-            mLogicEqDt.TimeList.Clear();
-            TimeList.ForEach(g => mLogicEqDt.TimeList.Add(new SectionLogicEqDt.DtValue(g.Name, g.TimeDelayTotal)));
+            mLogicEq.ItemList.Clear();
+            mLogicEq.ItemList.AddRange(EquationText.GetLogicEqItemList());
+            mLogicEqDt.ItemList.Clear();
+            TimeList.ForEach(g => mLogicEqDt.ItemList.Add(new SectionLogicEqDt.LogicEqDtItem(g.Name, g.TimeDelayTotal)));
         }
 
         /// <summary>
@@ -95,11 +96,11 @@ namespace VALMELIX.ViewModels.Equation
         /// </summary>
         public override void CancelObject()
         {
-            EquationText = mLogicEq.EqList.GetString();
+            EquationText = mLogicEq.ItemList.GetString();
             mEquationIsValid = true;
             mDelayIsValid = true;
             TimeList.Clear();
-            foreach (var dtValue in mLogicEqDt.TimeList)
+            foreach (var dtValue in mLogicEqDt.ItemList)
             {
                 var timeDelayItem = new TimeDelayItemViewModel(dtValue.Name.Value, dtValue.Value.Value);
                 timeDelayItem.PropertyChanged += Item_PropertyChanged;
@@ -170,7 +171,7 @@ namespace VALMELIX.ViewModels.Equation
 
             // ТИС
             var variableGroupList = new List<VariableGroup>();
-            variableGroupList.AddRange(mFileData.Protections.ProtectionList);
+            variableGroupList.AddRange(mFileData.Protections.ItemList);
             if (mFileData.CTS != null)
             {
                 variableGroupList.Add(mFileData.CTS);
@@ -179,12 +180,12 @@ namespace VALMELIX.ViewModels.Equation
             {
                 foreach (var tis in group.TisList)
                 {
-                    CompletionKeys.Add(new CompletionData(tis.Element) { ToolTip = tis.FullHeader });
+                    CompletionKeys.Add(new CompletionData(tis.ElementName) { ToolTip = tis.FullHeader });
                 }
             }
 
             // Дискретный вход
-            foreach (var di in mFileData.DiscreteIn.DiscreteInList)
+            foreach (var di in mFileData.DiscreteIn.ItemList)
             {
                 CompletionKeys.Add(new CompletionData(di.ElementName) { ToolTip = di.LogicInput });
             }
@@ -196,31 +197,31 @@ namespace VALMELIX.ViewModels.Equation
             }
 
             // Сигнал функции
-            foreach (var di in mFileData.ControlFunctionInputList.Values)
+            foreach (var di in mFileData.FunctionInputItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(di.Function) { ToolTip = di.MessageCurrentLanguage });
             }
 
             // Сигнал функции
-            foreach (var di in mFileData.ControlFunctionOutputList.Values)
+            foreach (var di in mFileData.FunctionOutputItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(di.Function) { ToolTip = di.MessageCurrentLanguage });
             }
 
             // Пользовательская переменная
-            foreach (var uv in ApplicationText.CommonData.UserVariablesInfoItemsSource.Values)
+            foreach (var uv in mFileData.VItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(uv.Function) { ToolTip = uv.MessageCurrentLanguage });
             }
 
             // Входная логическая переменная
-            foreach (var vl in ApplicationText.CommonData.VLItemsSource.Values)
+            foreach (var vl in AppText.CommonData.VLItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(vl.Function) { ToolTip = vl.MessageCurrentLanguage });
             }
 
             // Выходная логическая переменная
-            foreach (var ve in ApplicationText.CommonData.VEItemsSource.Values)
+            foreach (var ve in AppText.CommonData.VEItemsSource.Values)
             {
                 CompletionKeys.Add(new CompletionData(ve.Function) { ToolTip = ve.MessageCurrentLanguage });
             }
@@ -241,7 +242,7 @@ namespace VALMELIX.ViewModels.Equation
         protected override void SetSupportedCulture()
         {
             base.SetSupportedCulture();
-            WindowText = mApplicationText.LogicalEquationsText;
+            WindowText = mAppText.LogicalEquationsText;
         }
 
         #region TimeDelayList
@@ -377,11 +378,11 @@ namespace VALMELIX.ViewModels.Equation
         {
             try
             {
-                List<SectionLogicEqDt.DtValue> timeList = new List<SectionLogicEqDt.DtValue>();
-                TimeList.ForEach(g => timeList.Add(new SectionLogicEqDt.DtValue(g.Name, g.TimeDelayTotal)));
+                List<SectionLogicEqDt.LogicEqDtItem> timeList = new List<SectionLogicEqDt.LogicEqDtItem>();
+                TimeList.ForEach(g => timeList.Add(new SectionLogicEqDt.LogicEqDtItem(g.Name, g.TimeDelayTotal)));
 
                 SyntaxAnalyzerMessages.Clear();
-                SyntaxAnalyzerMessages.AddRange(mSyntaxAnalyzer.Analyze(EquationText.GetEqList(), timeList));
+                SyntaxAnalyzerMessages.AddRange(mSyntaxAnalyzer.Analyze(EquationText.GetLogicEqItemList(), timeList));
                 mEquationIsValid = SyntaxAnalyzerMessages.Count == 0 && !TimeList.ToList().Exists(td => td.Error != null);
                 SetValid(mEquationIsValid && mDelayIsValid, this);
             }
@@ -391,6 +392,25 @@ namespace VALMELIX.ViewModels.Equation
             }
         }
 
+
+        /// <summary>
+        /// Строки уравнений для выбора проверяемой строки
+        /// </summary>
+        public List<string> EquationLines => EquationText?.GetLogicEqItemList().Select(g => g.Text.Value).ToList() ?? new List<string>();
+
+        /// <summary>
+        /// Тест синтаксического анализатора: проверка уравнений с выдержками и вывод сообщений
+        /// выбранной строки (индекс меньше нуля - всех строк)
+        /// </summary>
+        /// <param name="lineIndex">Индекс строки уравнений</param>
+        public void RunSyntaxAnalyzerTest(int lineIndex)
+        {
+            CheckEquations();
+            if (lineIndex >= 0)
+            {
+                SyntaxAnalyzerMessages.Where(g => g.Line != lineIndex + 1).ToList().ForEach(g => SyntaxAnalyzerMessages.Remove(g));
+            }
+        }
 
         #region EquationWindow
 
