@@ -1074,6 +1074,7 @@ namespace VALMELIX.CommonViewModels
         public string TypeRNMOneOptionText { get; set; }
         public string AngleMaximumSensitivityText { get; set; }
         public string ConnectCoefficientText { get; set; }
+        public string KcvToVoltage80mclaterText { get; set; }
         public string StartFabtText { get; set; }
         public string TriggerOffsetByAngleFromStartUText { get; set; }
         public string DelayStartFabtByUatXXText { get; set; }

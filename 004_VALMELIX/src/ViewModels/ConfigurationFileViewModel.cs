@@ -118,6 +118,7 @@ namespace VALMELIX.ViewModels
         public bool BypassBreakerIsAvailable => TerminalVersionIsAtLeast(Constants.BypassBreakerVersionMin);
         public bool ResistanceIsAvailable => TerminalVersionIsAtLeast(Constants.ResistanceVersionMin);
         public bool ResistanceClPhaseIsAvailable => TerminalVersionIsAtLeast(Constants.ResistanceClPhaseVersionMin);
+        public bool ResetIsAvailable => TerminalVersionIsAtLeast(Constants.ResetVersionMin);
 
         #endregion Свойства
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using VALMELIX.CommonViewModels;
+using VALMELIX.Configuration;
 using VALMELIX.Configuration.Protection.Fabt;
 using VALMELIX.Helpers;
 using VALMELIX.ViewModels.Other;
