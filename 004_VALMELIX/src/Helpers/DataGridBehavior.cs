@@ -3,7 +3,6 @@ using System;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 
 namespace VALMELIX.Helpers
@@ -59,7 +58,7 @@ namespace VALMELIX.Helpers
                 if (dataGrid == null)
                     return;
 
-                IItemContainerGenerator generator = dataGrid.ItemContainerGenerator;
+                ItemContainerGenerator generator = dataGrid.ItemContainerGenerator;
                 var row = generator.ContainerFromIndex(0);
                 for (int i = 0; i < dataGrid.Items.Count; i++)
                 {
