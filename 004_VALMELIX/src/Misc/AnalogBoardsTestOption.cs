@@ -278,7 +278,7 @@ namespace VALMELIX.Misc
         {
             Stage = "Сохранение осциллограмм";
             var dirName = mFolderName;
-            Directory.CreateDirectory(dirName);
+            Directory.CreateDirectory(Path.Combine(dirName, "osc"));
             var directoryInfo = new List<FileDirectoryInfo>();
             if (!mModbus.GetDirectoryContent("osc", directoryInfo))
                 throw new Exception("Не удалось считать директорию с осциллограммами");

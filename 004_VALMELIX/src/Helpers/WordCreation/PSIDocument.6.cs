@@ -160,15 +160,15 @@ namespace VALMELIX.Helpers.WordCreation
                     Val = TableRowAlignmentValues.Center
                 });
             Table table = new Table(tableProperties.CloneNode(true), mTableLook.CloneNode(true));
-            TableRow[] tableRows = new TableRow[mVerifiedDevicesList.Count];
+            TableRow[] tableRows = new TableRow[mVerifiedDevicesList.Count + 1];
             tableRows[0] = CreateTableRow(true, mDefaultRowHeight, mDefaultCellWidth,
                 "Обозначение и наименование", "Тип", "Зав. №", 
                 "Номер свидетельства о поверке", "Дата следующей поверки");
-            for (int i = 1; i < mVerifiedDevicesList.Count; ++i)
+            for (int i = 1; i <= mVerifiedDevicesList.Count; ++i)
                 tableRows[i] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth,
-                    mVerifiedDevicesList[i].Name, mVerifiedDevicesList[i].Type,
-                    mVerifiedDevicesList[i].SerialNumber, mVerifiedDevicesList[i].SertificateNumber,
-                    mVerifiedDevicesList[i].DateOfNextVerification);
+                    mVerifiedDevicesList[i - 1].Name, mVerifiedDevicesList[i - 1].Type,
+                    mVerifiedDevicesList[i - 1].SerialNumber, mVerifiedDevicesList[i - 1].SertificateNumber,
+                    mVerifiedDevicesList[i - 1].DateOfNextVerification);
 
             AppendRows(table, tableRows);
 

@@ -16,6 +16,7 @@ namespace VALMELIX.Helpers.WordCreation
         {
             var boardList = mFileData.Config.AnalogBoardList;
             mRefValues.Clear();
+            mAnglesRefValues.Clear();
 
             for (int i = 0; i < boardList.Count; i++)
             {

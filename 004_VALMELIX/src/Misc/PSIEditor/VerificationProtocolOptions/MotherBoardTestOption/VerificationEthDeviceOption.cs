@@ -71,6 +71,7 @@ public class VerificationEthDeviceOption : PortTestOptionBase, ICanContinue
     {
         List<FsProps> fs = [];
         var di = GetDevices<ConnectionInfoEth>();
+        if (!di.Any()) mFailedConnectionTestPorts.Add(ethPortName);
         foreach (var info in di)
         {
             var client = info.Busy ? mConnectionTerminal.Modbus : new ModbusClientTcp(info.IP, (int)info.Port);
@@ -83,10 +84,10 @@ public class VerificationEthDeviceOption : PortTestOptionBase, ICanContinue
             }
 
             //Для измерения скорости скачиваем файл
-            var fileName = fs.FirstOrDefault(item => item.Size > 1000000u).Name;
+            var fileName = fs.FirstOrDefault(item => item.Size > 1000000u)?.Name ?? fs[0].Name;
             Stopwatch stopWatch = new();
             List<double> speedList = [];
-            using (var fileStream = File.Create(Path.Combine(Singleton.Instance.PathToAppData, Resources.TempFolderName, fs[0].Name)))
+            using (var fileStream = File.Create(Path.Combine(Singleton.Instance.PathToAppData, Resources.TempFolderName, fileName)))
             {
                 stopWatch.Restart();
                 client.DownloadFileAsync(Path.Combine("osc", fileName), fileStream, null, (dl, size) => { speedList.Add(fileStream.Position / stopWatch.Elapsed.TotalSeconds); }).Wait();
