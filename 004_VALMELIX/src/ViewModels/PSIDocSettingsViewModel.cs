@@ -178,9 +178,9 @@ namespace VALMELIX.ViewModels
             {
                 mPropertiesWithErrors.Remove(nameof(ProductionDate));
             }
-            if (!IsAcceptanceTest && mPropertiesWithErrors.Contains(ProductionDate))
+            if (!IsAcceptanceTest && mPropertiesWithErrors.Contains(nameof(ProductionDate)))
             {
-                mPropertiesWithErrors.Remove(ProductionDate);
+                mPropertiesWithErrors.Remove(nameof(ProductionDate));
             }
         }
 

@@ -1,0 +1,15 @@
+using VALMELIX.Controls;
+
+namespace VALMELIX.ViewModels
+{
+    public partial class DeviceWindowViewModel
+    {
+        /// <summary>
+        /// Редактор ПСИ (приёмо-сдаточные испытания) для активного документа
+        /// </summary>
+        public void ShowPSIEditor()
+        {
+            ShowPanel(document => new TabItemViewModel(new PSIEditorControl(), new PSIEditorViewModel(mWindow, document)));
+        }
+    }
+}
