@@ -1,5 +1,6 @@
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using VALMELIX.Helpers.ModbusAddressUnloader;
 using VALMELIX.ViewModels;
 using VALMELIX.ViewModels.Measuring;
 using System;
