@@ -6,13 +6,13 @@ using System.Linq;
 namespace VALMELIX.Helpers
 {
     /// <summary>
-    /// Действия над ObservableCollection, которых у неё нет (у List они есть)
+    /// Действия над ObservableCollection и перечислениями, которых у них нет (у List они есть)
     /// </summary>
     public static class ObservableCollectionExtensions
     {
-        public static void ForEach<T>(this ObservableCollection<T> collection, Action<T> action)
+        public static void ForEach<T>(this IEnumerable<T> collection, Action<T> action)
         {
-            foreach (T item in collection)
+            foreach (T item in collection.ToList())
             {
                 action(item);
             }

@@ -106,7 +106,7 @@ namespace VALMELIX.Misc
                 { nameof(SaveAcceptanceTestOption), SaveAcceptanceTestOptionNotification_EventHandler }
             };
 
-            if (mFileData.Config.E1.Value != BoardTypeEnum.Unknown && !mFileData.Config.AnalogBoardList.Where(board => board.Value == BoardTypeEnum.AB_Type_3 || board.Value == BoardTypeEnum.AB_Type_6).Any())
+            if (mFileData.Config.E1.Value != BoardTypeEnum.NotInstalled && !mFileData.Config.AnalogBoardList.Where(board => board.Value == BoardTypeEnum.AB_Type_3 || board.Value == BoardTypeEnum.AB_Type_6).Any())
             {
                 var calibration = new CalibrationOption(mDocument, tester);
                 calibration.OptionNotification += OptionNotification_EventHandler;
@@ -267,7 +267,7 @@ namespace VALMELIX.Misc
                 case OptionIsCheckedArgs arg:
                 {
                     SetDefaultOption();
-                    mMediator.Notify(argsName, this);
+                    mMediator.Notify<object>(argsName, this);
                     break;
                 }
 
@@ -280,7 +280,7 @@ namespace VALMELIX.Misc
                 case FolderPathRequirementArgs arg:
                 {
                     //Уведомление с запросом на путь сохранения от опции SaveDatasheetOption или SaveAcceptanceTestOption
-                    mMediator.Notify(argsName, this);
+                    mMediator.Notify<object>(argsName, this);
                     var editor = sender as IPSIEditorSavingFile;
                     if (editor != null)
                     {
@@ -300,7 +300,7 @@ namespace VALMELIX.Misc
                 case OptionCantContinueEventArgs arg:
                 {
                     WaitForContinued = sender is ICanContinue sContinue ? sContinue : null;
-                    mMediator.Notify(argsName, this);
+                    mMediator.Notify<object>(argsName, this);
                     break;
                 }
 
@@ -314,7 +314,7 @@ namespace VALMELIX.Misc
         private void CalibrationNotification_EventHandler(OptionBase sender, EventArgs e)
         {
             var argsName = e.GetType().Name;
-            mMediator.Notify(argsName, this);
+            mMediator.Notify<object>(argsName, this);
         }
 
         private void SaveDatasheetOptionNotification_EventHandler(OptionBase sender, EventArgs e)

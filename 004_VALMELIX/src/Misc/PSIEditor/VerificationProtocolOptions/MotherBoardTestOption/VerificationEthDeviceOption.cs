@@ -19,7 +19,7 @@ public class VerificationEthDeviceOption : PortTestOptionBase, ICanContinue
     public VerificationEthDeviceOption(ConfigurationFileViewModel document) : base(document)
     {
         Name = "Проверка соединения по Ethernet";
-        mConnectionWay = ConnectionWay.ETH;
+        mConnectionWay = ConnectionWay.Ethernet;
         mConnectionSpeed = 450000;
         mPortMessage.Add("Ethernet-1", @"Подключите порт Ethernet-1 и нажмите Далее");
         if (mFileData.Config.E13.Value == Configuration.BoardTypeEnum.MB_Type_2) mPortMessage.Add("Ethernet-2", @"Подключите порт Ethernet-2 и нажмите Далее");
