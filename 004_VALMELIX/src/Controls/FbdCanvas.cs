@@ -17,6 +17,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using VALMELIX.ViewModels.Commands;
 using SkiaSharp.Views.Desktop;
+using Component = VALMELIX.Controls.FbdEditor.Component;
 
 namespace VALMELIX.Controls
 {

@@ -532,7 +532,7 @@ namespace VALMELIX.ViewModels
             var isValid = Components.Count(g => !g.IsValid) == 0
                         & (Components.Count > 0 && this.Equations != "" || Components.Count == 0);
 
-            SetValid(isValid);
+            SetValid(isValid, this);
         }
 
         private void Component_PropertyChanged(object sender, PropertyChangedEventArgs e)

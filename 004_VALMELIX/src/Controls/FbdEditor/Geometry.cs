@@ -1,5 +1,6 @@
 using VALMELIX.Controls.FbdEditor;
 using VALMELIX.Controls.MnemoSchemeEditor.Geometry;
+using VALMELIX.Helpers;
 
 
 using SkiaSharp;
