@@ -75,7 +75,7 @@ namespace VALMELIX.Controls.MnemoSchemeEditor.Components
 		{
 			var unit = string.Empty;
 			Element element = null;
-			if (mSyntaxAnalyzer.GetElementByName(Value, ref element) == ElementResultEnum.Ok)
+			if (mSyntaxAnalyzer.GetElementByName(Value, ref element) == SRESULT.SR_OK)
 			{
 				FileData.AnalogData analogData = null;
 				if (element.Code == ElementCodeEnum.ANALOG_IN)
@@ -172,7 +172,7 @@ namespace VALMELIX.Controls.MnemoSchemeEditor.Components
 			{
 				var isOk = false;
 				Element element = null;
-				if (mSyntaxAnalyzer.GetElementByName(value, ref element) == ElementResultEnum.Ok)
+				if (mSyntaxAnalyzer.GetElementByName(value, ref element) == SRESULT.SR_OK)
 				{
 					if (element.Code == ElementCodeEnum.ANALOG_IN || element.Code == ElementCodeEnum.ANALOG_EQ)
 					{
