@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using VALMELIX.Controls.MnemoSchemeEditor.Components;
+using Component = VALMELIX.Controls.MnemoSchemeEditor.Components.Component;
 
 namespace VALMELIX.Controls
 {
