@@ -38,7 +38,7 @@ namespace VALMELIX.Controls.FbdEditor
 			bool isValid = !string.IsNullOrWhiteSpace(value)
 				&& value.IndexOf(' ') < 0
 				&& (analyzer == null || analyzer.VariableIsExist(value));
-			SetError(propertyName, isValid ? null : AppText?.InvalidValueText ?? value);
+			SetError(propertyName, isValid ? null : AppText?.InvalidValueText ?? propertyName);
 		}
 	}
 }
