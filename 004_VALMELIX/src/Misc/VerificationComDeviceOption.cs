@@ -65,7 +65,7 @@ namespace VALMELIX.Misc
             bool found = false;
             foreach (var name in SerialPort.GetPortNames())
             {
-                var port = new SerialPort(name, mFileData.Serial.RS485_1_BaudRate.Value, (Parity)mFileData.Serial.RS485_1_Parity.Value);
+                var port = new SerialPort(name, (int)mFileData.Serial.RS485_1_BaudRate.Value, (Parity)mFileData.Serial.RS485_1_Parity.Value);
                 var client = new ModbusClientCom(port, mSlaveId, mTimeout);
                 try
                 {
