@@ -32,6 +32,13 @@ namespace VALMELIX.Configuration
         PB_50_Type_1 = 53,
         IB_50_Type_1 = 54,
         MB_50_Type_1 = 55,
-        AB_50_Type_2 = 56
+        AB_50_Type_2 = 56,
+        // Платы расширения, которые называет паспорт (PassportDocument): их коды в исходниках не указаны,
+        // номера даны по порядку после последнего известного
+        EX_SKZ_Type_1 = 57,
+        DB_50_Type_3 = 58,
+        PB_50_Type_2 = 59,
+        DB_50_Type_4 = 60,
+        PB_50_Type_3 = 61
     }
 }

@@ -8,6 +8,10 @@ namespace VALMELIX.Configuration
     public class DiscreteInItem
     {
         public string ElementName;
+        /// <summary>
+        /// Клеммы входа для паспорта (PSIDocument); разметка клемм входов в исходниках не указана - пусто
+        /// </summary>
+        public string Hallmarks;
 
         public RDI LogicInputCode;
 

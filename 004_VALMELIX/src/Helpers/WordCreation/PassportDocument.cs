@@ -199,7 +199,7 @@ namespace VALMELIX.Helpers.WordCreation
             BoardTypeEnum E1 = mFileData.Config.E1.Value;
             BoardTypeEnum E2 = mFileData.Config.E2.Value;
 
-            if (E1 == BoardTypeEnum.Off)
+            if (E1 == BoardTypeEnum.NotInstalled)
             {
                 mNominalAlteringCurrent = "-";
                 mNominalLineVoltage = "-";
