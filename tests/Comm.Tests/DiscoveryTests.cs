@@ -17,7 +17,7 @@ namespace Comm.Tests
     public class DiscoveryTests
     {
         [Fact]
-        public void FinderListsTheStandIn()
+        public void FinderListsTheStandInWhileItAnswers()
         {
             var terminal = new Terminal(Path.GetTempPath(), 0, 0xcccc);
             terminal.Start();
@@ -45,6 +45,19 @@ namespace Comm.Tests
                 Assert.Equal("127.0.0.1", found.IP);
                 Assert.Equal(terminal.ModbusPort, found.Port);
                 Assert.Equal(terminal.ChipId, found.ChipID);
+
+                // терминал, переставший отвечать, уходит из списка
+                terminal.Stop();
+                int count = 1;
+                for (int i = 0; i < 100 && count > 0; i++)
+                {
+                    Thread.Sleep(100);
+                    lock (client.DevicesLocker)
+                    {
+                        count = client.Devices.Count;
+                    }
+                }
+                Assert.Equal(0, count);
             }
             finally
             {

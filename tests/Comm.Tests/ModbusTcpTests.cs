@@ -66,5 +66,28 @@ namespace Comm.Tests
             var ex = await Assert.ThrowsAsync<ModbusClientException>(() => mClient.GetDirContentAsync("nodir", new List<FsProps>()));
             Assert.Equal(FsResult.DIR_NOT_EXIST, ex.Result);
         }
+
+        [Fact]
+        public void FloatSurvivesTheRegisterPair()
+        {
+            int[] registers = ModbusClient.ConvertFloatToRegisters(-1.5f);
+            mClient.WriteMultipleRegisters(100, registers);
+            int[] back = mClient.ReadHoldingRegisters(100, 2);
+            Assert.Equal(new[] { 0, 0xBFC0 }, back);
+            Assert.Equal(-1.5f, ModbusClient.ConvertRegistersToFloat(back[0], back[1]));
+        }
+
+        [Fact]
+        public void RefusedRequestsRaiseModbusErrors()
+        {
+            // ответ терминала с кодом ошибки
+            var address = Assert.Throws<ModbusClientException>(() => mClient.ReadHoldingRegisters(0xFFFF, 2));
+            Assert.Equal("Illegal data address.", address.Message);
+            Assert.Throws<IllegalModbusFunctionException>(() => mClient.ReadCoils(0, 1));
+
+            // запрос вне пределов одного обращения не отправляется
+            Assert.Throws<ModbusClientException>(() => mClient.ReadHoldingRegisters(0, ModbusClient.MaxReadRegQuantity + 1));
+            Assert.Equal(new[] { 0 }, mClient.ReadHoldingRegisters(0, 1));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using LanguageHelper;
 using Xunit;
@@ -20,6 +21,40 @@ namespace Languages.Tests
                 Assert.Equal("Показать экран электромнемосхемы", ru.GetString("STATUS_SHOW_MNEMO", ru.Culture));
                 Assert.Equal("Not used variable \"{0}\"!", en.GetString("UnusedVariableWarning", en.Culture));
                 Assert.Null(en.GetString("NoSuchTextName", en.Culture));
+            }
+        }
+
+        [Fact]
+        public void DefaultCultureIsTheCurrentOneElseEnglish()
+        {
+            CultureInfo saved = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+                using (SupportedCultureManager manager = new SupportedCultureManager())
+                {
+                    Assert.Equal("ru-RU", manager.DefaultCulture.Culture.Name);
+                }
+
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                using (SupportedCultureManager manager = new SupportedCultureManager())
+                {
+                    Assert.Equal("en-US", manager.DefaultCulture.Culture.Name);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = saved;
+            }
+        }
+
+        [Fact]
+        public void MissingLanguagesFileOffersNoCulture()
+        {
+            using (SupportedCultureManager manager = new SupportedCultureManager("NoSuchLanguages.dll"))
+            {
+                Assert.Empty(manager.SupportedCultures);
+                Assert.Null(manager.DefaultCulture);
             }
         }
     }
