@@ -276,7 +276,7 @@ namespace VALMELIX.ViewModels
             {
                 return (int)length;
             }
-            // Зоны без адреса в карте и последняя зона (AnalogCalc): длина в проекте неизвестна
+            // Зоны без адреса в карте и последняя зона без длины в MbLength
             if (!Enum.TryParse(code.ToString(), out MbAddress address) || !Enum.GetValues<MbAddress>().Any(g => g > address))
             {
                 throw new ArgumentException("Unknown Modbus zone length: " + code);

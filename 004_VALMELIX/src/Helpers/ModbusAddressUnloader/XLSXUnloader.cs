@@ -86,8 +86,8 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
             var addresses = Enum.GetValues<MbAddress>();
             foreach (MbAddress address in addresses)
             {
-                // CalculateTWCB - без кода зоны; последняя зона (AnalogCalc) - длина в проекте неизвестна
-                if (!Enum.TryParse(address.ToString(), out MbCode code) || address == addresses.Max())
+                // CalculateTWCB - без кода зоны
+                if (!Enum.TryParse(address.ToString(), out MbCode code))
                 {
                     continue;
                 }
