@@ -41,7 +41,7 @@ namespace VALMELIX.Misc.MIRDevice
                 Utils.SetBit(ref mask, channel, 1);
             }
             mModbus.WriteMultipleRegisters(ChannelMaskRegister, mask);
-            mModbus.WriteSingleRegister(CommandRegister, step);
+            mModbus.WriteMultipleRegisters(CommandRegister, step);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace VALMELIX.Misc.MIRDevice
         public void CancelCalibrate()
         {
             mStep = 0;
-            mModbus.WriteSingleRegister(CommandRegister, 0);
+            mModbus.WriteMultipleRegisters(CommandRegister, 0);
         }
     }
 }
