@@ -17,6 +17,12 @@ namespace VALMELIX.Configuration
         /// </summary>
         private const int MaxIntersectionCount = 128;
 
+        //Ширины столбцов (выбор): как у столбцов таблицы первой версии (GridUtils) - название 285, выход 28, светодиод 26, сообщение 350
+        private const int TitleWidth = 285;
+        private const int OutWidth = 28;
+        private const int LedWidth = 26;
+        private const int MessageWidth = 350;
+
         private readonly CommonViewModels.ApplicationTextViewModel mAppText = Singleton.Instance.AppText;
 
         private sealed class RowSource
@@ -56,33 +62,31 @@ namespace VALMELIX.Configuration
 
         public MatrixModel GenerateMatrixLogicVars(ShowMatrixHorizontal horizontal, PropertyChangedEventHandler cellChanged)
         {
-            var rows = mFileData.VLItemsSource.Select(g => new RowSource { ElementName = g.Key.ToString(), Title = g.Value.MessageCurrentLanguage, IsEnabled = g.Value.IsVisible });
+            var rows = mFileData.VItemsSource.Select(g => new RowSource { ElementName = g.Key.ToString(), Title = g.Value.MessageCurrentLanguage, IsEnabled = g.Value.IsVisible });
             return Generate(horizontal, rows, cellChanged);
         }
 
         private MatrixModel Generate(ShowMatrixHorizontal horizontal, IEnumerable<RowSource> rows, PropertyChangedEventHandler cellChanged)
         {
             var matrix = new MatrixModel();
-            var title = new TitleMatrixModel();
             switch (horizontal)
             {
                 case ShowMatrixHorizontal.DiscreteOut:
-                    title.ColList.AddRange(mFileData.DiscreteOut.ItemList.Select(g => new CellTitleModel { Text = g.ElementName, ToolTip = g.Name }));
+                    matrix.TitleMatrix.AddRange(mFileData.DiscreteOut.ItemList.Select(g => NewTitle(g.ElementName, g.Name, OutWidth)));
                     break;
                 case ShowMatrixHorizontal.Led:
-                    title.ColList.AddRange(mFileData.Led.ItemList.Select(g => new CellTitleModel { Text = g.Title, ToolTip = g.Name }));
+                    matrix.TitleMatrix.AddRange(mFileData.Led.ItemList.Select(g => NewTitle(g.Title, g.Name, LedWidth)));
                     break;
                 default:
-                    title.ColList.Add(new CellTitleModel { Text = mAppText.LocalMessageText });
-                    title.ColList.Add(new CellTitleModel { Text = mAppText.EnglishMessageText });
+                    matrix.TitleMatrix.Add(NewTitle(mAppText.LocalMessageText, null, MessageWidth));
+                    matrix.TitleMatrix.Add(NewTitle(mAppText.EnglishMessageText, null, MessageWidth));
                     break;
             }
-            matrix.TitleMatrix.Add(title);
 
             foreach (var source in rows)
             {
                 var row = new MatrixRowModel { ElementName = source.ElementName };
-                row.TitleList.Add(new CellTitleModel { Text = source.Title, ToolTip = source.ElementName });
+                row.TitleList.Add(new CellTitleModel { Text = source.Title, ToolTip = source.ElementName, Width = TitleWidth });
                 switch (horizontal)
                 {
                     case ShowMatrixHorizontal.DiscreteOut:
@@ -112,6 +116,16 @@ namespace VALMELIX.Configuration
 
             Cancel(matrix);
             return matrix;
+        }
+
+        /// <summary>
+        /// Заголовок столбца, как его задают окна сброса ресурса выключателя: текст в Title, ширина и подсказка в ячейке ColList.
+        /// </summary>
+        private static TitleMatrixModel NewTitle(string text, string toolTip, int width)
+        {
+            var title = new TitleMatrixModel { Title = new CellTitleModel { Text = text } };
+            title.ColList.Add(new CellTitleModel { Width = width, ToolTip = toolTip });
+            return title;
         }
 
         #endregion

@@ -146,6 +146,9 @@ namespace VALMELIX.Controls.CustomControl
                 mSkElement.MouseWheel += SkElementOnMouseWheel;
                 mSkElement.MouseLeave += SkElementOnMouseLeave;
             }
+
+            //Размеры частей шаблона, если источник данных задан до применения шаблона
+            UpdateSizes();
         }
         
         protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
