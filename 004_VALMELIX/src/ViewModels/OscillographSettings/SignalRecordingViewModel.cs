@@ -1,6 +1,7 @@
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using VALMELIX.ViewModels.Other;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -17,6 +18,11 @@ namespace VALMELIX.ViewModels.OscillographSettings
         #region Fields
 
         private readonly SectionMatrixOsc mMatrixOsc;
+
+        /// <summary>
+        /// Параметры записи осциллограммы (секция Comtrade), копия для правки
+        /// </summary>
+        private readonly SectionComtrade mComtrade;
 
         /// <summary>
         /// Отметки сигналов меняются из модели (загрузка), а не пользователем
@@ -50,6 +56,10 @@ namespace VALMELIX.ViewModels.OscillographSettings
                 {
                     return false;
                 }
+                if (base.IsChanged)
+                {
+                    return true;
+                }
                 if (mMatrixOsc.ItemList.Count != RecordList.Count)
                 {
                     return true;
@@ -73,6 +83,9 @@ namespace VALMELIX.ViewModels.OscillographSettings
         public SignalRecordingViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
             mMatrixOsc = mFileData.MatrixOsc;
+            mComtrade = mFileData.Comtrade.CopyTo(new SectionComtrade(mFileData));
+            mComtrade.UpdateMinMaxValues();
+            InitObject(mFileData.Comtrade.ParameterList, mComtrade.ParameterList);
 
             var signalTreeList = new SignalTreeList();
             signalTreeList.Initialize(mFileData);
@@ -98,6 +111,7 @@ namespace VALMELIX.ViewModels.OscillographSettings
         /// </summary>
         public override void SaveObject()
         {
+            base.SaveObject();
             mMatrixOsc.ItemList.Clear();
             foreach (var item in RecordList)
             {
@@ -110,6 +124,7 @@ namespace VALMELIX.ViewModels.OscillographSettings
         /// </summary>
         public override void CancelObject()
         {
+            base.CancelObject();
             mIsUpdating = true;
             RecordList.Clear();
             var allItems = Categories.AllItems.ToList();
@@ -128,6 +143,33 @@ namespace VALMELIX.ViewModels.OscillographSettings
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// Параметры записи осциллограммы: до пуска, запись пуска, после пуска, наибольшая длительность, режим записи
+        /// </summary>
+        protected override void InitObject(List<Param> parameterListModel, List<Param> parameterListView)
+        {
+            ParameterDictionary.Add(new ParamViewModel(mComtrade.Before) { Title = mAppText.RecordLengthBeforeText });
+            ParameterDictionary.Add(new ParamViewModel(mComtrade.Event) { Title = mAppText.RecordLengthText });
+            ParameterDictionary.Add(new ParamViewModel(mComtrade.After) { Title = mAppText.RecordLengthAfterText });
+            //Подпись наибольшей длительности (выбор): своего текста нет, взят текст длительности записи
+            ParameterDictionary.Add(new ParamViewModel(mComtrade.MaxTime) { Title = mAppText.RecordingDurationToolTipText });
+            ParameterDictionary.Add(new ParamViewModel(mComtrade.Mode) { Title = mAppText.ModeRecordText });
+            mParameterListView.AddRange(ParameterDictionary.Values);
+            InitParameterDictionary(parameterListModel, mParameterListView, ParameterList_PropertyChanged);
+        }
+
+        /// <summary>
+        /// Части записи вместе не длиннее наибольшей длительности (границы секции Comtrade)
+        /// </summary>
+        protected override void ParameterList_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(ParamViewModel.ValueObject))
+            {
+                mComtrade.UpdateMinMaxValues();
+            }
+            base.ParameterList_PropertyChanged(sender, e);
+        }
 
         protected override void SetSupportedCulture()
         {
