@@ -395,6 +395,14 @@ namespace VALMELIX.CommonViewModels
         /// </summary>
         public string IpAddressText { get; set; }
 
+        /// <summary>
+        /// "DHCP", "RS-485 1", "RS-485 2", "USB": подписи параметров портов подключения
+        /// </summary>
+        public string DhcpText { get; set; }
+        public string RS485Port1Text { get; set; }
+        public string RS485Port2Text { get; set; }
+        public string UsbPortText { get; set; }
+
         public string PortText { get; set; }
 
         public string TimeoutText { get; set; }

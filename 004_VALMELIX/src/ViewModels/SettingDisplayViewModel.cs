@@ -22,6 +22,10 @@ namespace VALMELIX.ViewModels
             SectionDisplay sectionDisplay = mFileData.Display;
             mVG = sectionDisplay.CopyTo<SectionDisplay>(new SectionDisplay(mFileData));
             InitObject(sectionDisplay.ParameterList, mVG.ParameterList);
+            foreach (var item in ParameterDictionary.Values)
+            {
+                item.ItemsSource = DisplayTimeItemsSource;
+            }
             CancelModel();
             SetSupportedCulture();
         }
@@ -29,6 +33,9 @@ namespace VALMELIX.ViewModels
         {
             base.SetSupportedCulture();
             WindowText = mAppText.SettingDisplayTerminalText;
+            // Выбор: DISPLAY_0_1 (2 мин) - затемнение дисплея, DISPLAY_0_2 (5 мин) - спящий режим; в секции подписей нет
+            ParameterDictionary[nameof(SectionDisplay.DISPLAY_0_1)].Title = mAppText.DimDisplayText;
+            ParameterDictionary[nameof(SectionDisplay.DISPLAY_0_2)].Title = mAppText.SleepModeText;
         }
     }
 }

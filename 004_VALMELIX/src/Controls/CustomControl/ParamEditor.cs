@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -39,7 +40,8 @@ namespace VALMELIX.Controls.CustomControl
             panel.SetBinding(ToolTipProperty, nameof(ParamViewModel.ToolTip));
 
             var title = new TextBlock { Width = 220, VerticalAlignment = VerticalAlignment.Center, TextWrapping = TextWrapping.Wrap };
-            title.SetBinding(TextBlock.TextProperty, nameof(ParamViewModel.Title));
+            // Заголовок модели представления, иначе - из конфигурации (как ParamTitleConverter)
+            title.SetBinding(TextBlock.TextProperty, new Binding(nameof(ParamViewModel.Title)) { TargetNullValue = param.Param.Title });
             panel.Children.Add(title);
 
             FrameworkElement field;
@@ -54,7 +56,12 @@ namespace VALMELIX.Controls.CustomControl
                 var comboBox = new ComboBox { MinWidth = 120, SelectedValuePath = "Key" };
                 comboBox.DisplayMemberPath = DisplayPath(param.ItemsSource);
                 comboBox.SetBinding(ItemsControl.ItemsSourceProperty, nameof(ParamViewModel.ItemsSource));
-                comboBox.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedValueProperty, nameof(ParamViewModel.ValueObject));
+                var valueBinding = new Binding(nameof(ParamViewModel.ValueObject));
+                if (param.Param is ParamInt)
+                {
+                    valueBinding.Converter = new IntKeyConverter(KeyType(param.ItemsSource));
+                }
+                comboBox.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedValueProperty, valueBinding);
                 field = comboBox;
             }
             else if (param.ValueObject is Enum value)
@@ -78,6 +85,34 @@ namespace VALMELIX.Controls.CustomControl
         {
             object item = itemsSource.Cast<object>().FirstOrDefault();
             return item != null && item.GetType().GetProperty("Value") != null ? "Value" : "Text";
+        }
+
+        private static Type KeyType(IEnumerable itemsSource)
+        {
+            return itemsSource.Cast<object>().FirstOrDefault()?.GetType().GetProperty("Key")?.PropertyType;
+        }
+
+        /// <summary>
+        /// Целый параметр со списком, ключи которого - перечисление (DisplayTimeEnum у времени дисплея): число в ключ и обратно
+        /// </summary>
+        private class IntKeyConverter : IValueConverter
+        {
+            private readonly Type mKeyType;
+
+            public IntKeyConverter(Type keyType)
+            {
+                mKeyType = keyType;
+            }
+
+            public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                return value is int number && mKeyType != null && mKeyType.IsEnum ? Enum.ToObject(mKeyType, number) : value;
+            }
+
+            public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            {
+                return value is Enum key ? System.Convert.ToInt32(key) : value;
+            }
         }
     }
 }

@@ -147,6 +147,53 @@ namespace VALMELIX.ViewModels.MainCharacteristics
             ParameterDictionary[nameof(SectionSettings.PT_GroupNumber)].Title = mAppText.GroupNumberText;
             ParameterDictionary[nameof(SectionSettings.EM_PowerRatio)].Title = mAppText.PowerRatioText;
             ParameterDictionary[nameof(SectionSettings.EM_NominalVoltage)].Title = mAppText.NominalVoltageText;
+            ParameterDictionary[nameof(SectionSettings.ActiveSettingsGroup)].Title = mAppText.ActiveSettingGroup;
+            ParameterDictionary[nameof(SectionSettings.OperVoltage)].Title = mAppText.NominalOperationalU;
+            ParameterDictionary[nameof(SectionSettings.PT_NominalPower)].Title = mAppText.NominalFullPowerText;
+            ParameterDictionary[nameof(SectionSettings.EM_NominalPower)].Title = mAppText.NominalActivePowerText;
+
+            // Подписи полей ТТ/ТН - только в первом присоединении, как CT_Title и др. (SettingBoxFieldViewModel.IsVisibleLabel)
+            var busTitles = new Dictionary<string, string>
+            {
+                { nameof(SectionSettings.PT_WindingGroup), mAppText.WindingText },
+                { nameof(SectionSettings.PT_NominalVoltage), mAppText.NominalVoltageText },
+                { nameof(ConfigBus.CT_Enable), mAppText.IsUsedText },
+                { nameof(ConfigBus.CT_Type), mAppText.SensorTypeText },
+                { nameof(ConfigBus.CT_Primary), mAppText.CurrentPrimaryText },
+                { nameof(ConfigBus.CT_Secondary), mAppText.CT_SecondaryText },
+                { nameof(ConfigBus.CT_Scheme), mAppText.CT_SchemeText },
+                { nameof(ConfigBus.CT_Factor), mAppText.CoefficientText },
+                { nameof(ConfigBus.ZSCT_Enable), mAppText.IsUsedText },
+                { nameof(ConfigBus.ZSCT_Type), mAppText.SensorTypeText },
+                { nameof(ConfigBus.ZSCT_Primary), mAppText.CurrentPrimaryText },
+                { nameof(ConfigBus.ZSCT_Secondary), mAppText.CT_SecondaryText },
+                { nameof(ConfigBus.ZSCT_Factor), mAppText.CoefficientText },
+                { nameof(ConfigBus.BBVT_Enable), mAppText.IsUsedText },
+                { nameof(ConfigBus.BBVT_Type), mAppText.SensorTypeText },
+                { nameof(ConfigBus.BBVT_Primary), mAppText.VoltagePrimaryText },
+                { nameof(ConfigBus.BBVT_Secondary), mAppText.VoltageSecondaryText },
+                { nameof(ConfigBus.BBVT_Scheme), mAppText.VT_SchemeText },
+                { nameof(ConfigBus.BBVT_V0Measurement), mAppText.VoltageMeasureV0Text },
+                { nameof(ConfigBus.BBVT_WindingGroup), mAppText.WindingGroupVTText },
+                { nameof(ConfigBus.BBVT_CoordinatedAngle), mAppText.CoordinatedAngleText },
+                { nameof(ConfigBus.BBVT_Factor), mAppText.CoefficientText },
+                { nameof(ConfigBus.CLVT_Enable), mAppText.IsUsedText },
+                { nameof(ConfigBus.CLVT_Type), mAppText.SensorTypeText },
+                { nameof(ConfigBus.CLVT_Primary), mAppText.VoltagePrimaryText },
+                { nameof(ConfigBus.CLVT_Secondary), mAppText.VoltageSecondaryText },
+                { nameof(ConfigBus.CLVT_Scheme), mAppText.VT_SchemeText },
+                { nameof(ConfigBus.CLVT_V0Measurement), mAppText.VoltageMeasureV0Text },
+                { nameof(ConfigBus.CLVT_WindingGroup), mAppText.WindingGroupVTText },
+                { nameof(ConfigBus.CLVT_CoordinatedAngle), mAppText.CoordinatedAngleText },
+                { nameof(ConfigBus.CLVT_Factor), mAppText.CoefficientText }
+            };
+            foreach (var box in BusList)
+            {
+                foreach (var item in box.ParameterDictionary)
+                {
+                    item.Value.Title = box.IsVisibleLabel && busTitles.TryGetValue(item.Key, out string title) ? title : null;
+                }
+            }
         }
     }
 }

@@ -63,6 +63,8 @@ namespace VALMELIX.ViewModels.SettingConnect
         {
             base.SetSupportedCulture();
             WindowText = mAppText.ConfigurationProtocolText;
+            // Единственный параметр секции без подписи
+            ParameterDictionary[nameof(SectionProtocol.SNTP_Timezone)].Title = mAppText.TimezoneText;
         }
     }
 }

@@ -111,6 +111,19 @@ namespace VALMELIX.ViewModels.SettingConnect
         {
             base.SetSupportedCulture();
             WindowText = mAppText.SettingPortConnectText;
+            // В секциях Network и Serial подписей нет
+            ParameterDictionary[nameof(SectionNetwork.Ethernet2_Enable)].Title = mAppText.IsOnText;
+            ParameterDictionary[nameof(SectionNetwork.Ethernet2_DHCP)].Title = mAppText.DhcpText;
+            ParameterDictionary[nameof(SectionNetwork.Ethernet2_Ip)].Title = mAppText.IpAddressText;
+            ParameterDictionary[nameof(SectionNetwork.Ethernet2_Mask)].Title = mAppText.SubnetMaskText;
+            ParameterDictionary[nameof(SectionNetwork.Ethernet2_Gateway)].Title = mAppText.GatewayText;
+            ParameterDictionary[nameof(SectionSerial.RS485_1_Enable)].Title = mAppText.RS485Port1Text;
+            ParameterDictionary[nameof(SectionSerial.RS485_1_BaudRate)].Title = mAppText.SpeedText;
+            ParameterDictionary[nameof(SectionSerial.RS485_1_Parity)].Title = mAppText.ParityCheckText;
+            ParameterDictionary[nameof(SectionSerial.RS485_2_Enable)].Title = mAppText.RS485Port2Text;
+            ParameterDictionary[nameof(SectionSerial.RS485_2_BaudRate)].Title = mAppText.SpeedText;
+            ParameterDictionary[nameof(SectionSerial.RS485_2_Parity)].Title = mAppText.ParityCheckText;
+            ParameterDictionary[nameof(SectionSerial.USB_Enable)].Title = mAppText.UsbPortText;
         }
 
         public override void Unload()

@@ -122,6 +122,9 @@ namespace VALMELIX.ViewModels.SettingConnect
         {
             base.SetSupportedCulture();
             WindowText = mAppText.SynchronizationTimeText;
+            // Подпись в секции есть только у протокола
+            ParameterDictionary[nameof(SectionTimeSync.TimeSync_Enable)].Title = mAppText.IsOnText;
+            ParameterDictionary[nameof(SectionTimeSync.TimeSync_Timezone)].Title = mAppText.TimezoneText;
         }
         
     }
