@@ -4,7 +4,9 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Input;
 using Microsoft.Win32;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
@@ -118,9 +120,10 @@ namespace VALMELIX.ViewModels
         }
 
         /// <summary>
-        /// Настройки активного документа - в терминал документа document (пункт меню "Загрузить настройки"); document открывает их
+        /// Настройки активного документа - в терминал документа document (пункт меню "Загрузить настройки"); document открывает их.
+        /// Затем ожидание, пока терминал их применяет, и его ответ (результат зоны идентификации)
         /// </summary>
-        public void UploadSetupFileToDocument(ConfigurationFileViewModel document)
+        public async void UploadSetupFileToDocument(ConfigurationFileViewModel document)
         {
             ConfigurationFileViewModel source = ActiveDocument;
             if (source?.FileData == null || document == null)
@@ -132,16 +135,56 @@ namespace VALMELIX.ViewModels
                 MessageBox.Show(mAppText.WarningTerminalNotConnectText, mAppText.CaptionWarningMessageText, MessageBoxButton.OK, MessageBoxImage.Warning);
                 return;
             }
-            if (!document.IsAvailableUpdateConfig(true, false))
+            // Несохранённые изменения открытой панели источника - сначала применить
+            if (!source.CloseView(false) || !document.IsAvailableUpdateConfig(true, false))
             {
                 return;
             }
 
             string configText = source.FileData.WriteData();
-            if (UploadSetupFile(document, configText, true) && document != source)
+            if (!UploadSetupFile(document, configText, true))
             {
-                document.OpenFileFromString(configText);
+                return;
             }
+            // Открытая панель документа держит прежние FileData: закрыть её, как при сбросе настроек
+            if (document != source && document.OpenFileFromString(configText))
+            {
+                document.ShowView(null);
+            }
+            ConnectionTerminal terminal = document.ConnectionTerminal;
+            if (!await WaitTerminalAsync(() => terminal.IsEditInVALMELIX))
+            {
+                MessageBox.Show(mAppText.TimeoutText, mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            else if (terminal.IdZone.Result != SRESULT.SR_OK)
+            {
+                // Ответ терминала - текстом ошибки программы, как при проверке конфигурации (Section)
+                mAppText.CommonData.ErrorMessages.TryGetValue(terminal.IdZone.Result, out string error);
+                MessageBox.Show($"{(ushort)terminal.IdZone.Result}: {error}", mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+            else
+            {
+                MessageBox.Show(mAppText.CommandCompleteText, mAppText.CaptionInformationMessageText, MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            }
+        }
+
+        /// <summary>
+        /// Ожидание, пока терминал занят присланным (isBusy - по статусам, которые обновляет опрос терминала),
+        /// не дольше, чем тест COMTRADE ждёт применения настроек. false - не дождались
+        /// </summary>
+        private static async Task<bool> WaitTerminalAsync(Func<bool> isBusy)
+        {
+            // Как в ComtradeTestViewModel: mSetupDelay = 35000 мс, проверка mPBMaxValue = 100 раз
+            const int setupDelay = 35000;
+            const int checkCount = 100;
+            var cursor = Mouse.OverrideCursor;
+            Mouse.OverrideCursor = Cursors.Wait;
+            for (int i = 0; i < checkCount && isBusy(); i++)
+            {
+                await Task.Delay(setupDelay / checkCount);
+            }
+            Mouse.OverrideCursor = cursor;
+            return !isBusy();
         }
 
         /// <summary>
@@ -209,9 +252,9 @@ namespace VALMELIX.ViewModels
 
         /// <summary>
         /// Обновление прошивки терминала активного документа: файл (path == null - выбрать), вопрос (ask), пароль;
-        /// файл по Modbus (окно хода отправки), до версии с доступом к файлам по Modbus - по TFTP
+        /// файл по Modbus (окно хода отправки), до версии с доступом к файлам по Modbus - по TFTP; успех - когда терминал прошит
         /// </summary>
-        public void UpdateTerminalFirmware(string path, bool ask)
+        public async void UpdateTerminalFirmware(string path, bool ask)
         {
             ConfigurationFileViewModel document = ActiveDocument;
             if (document == null || !document.IsConnect)
@@ -265,13 +308,20 @@ namespace VALMELIX.ViewModels
                 Utils.WriteErrorToFile(exception);
             }
 
-            if (result)
+            if (!result)
+            {
+                MessageBox.Show(mAppText.SendingFirmwareFailedText, mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+            // Терминал прошивается из принятого файла: ожидание снятия бита режима прошивки
+            terminal.UpdateStatusList();
+            if (await WaitTerminalAsync(() => terminal.StatusList.TryGetValue(STATUS.STATUS_UPDATE_MODE_FIRMWARE, out bool isUpdating) && isUpdating))
             {
                 MessageBox.Show(mAppText.TerminalFirmwareUpdatedText, mAppText.CaptionInformationMessageText, MessageBoxButton.OK, MessageBoxImage.Information);
             }
             else
             {
-                MessageBox.Show(mAppText.SendingFirmwareFailedText, mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(mAppText.TimeoutText, mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
     }
