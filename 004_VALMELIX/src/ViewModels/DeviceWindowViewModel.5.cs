@@ -1,3 +1,4 @@
+using System.Windows;
 using VALMELIX.Controls;
 using VALMELIX.Controls.Measuring;
 using VALMELIX.Controls.VectorDiagram;
@@ -12,13 +13,21 @@ namespace VALMELIX.ViewModels
     public partial class DeviceWindowViewModel
     {
         /// <summary>
-        /// Экраны, которые читают терминал, открываются только у документа с подключённым терминалом
+        /// Экраны, которые читают терминал, открываются только у документа с подключённым терминалом; иначе - предупреждение
         /// </summary>
-        private bool ActiveDocumentIsConnected => ActiveDocument != null && ActiveDocument.IsConnect;
+        private bool ActiveDocumentIsConnected()
+        {
+            if (ActiveDocument != null && ActiveDocument.IsConnect)
+            {
+                return true;
+            }
+            MessageBox.Show(mAppText.WarningTerminalNotConnectText, mAppText.CaptionWarningMessageText, MessageBoxButton.OK, MessageBoxImage.Warning);
+            return false;
+        }
 
         public void ShowDiagnosticWindow()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new DiagnosticControl(), new DiagnosticViewModel(mWindow, document)));
             }
@@ -26,7 +35,7 @@ namespace VALMELIX.ViewModels
 
         public void ShowMeasuringWindow()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new MeasuringControl(), new MeasuringViewModel(mWindow, document)));
             }
@@ -34,7 +43,7 @@ namespace VALMELIX.ViewModels
 
         public void ShowVectorDiagram()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new VectorDiagramControl(), new VectorDiagramViewModel(mWindow, document)));
             }
@@ -42,7 +51,7 @@ namespace VALMELIX.ViewModels
 
         public void ShowOscListWindow()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new OscilListMbControl(), new OscilListMbViewModel(mWindow, document)));
             }
@@ -50,7 +59,7 @@ namespace VALMELIX.ViewModels
 
         public void ShowLogListWindow()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new LogListMbControl(), new LogListViewModel(mWindow, document)));
             }
@@ -58,7 +67,7 @@ namespace VALMELIX.ViewModels
 
         public void ShowEventRecorder()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new EventRecorderControl(), new EventRecorderViewModel(mWindow, document)));
             }
@@ -66,7 +75,7 @@ namespace VALMELIX.ViewModels
 
         public void ShowFileManagerWindow()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new FileManagerControl(), new FileManagerViewModel(mWindow, document)));
             }
@@ -74,7 +83,7 @@ namespace VALMELIX.ViewModels
 
         public void ShowComtradeTestWindow()
         {
-            if (ActiveDocumentIsConnected)
+            if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new ComtradeTestControl(), new ComtradeTestViewModel(mWindow, document)));
             }

@@ -9,7 +9,11 @@ namespace VALMELIX.ViewModels
         /// </summary>
         public void ShowPSIEditor()
         {
-            ShowPanel(document => new TabItemViewModel(new PSIEditorControl(), new PSIEditorViewModel(mWindow, document)));
+            // PSIDataService читает зону идентификации терминала (DeviceWindowViewModel.5)
+            if (ActiveDocumentIsConnected())
+            {
+                ShowPanel(document => new TabItemViewModel(new PSIEditorControl(), new PSIEditorViewModel(mWindow, document)));
+            }
         }
     }
 }
