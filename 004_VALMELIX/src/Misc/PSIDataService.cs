@@ -223,7 +223,7 @@ namespace VALMELIX.Misc
             DateTime.TryParse(TestDate, out DateTime testDate);
             var isVerificationExpired = false;
 
-            if (VerifiedDevicesList?.Count == 0 || VerifiedDevicesList == null)
+            if (VerifiedDevicesList?.Count < 0 || VerifiedDevicesList == null)
             {
                 errorList.Add("Отсутствует или повреждён файл со списком устройств");
                 return true;

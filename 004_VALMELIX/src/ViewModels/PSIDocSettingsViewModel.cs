@@ -109,6 +109,10 @@ namespace VALMELIX.ViewModels
             TerminalType = mPSIDataService.TerminalType;
             TerminalNumber = mPSIDataService.TerminalNumber;
             EmployeesList = mPSIDataService.EmployeesList;
+            foreach (var employee in EmployeesList)
+            {
+                employee.PropertyChanged += Employee_PropertyChanged;
+            }
             TestDate = mPSIDataService.TestDate;
             mViewModelsErrors = new Dictionary<string, string>
             {
@@ -131,6 +135,17 @@ namespace VALMELIX.ViewModels
                 }                
             }
             ChangeControlEnabled(header);
+        }
+
+        /// <summary>
+        /// Отметка сотрудника - перепроверка формы (число отмеченных, доступность запуска)
+        /// </summary>
+        private void Employee_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(PSIEmployee.ForAcceptanceTestIsChecked) || e.PropertyName == nameof(PSIEmployee.ForDatasheetIsChecked))
+            {
+                CheckFieds();
+            }
         }
 
         public void CheckFieds()
