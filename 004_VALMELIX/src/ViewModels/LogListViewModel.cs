@@ -261,7 +261,7 @@ namespace VALMELIX.ViewModels
       var path = Path.Combine(PathToItem, SelectModbusFsItems.Name) + ".log";
       DownloadItem(SelectModbusFsItems, true);
       RecordItemsList.Clear();
-      using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read), Encoding.Default))
+      using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read), Encoding.GetEncoding(1251)))
       {
         try {
           string[] arrStr = reader.ReadToEnd().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
