@@ -131,6 +131,22 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
                     return GetBitRows(fileData.VIItemsSource, beginAddress);
                 case MbCode.V:
                     return GetBitRows(fileData.VItemsSource, beginAddress);
+                case MbCode.DiscreteIn:
+                    return GetSignalBitRows(fileData.DiscreteIn.ItemList.Select(g => new UnloaderSignals(g.ElementName, g.CustomNameChecked ? g.LogicInput
+                        : fileData.LogicInputItemsSource.TryGetValue(g.LogicInputCode, out var lib) ? lib.MessageCurrentLanguage : string.Empty)), beginAddress);
+                case MbCode.DiscreteOut:
+                    return GetSignalBitRows(fileData.DiscreteOut.ItemList.Select(g => new UnloaderSignals(g.ElementName, g.Name)), beginAddress);
+                case MbCode.LED:
+                    // Цвет - именем LedCodeEnum: текстов цветов в проекте нет
+                    return GetSignalBitRows(fileData.Led.ItemList.Select(g => new UnloaderLed(g.Title, g.Name, g.ColorCode.ToString())), beginAddress);
+                case MbCode.IdZone:
+                    return GetIdZoneRows(beginAddress);
+                case MbCode.Twcb:
+                    return GetTwcbRows(fileData.TWCB, beginAddress);
+                case MbCode.EnergyZone:
+                    return GetEnergyZoneRows(fileData, beginAddress);
+                case MbCode.Kf:
+                    return GetKfRows(fileData.Config.GetChannelTypeList(), beginAddress);
                 default:
                     return null;
             }
@@ -158,7 +174,138 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
         }
 
         /// <summary>
-        /// Аналоговая зона: по три числа FLOAT32 на канал в порядке MeasureType (вторичное, угол, первичное)
+        /// Битовая зона по элементам секции (дискретные входы, выходы, светодиоды): сигнал с номером n - бит n % 16 регистра beginAddress + n / 16;
+        /// у светодиода ещё его цвет
+        /// </summary>
+        private List<object[]> GetSignalBitRows(IEnumerable<UnloaderSignals> signals, int beginAddress)
+        {
+            var list = signals.ToList();
+            var header = new List<object> { mAppText.ModbusAddressText, mAppText.BitNumberText, mAppText.VariableText, mAppText.NameText, mAppText.FormatText };
+            if (list.FirstOrDefault() is UnloaderLed)
+            {
+                header.Add(mAppText.ColorText);
+            }
+            var rows = new List<object[]> { header.ToArray() };
+            for (int i = 0; i < list.Count; i++)
+            {
+                var row = new List<object> { beginAddress + i / 16, i % 16, list[i].Variable, list[i].Name, FormatEnum.UINT16.ToString() };
+                if (list[i] is UnloaderLed led)
+                {
+                    row.Add(led.Type);
+                }
+                rows.Add(row.ToArray());
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Зона идентификации: поля по порядку IdZoneEnum (как их читает ConnectionTerminal.UpdateIdZone), длина поля - в байтах
+        /// </summary>
+        private List<object[]> GetIdZoneRows(int beginAddress)
+        {
+            var rows = new List<object[]>
+            {
+                new object[] { mAppText.ModbusAddressText, mAppText.VariableText, mAppText.NameText, mAppText.FormatText, mAppText.RegistersCountText }
+            };
+            int address = beginAddress;
+            foreach (IdZoneEnum field in Enum.GetValues<IdZoneEnum>().Where(g => !g.ToString().StartsWith("RESERVED")))
+            {
+                // Уникальный номер - три UINT32, разрешённые типы терминала и схемы - UINT32, остальные поля - UINT16
+                var value = field == IdZoneEnum.UniqueId ? new BaseData(FormatEnum.UINT32, 3)
+                    : field == IdZoneEnum.PermittedTerminalType || field == IdZoneEnum.PermittedSchemeType ? new BaseData(FormatEnum.UINT32) : new BaseData(FormatEnum.UINT16);
+                string name = mAppText.CommonData.IdZoneInfoItemsSource.TryGetValue(field.ToString(), out var lib) ? lib.MessageCurrentLanguage : string.Empty;
+                var item = new UnloaderIdZone(field.ToString(), name, value.Size * 2, value.Format.ToString());
+                rows.Add(new object[] { address, item.Variable, item.Name, item.Format, item.FieldLength / 2 });
+                address += value.Size;
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Зона ТРО: по четыре FLOAT32 на выключатель, как их читает BreakerTimeSupervisionViewModel
+        /// (время отключения, время включения, расчётный ресурс номинальных и аварийных отключений)
+        /// </summary>
+        private List<object[]> GetTwcbRows(SectionTwcb twcb, int beginAddress)
+        {
+            var rows = new List<object[]>
+            {
+                new object[] { mAppText.ModbusAddressText, mAppText.VariableText, mAppText.NameText, mAppText.FormatText, mAppText.RegistersCountText }
+            };
+            // Переменные - имена свойств BreakerViewModel с номером выключателя (имён в терминале в исходниках нет)
+            var values = new[]
+            {
+                ("RealTimeOpen", mAppText.OpenTimeText), ("RealTimeClose", mAppText.CloseTimeText),
+                ("NominalCycleCalc", mAppText.NominalCycleCalcText), ("CrashCycleCalc", mAppText.CrashCycleCalcText)
+            };
+            int address = beginAddress;
+            for (int i = 0; i < twcb.BreakerCount; i++)
+            {
+                string breaker = twcb.BreakerCount > 1 ? twcb.Title[i] + ": " : string.Empty;
+                foreach (var (variable, text) in values)
+                {
+                    var item = new TWCBData($"{variable}{i + 1}", breaker + text, FormatEnum.FLOAT32);
+                    rows.Add(new object[] { address, item.Variable, item.Name, item.Format.ToString(), item.Size });
+                    address += item.Size;
+                }
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Зона энергонезависимой памяти: на блок по 20 FLOAT32, как их читает MeasuringOtherViewModel -
+        /// активная энергия (+, -) по периодам EnergyZone, затем реактивная
+        /// </summary>
+        private List<object[]> GetEnergyZoneRows(FileData fileData, int beginAddress)
+        {
+            var rows = new List<object[]>
+            {
+                new object[] { mAppText.ModbusAddressText, mAppText.NameText, mAppText.MeasurementUnitText, mAppText.FormatText, mAppText.RegistersCountText }
+            };
+            var energies = new[]
+            {
+                (mAppText.AE_EnergyPosP, UnitEnum.ActiveEnergy), (mAppText.AE_EnergyNegP, UnitEnum.ActiveEnergy),
+                (mAppText.AE_EnergyPosQ, UnitEnum.ReactiveEnergy), (mAppText.AE_EnergyNegQ, UnitEnum.ReactiveEnergy)
+            };
+            // Число блоков - как на экране измерений
+            int busCount = fileData.IsRpa3 ? 1 : fileData.BusCount;
+            for (int bus = 0; bus < busCount; bus++)
+            {
+                string busText = busCount > 1 ? $" B{bus + 1}" : string.Empty;
+                for (int index = 0; index < 20; index++)
+                {
+                    var (energy, unit) = energies[index / 10 * 2 + index % 2];
+                    var period = (EnergyZone)(index % 10 / 2);
+                    string periodText = mAppText.CommonData.EnergyZoneItemsSource.TryGetValue(period.ToString(), out var lib) ? lib.MessageCurrentLanguage : string.Empty;
+                    var item = new EnergyZoneData(UnitHelper.GetUnit(unit)[0], FormatEnum.FLOAT32);
+                    rows.Add(new object[] { beginAddress + (bus * 20 + index) * item.Size, $"{energy} ({periodText}){busText}", item.MeasuringUnit, item.Format.ToString(), item.Size });
+                }
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Калибровочные коэффициенты: FLOAT32 на аналоговый канал по его номеру, как их читает CalibrationFactorViewModel
+        /// </summary>
+        private List<object[]> GetKfRows(List<SectionConfig.ChannelTypeEnum> channels, int beginAddress)
+        {
+            var rows = new List<object[]>
+            {
+                new object[] { mAppText.ModbusAddressText, mAppText.NameText, mAppText.FormatText, mAppText.RegistersCountText }
+            };
+            for (int i = 0; i < channels.Count; i++)
+            {
+                if (SectionConfig.IsCalibratedChannel(channels[i]))
+                {
+                    var value = new BaseData(FormatEnum.FLOAT32);
+                    rows.Add(new object[] { beginAddress + i * value.Size, $"{SectionConfig.GetChannelTypeTitle(channels[i])}{i + 1}", value.Format.ToString(), value.Size });
+                }
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// Аналоговая зона: по три числа FLOAT32 на канал в порядке MeasureType (вторичное, угол, первичное);
+        /// каналов, которых нет в схеме (IsVisible false), в листе нет - их регистры не используются
         /// </summary>
         private List<object[]> GetAnalogRows(Dictionary<int, FileData.AnalogData> items, int beginAddress)
         {
@@ -172,14 +319,16 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
                 { MeasureType.Angle, mAppText.AngleText },
                 { MeasureType.Primary, mAppText.PrimaryText },
             };
-            foreach (var item in items.OrderBy(g => g.Key))
+            foreach (var item in items.Where(g => g.Value.IsVisible).OrderBy(g => g.Key))
             {
+                // Единицы вторичного, угла и первичного
+                string unit = UnitHelper.GetUnit(item.Value.Unit)[0];
+                var value = new InEqData(item.Value.Name, null, unit, item.Value.HasAngle ? UnitHelper.GetUnit(UnitEnum.Degree)[0] : string.Empty, unit, FormatEnum.FLOAT32);
+                var units = new[] { value.Unit1, value.Unit2, value.Unit3 };
                 foreach (MeasureType type in Enum.GetValues<MeasureType>())
                 {
-                    var value = new BaseData(FormatEnum.FLOAT32);
                     int address = beginAddress + (item.Key * 3 + (int)type) * value.Size;
-                    string unit = type == MeasureType.Angle ? (item.Value.HasAngle ? UnitHelper.GetUnit(UnitEnum.Degree)[0] : string.Empty) : UnitHelper.GetUnit(item.Value.Unit)[0];
-                    rows.Add(new object[] { address, $"{item.Value.Name} ({measureTexts[type]})", unit, value.Format.ToString(), value.Size });
+                    rows.Add(new object[] { address, $"{value.Name} ({measureTexts[type]})", units[(int)type], value.Format.ToString(), value.Size });
                 }
             }
             return rows;
