@@ -1,5 +1,5 @@
 // Stand-in for a terminal (a device), for runs and tests on this machine: not the terminal's firmware.
-// What the monitoring screens of 004 read: measurement, status and I/O zones, and the files under osc/, log/ and rec/.
+// What the monitoring screens of 004 read: measurement, status and I/O zones, calibration factors, and the files under osc/, log/ and rec/.
 // A COMTRADE file written into test_osc/ is "played back" at once: its copy appears in osc/ as a new oscillogram.
 using System;
 using System.IO;
@@ -12,7 +12,7 @@ namespace TerminalStandIn
     {
         // Адреса зон (004 Helpers/ModbusAddressUnloader/MbAddress.cs)
         private const int RuntimeStatistics = 96, DiscreteIn = 1160, DiscreteOut = 1164, Hmi = 1186, Ndi = 1208, Led = 1240;
-        private const int AnalogIn = 3160, AnalogEq = 3632, EnergyZone = 4834;
+        private const int AnalogIn = 3160, AnalogEq = 3632, Kf = 4482, EnergyZone = 4834;
         private const string TestOscFolder = "test_osc", OscFolder = "osc";
 
         /// <summary>
@@ -25,9 +25,14 @@ namespace TerminalStandIn
             {
                 SetChannel(AnalogIn, channel, 1 + channel % 4, -120 * (channel % 3));
             }
-            for (int channel = 0; channel < (EnergyZone - AnalogEq) / 6; channel++)
+            for (int channel = 0; channel < (Kf - AnalogEq) / 6; channel++)
             {
                 SetChannel(AnalogEq, channel, 0.5f + channel % 5, 120 * (channel % 3));
+            }
+            // Калибровочные коэффициенты: по float на канал; 1 (коэффициент без поправки) - выбор стенда
+            for (int channel = 0; channel < (EnergyZone - Kf) / 2; channel++)
+            {
+                SetFloat(Kf + 2 * channel, 1f);
             }
             for (int i = 0; i < 60; i++)
             {

@@ -1,6 +1,6 @@
 // Stand-in for a terminal (a device), for runs and tests on this machine: not the terminal's firmware.
 // What a connect reads (the identity zone with the identity announced in discovery, the status bits, the clock)
-// and what the device window's commands write (clock, telecommands, a setup file, a firmware file).
+// and what the device window's commands write (clock, telecommands, a setup file, a firmware file, calibration steps).
 // Addresses and lengths as the program reads them (004 Helpers/ModbusAddressUnloader/MbAddress.cs, MbLength.cs).
 using System;
 using System.IO;
@@ -12,6 +12,9 @@ namespace TerminalStandIn
     public partial class Terminal
     {
         private const int SyncZone = 10, IdZone = 24, IdZoneLength = 30, Telecommand = 84, TelecommandLength = 12, Status = 1168;
+
+        // Зона калибровки (004 Misc/MIRDevice/CalibrationManager.cs): [0] - шаг (0 - отмена), [1] - выполненный шаг, [2..5] - маска каналов
+        private const int Calibrate = 54, CalibrateResult = Calibrate + 1, CalibrateMask = Calibrate + 2, CalibrateMaskLength = 4;
 
         // Биты статуса (004 Helpers/STATUS.cs)
         private const int StatusReady = 0, StatusUpdateModeValmelix = 4, StatusConfigUpdated = 10, StatusDateTimeUpdated = 12,
@@ -92,6 +95,11 @@ namespace TerminalStandIn
                 Console.WriteLine($"Clock set to {time}");
             }
 
+            if (address <= Calibrate && address + quantity > Calibrate)
+            {
+                TakeCalibrationStep(Registers[Calibrate]);
+            }
+
             for (int bit = 0; bit < TelecommandLength * 16; bit++)
             {
                 int reg = Telecommand + bit / 16;
@@ -130,6 +138,24 @@ namespace TerminalStandIn
                     }
                 }
                 if (mode == StatusUpdateModeFirmware) File.Delete(path);
+            });
+        }
+
+        /// <summary>
+        /// Шаг калибровки: через UpdateDuration терминал отвечает номером выполненного шага; 0 - отмена (под lock(Registers))
+        /// </summary>
+        private void TakeCalibrationStep(ushort step)
+        {
+            string mask = string.Join(" ", Enumerable.Range(CalibrateMask, CalibrateMaskLength).Select(i => Registers[i].ToString("X4")));
+            Console.WriteLine(step == 0 ? "Calibration cancelled" : $"Calibration step {step}, channel mask {mask}");
+            Registers[CalibrateResult] = 0;
+            if (step == 0) return;
+            Task.Delay(UpdateDuration).ContinueWith(_ =>
+            {
+                lock (Registers)
+                {
+                    if (Registers[Calibrate] == step) Registers[CalibrateResult] = step;
+                }
             });
         }
 
