@@ -114,6 +114,8 @@ namespace VALMELIX.Configuration
                 TryGetElement(name, mFileData.VEItemsSource, k => new ElementVE(k, mFileData.VEItemsSource), ref element) ||
                 TryGetElement(name, mFileData.VIItemsSource, k => new ElementVI(k, mFileData.VIItemsSource), ref element) ||
                 TryGetElement(name, mFileData.VItemsSource, k => new ElementV(k, mFileData.VItemsSource), ref element) ||
+                TryGetElement(name, mFileData.FunctionInputItemsSource, k => new ElementV(k, mFileData.FunctionInputItemsSource), ref element) ||
+                TryGetElement(name, mFileData.FunctionOutputItemsSource, k => new ElementV(k, mFileData.FunctionOutputItemsSource), ref element) ||
                 TryGetElement(name, mFileData.LogicInputItemsSource, k => new ElementRDI(k, mFileData.LogicInputItemsSource), ref element) ||
                 TryGetElement(name, mFileData.NDIItemsSource, k => new ElementNDI(k, mFileData.NDIItemsSource), ref element) ||
                 TryGetElement(name, mFileData.HMIItemsSource, k => new ElementHMI(k, mFileData.HMIItemsSource), ref element) ||
