@@ -13,8 +13,26 @@ namespace VALMELIX.Configuration
     public class SyntaxAnalyzer
     {
         private static readonly string[] mOperators = { "AND", "OR", "XOR", "NOT" };
-        private static readonly string[] mFunctions = { "TON", "TOF", "TMOC", "TMOI", "PULSE", "LATCH", "SR", "RS", "VSX" };
-        private static readonly Regex mTokenRegex = new Regex(@"\s*(?:(?<id>[A-Za-z_][A-Za-z0-9_/]*)|(?<sym>[(),=])|(?<bad>\S))");
+        private static readonly Regex mTokenRegex = new Regex(@"\s*(?:(?<id>[A-Za-z_][A-Za-z0-9_/]*)|(?<num>[0-9]+(?:\.[0-9]+)?)|(?<sym>[(),=])|(?<bad>\S))");
+
+        /// <summary>
+        /// Аргументы функций, как их вставляет список функций (SignalTreeList): B - переменная или выражение,
+        /// T - имя выдержки времени (LogicEqDt), N - число импульсов; "*" - аргументов сколько угодно (LATCH).
+        /// Коды ошибок: формат вызова, число аргументов, аргумент не того вида.
+        /// </summary>
+        private static readonly Dictionary<string, (SRESULT format, SRESULT count, SRESULT arg, string args)> mFunctions = new Dictionary<string, (SRESULT, SRESULT, SRESULT, string)>
+        {
+            { "TON", (SRESULT.SR_TON_FORMAT_ERROR, SRESULT.SR_TON_COUNT_ERROR, SRESULT.SR_TON_ARG_ERROR, "BT") },
+            { "TOF", (SRESULT.SR_TOF_FORMAT_ERROR, SRESULT.SR_TOF_COUNT_ERROR, SRESULT.SR_TOF_ARG_ERROR, "BT") },
+            { "TMOC", (SRESULT.SR_TMOC_FORMAT_ERROR, SRESULT.SR_TMOC_COUNT_ERROR, SRESULT.SR_TMOC_ARG_ERROR, "BT") },
+            { "TMOI", (SRESULT.SR_TMOI_FORMAT_ERROR, SRESULT.SR_TMOI_COUNT_ERROR, SRESULT.SR_TMOI_ARG_ERROR, "BT") },
+            { "PULSE", (SRESULT.SR_PULSE_FORMAT_ERROR, SRESULT.SR_PULSE_COUNT_ERROR, SRESULT.SR_PULSE_TIME_ERROR, "TTN") },
+            { "LATCH", (SRESULT.SR_LATCH_FORMAT_ERROR, SRESULT.SR_LATCH_ARG_ZERO_ERROR, SRESULT.SR_LATCH_ARG_ERROR, "B*") },
+            { "SR", (SRESULT.SR_SR_FORMAT_ERROR, SRESULT.SR_SR_COUNT_ERROR, SRESULT.SR_SR_ARG_ERROR, "BB") },
+            { "RS", (SRESULT.SR_RS_FORMAT_ERROR, SRESULT.SR_RS_COUNT_ERROR, SRESULT.SR_RS_ARG_ERROR, "BB") },
+            // Выбран: аргументы VSX в программе нигде не описаны - они не проверяются (как и прежде)
+            { "VSX", (SRESULT.SR_VSX_FORMAT_ERROR, SRESULT.SR_OK, SRESULT.SR_OK, null) }
+        };
 
         private readonly FileData mFileData;
 
@@ -125,7 +143,8 @@ namespace VALMELIX.Configuration
                 return SRESULT.SR_OK;
             }
 
-            return SRESULT.SR_ELEMENT_ERROR;
+            // Имя переменной V не по формату: ни Vномер, ни V_имя (у VL, VE, VI свои коды)
+            return Regex.IsMatch(name, @"^V(?![LEI_]|[0-9]+$)") ? SRESULT.SR_V_FORMAT_ERROR : SRESULT.SR_ELEMENT_ERROR;
         }
 
         private static bool TryGetElement<T>(string name, Dictionary<T, ElementLib> itemsSource, Func<T, Element> create, ref Element element) where T : struct
@@ -206,8 +225,8 @@ namespace VALMELIX.Configuration
                 {
                     return (SRESULT.SR_EQ_OPERATOR_ERROR, match.Groups["bad"].Index);
                 }
-                var group = match.Groups["id"].Success ? match.Groups["id"] : match.Groups["sym"];
-                tokens.Add((match.Groups["id"].Success ? "id" : group.Value, group.Value, group.Index));
+                var group = match.Groups["id"].Success ? match.Groups["id"] : match.Groups["num"].Success ? match.Groups["num"] : match.Groups["sym"];
+                tokens.Add((match.Groups["id"].Success ? "id" : match.Groups["num"].Success ? "num" : group.Value, group.Value, group.Index));
             }
 
             int equalCount = tokens.Count(g => g.kind == "=");
@@ -226,35 +245,66 @@ namespace VALMELIX.Configuration
 
             // Цель присваивания: существующий элемент, доступный для записи, один раз
             Element target = null;
-            if (GetElementByName(tokens[0].value, ref target) != SRESULT.SR_OK)
+            SRESULT targetResult = GetElementByName(tokens[0].value, ref target);
+            if (targetResult != SRESULT.SR_OK)
             {
-                return (SRESULT.SR_ELEMENT_ERROR, tokens[0].position);
+                return (targetResult, tokens[0].position);
             }
-            if (target.W == 0 || !assigned.Add(tokens[0].value))
+            if (target.W == 0)
             {
                 return (SRESULT.SR_WRITE_ERROR, tokens[0].position);
             }
+            if (!assigned.Add(tokens[0].value))
+            {
+                return (target.Code == ElementCodeEnum.DISCRETE_V ? SRESULT.SR_V_REUSED_ERROR :
+                        target.Code == ElementCodeEnum.DISCRETE_TIS ? SRESULT.SR_TIS_REUSED_ERROR : SRESULT.SR_WRITE_ERROR, tokens[0].position);
+            }
 
-            // Выражение: операнд (оператор операнд)*, NOT перед операндом, функции с аргументами в скобках
-            int depth = 0;
+            // Выражение: операнд (оператор операнд)*, NOT перед операндом, функции с аргументами в скобках.
+            // Стек скобок: имя функции (null - простые скобки) и номер текущего аргумента
+            var brackets = new Stack<(string function, int arg)>();
             bool expectOperand = true;
             for (int i = 2; i < tokens.Count; i++)
             {
                 var token = tokens[i];
                 bool isOperator = token.kind == "id" && mOperators.Contains(token.value) && token.value != "NOT";
+                bool isFunction = token.kind == "id" && mFunctions.ContainsKey(token.value);
+                var bracket = brackets.Count > 0 ? brackets.Peek() : (function: null, arg: 0);
+                var format = bracket.function != null ? mFunctions[bracket.function] : default;
+                // Вид текущего аргумента функции: B, T, N; вне функции - B; '?' - аргументы не описаны
+                char slot = bracket.function == null ? 'B' : format.args == null ? '?' : format.args[format.args.EndsWith("*") ? 0 : bracket.arg];
+                // Ошибка аргумента не того вида; у PULSE свои коды для выдержки и числа импульсов
+                SRESULT argError = slot == 'N' ? SRESULT.SR_PULSE_PULSECOUNTER_ERROR : format.arg;
+
+                if ((slot == 'T' || slot == 'N') && (token.kind == "(" || isOperator || isFunction || (token.kind == "id" && token.value == "NOT") ||
+                    (!expectOperand && (token.kind == "id" || token.kind == "num"))))
+                {
+                    // Выдержка и число импульсов - один элемент, не выражение
+                    return (argError, token.position);
+                }
+
                 if (token.kind == "(")
                 {
                     if (!expectOperand) return (SRESULT.SR_EQ_MISS_OPERATOR_ERROR, token.position);
-                    depth++;
+                    brackets.Push((i > 2 && tokens[i - 1].kind == "id" && mFunctions.ContainsKey(tokens[i - 1].value) ? tokens[i - 1].value : null, 0));
                 }
                 else if (token.kind == ")")
                 {
-                    if (expectOperand) return (SRESULT.SR_EQ_OPERATOR_ERROR, token.position);
-                    if (--depth < 0) return (SRESULT.SR_EQ_BRACKET_OPEN_ERROR, token.position);
+                    if (expectOperand)
+                    {
+                        // Функция без аргументов
+                        return (bracket.function != null && format.args != null && tokens[i - 1].kind == "(" ? format.count : SRESULT.SR_EQ_OPERATOR_ERROR, token.position);
+                    }
+                    if (brackets.Count == 0) return (SRESULT.SR_EQ_BRACKET_OPEN_ERROR, token.position);
+                    if (format.args != null && !format.args.EndsWith("*") && bracket.arg + 1 < format.args.Length) return (format.count, token.position);
+                    brackets.Pop();
                 }
                 else if (token.kind == ",")
                 {
-                    if (expectOperand || depth == 0) return (SRESULT.SR_EQ_OPERATOR_ERROR, token.position);
+                    if (expectOperand || brackets.Count == 0) return (SRESULT.SR_EQ_OPERATOR_ERROR, token.position);
+                    if (format.args != null && !format.args.EndsWith("*") && bracket.arg + 1 >= format.args.Length) return (format.count, token.position);
+                    brackets.Pop();
+                    brackets.Push((bracket.function, bracket.arg + 1));
                     expectOperand = true;
                 }
                 else if (isOperator)
@@ -266,25 +316,18 @@ namespace VALMELIX.Configuration
                 {
                     if (!expectOperand) return (SRESULT.SR_EQ_MISS_OPERATOR_ERROR, token.position);
                 }
-                else if (token.kind == "id" && mFunctions.Contains(token.value))
+                else if (isFunction)
                 {
                     if (!expectOperand) return (SRESULT.SR_EQ_MISS_OPERATOR_ERROR, token.position);
-                    if (i + 1 >= tokens.Count || tokens[i + 1].kind != "(") return (SRESULT.SR_EQ_BRACKET_OPEN_ERROR, token.position);
+                    if (i + 1 >= tokens.Count || tokens[i + 1].kind != "(") return (mFunctions[token.value].format, token.position);
                 }
-                else if (token.kind == "id")
+                else if (token.kind == "id" || token.kind == "num")
                 {
                     if (!expectOperand) return (SRESULT.SR_EQ_MISS_OPERATOR_ERROR, token.position);
-                    Element element = null;
-                    if (!dtNames.Contains(token.value) && !double.TryParse(token.value, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+                    var error = CheckOperand(token.kind, token.value, slot, dtNames, bracket.function != null ? argError : SRESULT.SR_OK);
+                    if (error != SRESULT.SR_OK)
                     {
-                        if (GetElementByName(token.value, ref element) != SRESULT.SR_OK)
-                        {
-                            return (SRESULT.SR_ELEMENT_ERROR, token.position);
-                        }
-                        if (element.R == 0)
-                        {
-                            return (SRESULT.SR_READ_ERROR, token.position);
-                        }
+                        return (error, token.position);
                     }
                     expectOperand = false;
                 }
@@ -298,11 +341,47 @@ namespace VALMELIX.Configuration
             {
                 return (SRESULT.SR_EQ_OPERATOR_ERROR, text.Length);
             }
-            if (depth > 0)
+            if (brackets.Count > 0)
             {
                 return (SRESULT.SR_EQ_BRACKET_CLOSE_ERROR, text.Length);
             }
             return null;
+        }
+
+        /// <summary>
+        /// Операнд по виду аргумента: T - имя выдержки, N - целое число импульсов, B - элемент для чтения,
+        /// '?' - без проверки вида. argError - код аргумента не того вида (SR_OK - операнд вне функции).
+        /// </summary>
+        private SRESULT CheckOperand(string kind, string value, char slot, HashSet<string> dtNames, SRESULT argError)
+        {
+            bool isTime = kind == "id" && dtNames.Contains(value);
+            Element element = null;
+            switch (slot)
+            {
+                case 'T':
+                    if (isTime) return SRESULT.SR_OK;
+                    return kind == "id" && GetElementByName(value, ref element) != SRESULT.SR_OK ? SRESULT.SR_DT_UNDEFINED_ERROR : argError;
+                case 'N':
+                    return kind == "num" && int.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out _) ? SRESULT.SR_OK : argError;
+                case '?':
+                    if (isTime || kind == "num") return SRESULT.SR_OK;
+                    break;
+            }
+
+            if (kind == "num")
+            {
+                return argError != SRESULT.SR_OK ? argError : SRESULT.SR_INVALID_NUMBER_USE;
+            }
+            if (isTime)
+            {
+                return argError != SRESULT.SR_OK ? argError : SRESULT.SR_INVALID_TIME_USE;
+            }
+            var result = GetElementByName(value, ref element);
+            if (result != SRESULT.SR_OK)
+            {
+                return result;
+            }
+            return element.R == 0 ? SRESULT.SR_READ_ERROR : SRESULT.SR_OK;
         }
 
         private static string GetMessage(SRESULT result)
