@@ -353,6 +353,9 @@ namespace VALMELIX.Configuration
             var fileData = new FileData(idZone);
             fileData.Config = new SectionConfig(fileData);
             var configData = iniData.Sections.GetSectionData(fileData.Config.SectionName) ?? new SectionData(fileData.Config.SectionName);
+            // Ключи Config, зависящие от схемы (IsPrint), задает конструктор: он строится по схеме и типу терминала из файла
+            fileData.Config.ReadVariables(configData, new List<KeyValuePair<string, string>>());
+            fileData.Config = new SectionConfig(fileData, fileData.Config.SchemeType.Value, fileData.Config.TerminalType.Value);
             fileData.Config.ReadVariables(configData, errorList);
             fileData.Config.Legacy(iniData, configData, errorList);
 
