@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using IniParser.Model;
 using VALMELIX.Helpers;
 
 namespace VALMELIX.Configuration
@@ -64,6 +66,15 @@ namespace VALMELIX.Configuration
 
         protected override void SetSupportedCulture()
         {
+        }
+
+        /// <summary>
+        /// Секция есть в файле: она пишется снова (ComtradeTestViewModel по IsPrint узнает, загружена ли она)
+        /// </summary>
+        public override void ReadVariables(SectionData sectionData, List<KeyValuePair<string, string>> errorList)
+        {
+            IsPrint = true;
+            base.ReadVariables(sectionData, errorList);
         }
     }
 }
