@@ -44,7 +44,7 @@ namespace VALMELIX.Configuration
 
         public override string ToString()
         {
-            return $"{Utils.Shielding(ElementName)}{"; "}{(IsUsed ? 1 : 0)}{"; "}{Utils.Shielding(Board)}{"; "}{Terminal}{"; "}{(Inversion ? 1 : 0)}{"; "}{(Pulse ? 1 : 0)}{"; "}{PulseTime}{"; "}{Utils.Shielding(Name)}";
+            return $"{Utils.Shielding(ElementName)}{"; "}{(IsUsed ? 1 : 0)}{"; "}{Utils.Shielding(Board)}{"; "}{Terminal}{"; "}{(Inversion ? 1 : 0)}{"; "}{(Pulse ? 1 : 0)}{"; "}{PulseTime.ToString(System.Globalization.CultureInfo.InvariantCulture)}{"; "}{Utils.Shielding(Name)}";
         }
     }
 }
