@@ -71,7 +71,8 @@ public class SectionMatrixOsc : SectionArray<MatrixOscItem>
             }
             else
             {
-                intValue = (int)OscModeEnum.Rise;
+                // Без режима - по уровню (Level первой версии), в OscModeEnum это Signal
+                intValue = (int)OscModeEnum.Signal;
             }
 
             if (!Enum.IsDefined(typeof(OscModeEnum), intValue))
