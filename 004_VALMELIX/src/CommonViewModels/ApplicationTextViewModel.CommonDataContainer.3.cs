@@ -196,13 +196,13 @@ namespace VALMELIX.CommonViewModels
             /// Таблицы сигналов по исполнениям терминала в исходниках отсутствуют:
             /// каждое исполнение получает все именованные (не резервные) сигналы диапазона
             /// </summary>
-            private void InitVariantDictionaries<T>(Dictionary<T, ElementLib>[] dictionaries, IEnumerable<T> keys, ApplicationTextViewModel localAppText, ApplicationTextViewModel enAppText)
+            private void InitVariantDictionaries<T>(Dictionary<T, ElementLib>[] dictionaries, IEnumerable<T> keys, ApplicationTextViewModel localAppText, ApplicationTextViewModel enAppText, bool isDefault = true)
             {
                 foreach (T key in keys.Where(k => !k.ToString().Contains("_RESERVE_")))
                 {
                     foreach (Dictionary<T, ElementLib> dictionary in dictionaries)
                     {
-                        InitDictionary(dictionary, localAppText, enAppText, true, key);
+                        InitDictionary(dictionary, localAppText, enAppText, isDefault, key);
                     }
                 }
             }
@@ -223,8 +223,10 @@ namespace VALMELIX.CommonViewModels
             private void CreateFunctionOutputList(ApplicationTextViewModel localAppText, ApplicationTextViewModel enAppText)
             {
                 var functionOutputs = EnumKeys<V>().Skip(Constants.V_VariableCount + Constants.V_InputVariableCount).Take(Constants.V_OutputVariableCount);
+                // Выбран: какие выходы дают сообщение матрицы по умолчанию, в исходниках нет; все 232 не помещаются
+                // в [Message]/[MatrixMsg] (не более 128 строк) - по умолчанию ни один
                 InitVariantDictionaries(new[] { FunctionOutputRpa1ItemsSource, FunctionOutputRpa2ItemsSource, FunctionOutputRpa3ItemsSource, FunctionOutputRpa4ItemsSource, FunctionOutputRpa5ItemsSource, FunctionOutputFabt1ItemsSource, FunctionOutputFabt2ItemsSource, FunctionOutputFabt3ItemsSource, FunctionOutputAbt2ItemsSource },
-                    functionOutputs, localAppText, enAppText);
+                    functionOutputs, localAppText, enAppText, false);
             }
 
             /// <summary>
