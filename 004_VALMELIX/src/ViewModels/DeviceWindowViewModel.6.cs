@@ -23,7 +23,7 @@ namespace VALMELIX.ViewModels
         /// </summary>
         public void ShowOscilSettingsWindow()
         {
-            ShowPanel(document => new TabItemViewModel(new OscillogramControl(), new OscillogramViewModel(mWindow, document)));
+            ShowPanel(document => new TabItemViewModel(new Controls.OscillographSettings.OscillogramControl(), new OscillogramViewModel(mWindow, document)));
         }
     }
 }
