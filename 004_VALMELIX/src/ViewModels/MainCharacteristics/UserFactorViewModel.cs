@@ -7,7 +7,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
     public class UserFactorViewModel : ViewModelBase
     {
         public string Title { get; }
-        public Dictionary<string, ValueParamsViewModel> ParameterDictionary { get; } = new Dictionary<string, ValueParamsViewModel>();
+        public Dictionary<string, ParamViewModel> ParameterDictionary { get; } = new Dictionary<string, ParamViewModel>();
 
         public UserFactorViewModel(string title)
         {
