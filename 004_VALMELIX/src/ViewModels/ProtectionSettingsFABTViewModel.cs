@@ -1,7 +1,6 @@
 using VALMELIX.Configuration;
 using VALMELIX.Controls.Protection.Fabt;
 using VALMELIX.Helpers;
-using VALMELIX.Models;
 using VALMELIX.ViewModels.Protection.Fabt;
 using System;
 using System.Collections.Generic;
@@ -41,7 +40,7 @@ namespace VALMELIX.ViewModels
         //-----------------------     PUBLIC CONSTRUCTOR  -- START ---------------------------//
         public ProtectionSettingsFabtViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            foreach (var item in mDocument.FileData.Protections.ProtectionList)
+            foreach (var item in mDocument.FileData.Protections.ItemList)
             {
                 ButtonPanelViewModel controlModel = null;
                 UserControl control = null;
