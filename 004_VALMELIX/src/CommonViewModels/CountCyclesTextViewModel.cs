@@ -9,7 +9,7 @@ namespace VALMELIX.CommonViewModels
 
 		protected override void SetSupportedCulture()
 		{
-			WindowText = Coefficient == 1 ? "2 " + mApplicationText.CyclesText : "1 " + mApplicationText.CycleText;
+			WindowText = Coefficient == 1 ? "2 " + mAppText.CyclesText : "1 " + mAppText.CycleText;
 		}
 	}
 }

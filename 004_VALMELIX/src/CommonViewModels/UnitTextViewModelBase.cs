@@ -24,6 +24,13 @@ namespace VALMELIX.CommonViewModels
             set { base.Set(ref mToolTip, value, nameof(ToolTip)); }
         }
 
+        private string mWindowText;
+        public string WindowText
+        {
+            get { return this.mWindowText; }
+            set { base.Set(ref mWindowText, value, nameof(WindowText)); }
+        }
+
         #endregion
 
         #region [Ctor's]
