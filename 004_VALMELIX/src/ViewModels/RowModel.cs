@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CommonControlsLibrary.Helpers;
 using VALMELIX.Helpers;
+using VALMELIX.Utilities.ExtensionMethod;
 
 namespace VALMELIX.ViewModels
 {

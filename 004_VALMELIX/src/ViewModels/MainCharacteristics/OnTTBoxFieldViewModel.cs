@@ -20,7 +20,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
 
         public SchemeTypeEnum SchemeType
         {
-            get { return mFileData.Config.SchemeType; }
+            get { return mFileData.Config.SchemeType.Value; }
         }
 
         public bool TitleIsVisibility
@@ -81,10 +81,10 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                 signals = (BusIndex == 0) ? "46/51N/67N/87M" : "87M";
             }
 
-            Setting46GroupBox.Label = mApplicationText.BehaviorForCaptionText +
+            Setting46GroupBox.Label = mAppText.BehaviorForCaptionText +
                 signals;
-            Setting46GroupBox.ItemsSource[0].Text = mApplicationText.BehaviorNoActionText;
-            Setting46GroupBox.ItemsSource[1].Text = mApplicationText.BehaviorBlockText;
+            ((RadioButtonItemViewModel)Setting46GroupBox.ItemsSource[0]).Text = mAppText.BehaviorNoActionText;
+            ((RadioButtonItemViewModel)Setting46GroupBox.ItemsSource[1]).Text = mAppText.BehaviorBlockText;
         }
 
         #region PropertyHandlers
