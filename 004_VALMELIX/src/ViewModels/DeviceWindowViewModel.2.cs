@@ -152,7 +152,8 @@ namespace VALMELIX.ViewModels
                 document.ShowView(null);
             }
             ConnectionTerminal terminal = document.ConnectionTerminal;
-            if (!await WaitTerminalAsync(() => terminal.IsEditInVALMELIX))
+            // Опрос читает зону идентификации раньше статусов: ответ терминала - перечитать после снятия бита
+            if (!await WaitTerminalAsync(() => terminal.IsEditInVALMELIX) || !terminal.UpdateIdZone())
             {
                 MessageBox.Show(mAppText.TimeoutText, mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Error);
             }
