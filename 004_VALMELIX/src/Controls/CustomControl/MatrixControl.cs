@@ -114,9 +114,9 @@ namespace VALMELIX.Controls.CustomControl
         //Количество строк в заголовке
         private int RowCountInTitleCol => ItemsSource.RowCountInTitleCol;
 
-        //Ширина колонки с заголовками строк
+        //Ширина колонки с заголовками строк (0 у матрицы без строк, например у защиты без сигналов матрицы)
         private int WidthInTitleRow =>
-            ItemsSource.RowList[0].TitleList.Sum(g => g.Width);
+            ItemsSource.RowList.Count > 0 ? ItemsSource.RowList[0].TitleList.Sum(g => g.Width) : 0;
 
         //Высота колонки с заголовками строк 
         private int HeightInTitleCol => RowCountInTitleCol * mCellHeight;

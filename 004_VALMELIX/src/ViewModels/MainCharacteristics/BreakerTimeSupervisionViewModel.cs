@@ -212,6 +212,35 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                 WindowText = mAppText.BreakerParametersText;
                 BreakersTimeTitle = mAppText.BreakerTimeText;
             }
+
+            // В секции TWCB подписей нет. Выбор: время дуги - AdjustmentTimeText, наибольшее время - AllowedTimeText, учёт ресурса - BreakerResourceText
+            ParameterDictionary[nameof(SectionTwcb.RELAY_TYPE)].Title = mAppText.OutputRelayTypeText;
+            var breakerTitles = new Dictionary<string, string>
+            {
+                { nameof(SectionTwcb.CLOSE_ENABLE), mAppText.CloseTimeText },
+                { nameof(SectionTwcb.OPEN_ENABLE), mAppText.OpenTimeText },
+                { nameof(SectionTwcb.CLOSE), mAppText.CloseTimeText + ", " + mAppText.NominalTimeText },
+                { nameof(SectionTwcb.OPEN), mAppText.OpenTimeText + ", " + mAppText.NominalTimeText },
+                { nameof(SectionTwcb.CLOSE_ARC), mAppText.CloseTimeText + ", " + mAppText.AdjustmentTimeText },
+                { nameof(SectionTwcb.OPEN_ARC), mAppText.OpenTimeText + ", " + mAppText.AdjustmentTimeText },
+                { nameof(SectionTwcb.CLOSE_MAX), mAppText.CloseTimeText + ", " + mAppText.AllowedTimeText },
+                { nameof(SectionTwcb.OPEN_MAX), mAppText.OpenTimeText + ", " + mAppText.AllowedTimeText },
+                { nameof(SectionTwcb.CLOSE_RELAY), mAppText.CloseTimeText + ", " + mAppText.RelayTimeText },
+                { nameof(SectionTwcb.OPEN_RELAY), mAppText.OpenTimeText + ", " + mAppText.RelayTimeText },
+                { nameof(SectionTwcb.COMMUTATION_ENABLE), mAppText.BreakerResourceText },
+                { nameof(SectionTwcb.NOMINAL_CURRENT), mAppText.NominalCurrentText },
+                { nameof(SectionTwcb.NOMINAL_CYCLE_MAX), mAppText.NominalCycleMaxText },
+                { nameof(SectionTwcb.BLOCK_ENABLE), mAppText.BlockEnableText },
+                { nameof(SectionTwcb.NUMBER_SWITCHES), mAppText.NumberSwitchesText },
+                { nameof(SectionTwcb.TIME_SWITCHES), mAppText.TimeSwitchesText },
+                { nameof(SectionTwcb.TIME_BLOCK), mAppText.TimeBlockText },
+                { nameof(SectionTwcb.CRASH_CURRENT), mAppText.CrashCurrentText },
+                { nameof(SectionTwcb.CRASH_CYCLE_MAX), mAppText.CrashCycleMaxText }
+            };
+            foreach (var item in BreakerList.SelectMany(g => g.ParameterDictionary).Concat(BreakerResourceList.SelectMany(g => g.ParameterDictionary)))
+            {
+                item.Value.Title = breakerTitles[item.Key];
+            }
         }
 
         private void TimerHandler(object sender, EventArgs e)
