@@ -49,6 +49,27 @@ namespace Languages.Tests
         }
 
         [Fact]
+        public void LedDefaultTextsAreOneLine()
+        {
+            // Надписи светодиодов по умолчанию пишутся в строку файла конфигурации ([Led])
+            string[] schemes = { "Rpa1", "Rpa2", "Rpa3", "Rpa4", "Rpa5", "Fabt1", "Fabt2", "Fabt3", "Abt2" };
+            using (SupportedCultureManager manager = new SupportedCultureManager())
+            {
+                foreach (SupportedCultureInfo culture in manager.SupportedCultures)
+                {
+                    foreach (string scheme in schemes)
+                    {
+                        for (int i = 1; i <= 16; i++)
+                        {
+                            string text = culture.GetString($"LedMessage{i}_{scheme}Text", culture.Culture) ?? string.Empty;
+                            Assert.False(text.Contains('\n') || text.Contains('\r'), $"{culture.Culture.Name} LedMessage{i}_{scheme}Text");
+                        }
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void MissingLanguagesFileOffersNoCulture()
         {
             using (SupportedCultureManager manager = new SupportedCultureManager("NoSuchLanguages.dll"))
