@@ -324,6 +324,23 @@ namespace VALMELIX.Configuration
             {
                 section.SetDefault();
             }
+            // Как при открытии файла: новый файл таков, каким его вернет открытие
+            Validate(new List<KeyValuePair<string, string>>(), new List<KeyValuePair<string, string>>());
+        }
+
+        /// <summary>
+        /// Границы значений по текущим настройкам и проверка печатаемых секций со сбросом недопустимых значений.
+        /// </summary>
+        private void Validate(List<KeyValuePair<string, string>> errorList, List<KeyValuePair<string, string>> resetList)
+        {
+            foreach (var section in SectionList)
+            {
+                section.UpdateMinMaxValues();
+                if (section.IsPrint)
+                {
+                    section.ValidateAllVariables(true, errorList, resetList);
+                }
+            }
         }
 
         #endregion
@@ -376,14 +393,7 @@ namespace VALMELIX.Configuration
                 section.Legacy(iniData, sectionData, errorList);
             }
 
-            foreach (var section in fileData.SectionList)
-            {
-                section.UpdateMinMaxValues();
-                if (section.IsPrint)
-                {
-                    section.ValidateAllVariables(true, errorList, resetList);
-                }
-            }
+            fileData.Validate(errorList, resetList);
 
             fileData.CheckCrc(text, iniData, errorList);
 

@@ -253,17 +253,14 @@ namespace VALMELIX.Configuration
         }
 
         /// <summary>
-        /// Сообщение сигнала: новое добавляется в конец [Message], пустое снимает сигнал с [MatrixMsg].
+        /// Сообщение сигнала: новое добавляется в конец [Message], пустое снимает сигнал с [MatrixMsg] и его строку с [Message].
         /// </summary>
         private void SetMessage(string elementName, string local, string english)
         {
             var item = mFileData.MatrixMsg.ItemList.FirstOrDefault(g => g.ElementName == elementName);
             if (string.IsNullOrEmpty(local) && string.IsNullOrEmpty(english))
             {
-                if (item != null)
-                {
-                    mFileData.MatrixMsg.ItemList.Remove(item);
-                }
+                new SectionMatrixMsgLib(mFileData).RemoveValue(elementName);
                 return;
             }
 

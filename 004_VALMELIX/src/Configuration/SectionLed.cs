@@ -23,7 +23,7 @@ namespace VALMELIX.Configuration
         }
 
         /// <summary>
-        /// Надписи по умолчанию из текстов LedMessage{n}_{схема}Text.
+        /// Надписи по умолчанию из текстов LedMessage{n}_{схема}Text, не длиннее надписи светодиода.
         /// </summary>
         public override void SetDefault()
         {
@@ -31,7 +31,7 @@ namespace VALMELIX.Configuration
             {
                 var property = mAppText.GetType().GetProperty($"LedMessage{i + 1}_{mFileData.Config.SchemeType.Value}Text");
                 string name = property?.GetValue(mAppText) as string;
-                ItemList[i].Name = name ?? string.Empty;
+                ItemList[i].Name = name?.Length > Constants.LED_NAME_LENGTH ? name.Substring(0, Constants.LED_NAME_LENGTH) : name ?? string.Empty;
                 ItemList[i].ColorCode = string.IsNullOrEmpty(name) ? SignalLed.LedCodeEnum.Off : SignalLed.LedCodeEnum.Red;
             }
         }

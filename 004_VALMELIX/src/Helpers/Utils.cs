@@ -361,6 +361,13 @@ namespace VALMELIX.Helpers
                         buf.Append('\\');
                         buf.Append('d');
                         break;
+                    // Надпись в две строки (светодиоды): перевод строки в строке файла
+                    case '\r':
+                        buf.Append("\\r");
+                        break;
+                    case '\n':
+                        buf.Append("\\n");
+                        break;
                     default:
                         buf.Append(c);
                         break;
@@ -395,6 +402,11 @@ namespace VALMELIX.Helpers
                         else if (text[i + 1] == 'd')
                         {
                             buf.Append('δ');
+                            i++;
+                        }
+                        else if (text[i + 1] == 'r' || text[i + 1] == 'n')
+                        {
+                            buf.Append(text[i + 1] == 'r' ? '\r' : '\n');
                             i++;
                         }
                         else

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using LanguageHelper;
+using VALMELIX.CommonViewModels;
+using VALMELIX.Configuration;
+using VALMELIX.Helpers;
+using VALMELIX.ViewModels;
+using Xunit;
+using MessageBox = System.Windows.MessageBox;
+
+namespace Model.Tests
+{
+    /// <summary>
+    /// The device window's file jobs, made with the program's own classes as its buttons make them
+    /// (DeviceWindowViewModel -> ConfigurationFileViewModel -> FileData), in Russian, the program's first language.
+    /// Runs only in the model's load context (ModelContext.Run). The device window's model is built without its window.
+    /// </summary>
+    public static class FileJobs
+    {
+        private static readonly string sTemp = Directory.CreateTempSubdirectory("valmelix-model").FullName;
+        private static readonly Encoding sCp1251;
+
+        static FileJobs()
+        {
+            // Singleton.Init keeps its settings under LocalApplicationData: a folder of the tests' own
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", sTemp);
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => Directory.Delete(sTemp, true);
+            // App.OnStartup, then MainWindowViewModel: the texts, Singleton.Init, the language
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            sCp1251 = Encoding.GetEncoding(1251);
+            var appText = new ApplicationTextViewModel();
+            var russian = new SupportedCultureManager().SupportedCultures.First(g => g.Culture.Name == "ru-RU");
+            Singleton.Instance.Init(appText);
+            appText.CurrentSupportedCultureContainer.CurrentSupportedCulture = russian;
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = russian.Culture;
+        }
+
+        /// <summary>
+        /// New RPA and ABT (the ribbon's buttons) and FABT (the call behind the Lite edition's gate), saved and opened
+        /// </summary>
+        public static void NewFileOpensAsSaved()
+        {
+            var window = new DeviceWindowViewModel(null);
+            window.NewFile(ApplicationTypeEnum.Rpa);
+            window.NewFile(ApplicationTypeEnum.Abt);
+            var fabt = new ConfigurationFileViewModel();
+            fabt.NewFile(ApplicationTypeEnum.Fabt);
+            foreach (var document in window.OpenDocuments.Append(fabt))
+            {
+                SaveAndOpen(document);
+            }
+        }
+
+        /// <summary>
+        /// Default settings on an opened, edited file give a new file, which opens as saved
+        /// </summary>
+        public static void DefaultSettingsGiveNewFile()
+        {
+            var newFile = new ConfigurationFileViewModel();
+            newFile.NewFile(ApplicationTypeEnum.Rpa);
+            var document = SaveAndOpen(newFile);
+            document.FileData.Protections.ItemList.SelectMany(g => g.ParameterList).OfType<ParamDouble>().First(g => g.IsPrint && g.ValueMax > g.Value).Value = double.MaxValue;
+            document.FileData.LogicEq.ItemList.Add(new SectionLogicEq.LogicEqItem("V1 = C_1"));
+            var window = new DeviceWindowViewModel(null);
+            window.OpenDocuments.Add(document);
+            window.ActiveDocument = document;
+
+            window.ResetToDefaultSetting();
+
+            Assert.Contains(MessageBox.Shown, g => g.Contains(Singleton.Instance.AppText.DefaultSettingsMessageText));
+            MessageBox.Shown.Clear();
+            Assert.Equal(newFile.FileData.WriteData(), document.FileData.WriteData());
+            SaveAndOpen(document);
+        }
+
+        /// <summary>
+        /// The equations screen's check: an operator with no operand is reported on its line
+        /// </summary>
+        public static void EquationErrorIsReported()
+        {
+            var fileData = new FileData(ApplicationTypeEnum.Rpa);
+            string text = "V1 = I1 AND NOT I2" + Environment.NewLine + "V2 = I1 AND OR I2";
+
+            var messages = fileData.SyntaxAnalyzer.Analyze(text.GetLogicEqItemList(), new List<SectionLogicEqDt.LogicEqDtItem>()).ToList();
+
+            Assert.Equal(2, Assert.Single(messages).Line);
+        }
+
+        /// <summary>
+        /// A label typed on two lines on the LED screen (Enter in its text box) comes back on two lines
+        /// </summary>
+        public static void TwoLineLedLabelSurvivesSave()
+        {
+            var document = new ConfigurationFileViewModel();
+            document.NewFile(ApplicationTypeEnum.Rpa);
+            document.FileData.Led.ItemList[0].Name = "Пуск\r\nМТЗ \"1\"";
+
+            var opened = SaveAndOpen(document);
+
+            Assert.Equal("Пуск\r\nМТЗ \"1\"", opened.FileData.Led.ItemList[0].Name);
+        }
+
+        /// <summary>
+        /// A function output's event message set on the control matrix, cleared and set again: [Message] keeps
+        /// no line that no signal names, and the message comes back
+        /// </summary>
+        public static void ClearedMessageSetAgainSurvivesSave()
+        {
+            var document = new ConfigurationFileViewModel();
+            document.NewFile(ApplicationTypeEnum.Rpa);
+            var utils = new MatrixUtils(document.FileData);
+            var matrix = utils.GenerateMatrixFunctions(ShowMatrixHorizontal.Event, null);
+            var cells = matrix.RowList[0].CellList.OfType<CellMsgModel>().ToList();
+            foreach (string text in new[] { "Сообщение", string.Empty, "Сообщение" })
+            {
+                cells.ForEach(g => g.WindowText = text);
+                utils.Save(matrix);
+            }
+
+            Assert.Equal(document.FileData.MatrixMsg.ItemList.Count, document.FileData.Message.ItemList.Count);
+            var opened = SaveAndOpen(document);
+            var reopened = new MatrixUtils(opened.FileData).GenerateMatrixFunctions(ShowMatrixHorizontal.Event, null);
+            Assert.All(reopened.RowList[0].CellList.OfType<CellMsgModel>(), g => Assert.Equal("Сообщение", g.WindowText));
+        }
+
+        /// <summary>
+        /// Save (cp1251), Open in a device window of its own, Save again: no warning, the same file. Gives the opened document.
+        /// </summary>
+        private static ConfigurationFileViewModel SaveAndOpen(ConfigurationFileViewModel document)
+        {
+            string first = Path.Combine(sTemp, Path.GetRandomFileName()), second = Path.Combine(sTemp, Path.GetRandomFileName());
+            Assert.True(document.SaveFile(first));
+            MessageBox.Shown.Clear();
+            var window = new DeviceWindowViewModel(null);
+            Assert.True(window.OpenFile(first) && MessageBox.Shown.Count == 0, string.Join(Environment.NewLine, MessageBox.Shown));
+            Assert.True(window.ActiveDocument.SaveFile(second));
+            Assert.Equal(File.ReadAllText(first, sCp1251), File.ReadAllText(second, sCp1251));
+            return window.ActiveDocument;
+        }
+    }
+}
