@@ -18,6 +18,7 @@ namespace VALMELIX.ViewModels.Protection
         private readonly PropertyChangedEventHandler mCellChanged;
         private readonly Dictionary<ShowMatrixHorizontal, MatrixModel> mMatrixDictionary = new Dictionary<ShowMatrixHorizontal, MatrixModel>();
         private int mHorizontalIndex;
+        private MatrixModel mMatrixSource;
 
         private MatrixUtils MatrixUtils => new MatrixUtils(mFileData);
 
@@ -31,12 +32,12 @@ namespace VALMELIX.ViewModels.Protection
             {
                 if (Set(ref mHorizontalIndex, value))
                 {
-                    RaisePropertyChanged(nameof(MatrixSource));
+                    MatrixSource = mMatrixDictionary[(ShowMatrixHorizontal)HorizontalIndex];
                 }
             }
         }
 
-        public MatrixModel MatrixSource => mMatrixDictionary[(ShowMatrixHorizontal)HorizontalIndex];
+        public MatrixModel MatrixSource { get => mMatrixSource; set => Set(ref mMatrixSource, value); }
 
         public bool IsChanged => mMatrixDictionary.Values.Any(g => MatrixUtils.IsChanged(g));
 
@@ -54,6 +55,7 @@ namespace VALMELIX.ViewModels.Protection
                 matrix.RowList = matrix.RowList.Where(g => elementNames.Contains(g.ElementName)).ToList();
                 mMatrixDictionary[horizontal] = matrix;
             }
+            MatrixSource = mMatrixDictionary[ShowMatrixHorizontal.DiscreteOut];
             SetSupportedCulture();
         }
 
