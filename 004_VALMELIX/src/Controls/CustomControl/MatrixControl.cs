@@ -521,7 +521,7 @@ namespace VALMELIX.Controls.CustomControl
             var rowIndex = mSelectRowIndex;
             var colIndex = mSelectColIndex;
 
-            if (colIndex >= 0 && rowIndex >= 0)
+            if (colIndex >= 0 && rowIndex >= 0 && rowIndex < ItemsSource.RowList.Count)
             {
                 //Получение ячейки на которой произошло нажатие мыши
 
