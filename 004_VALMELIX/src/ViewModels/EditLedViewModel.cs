@@ -77,14 +77,5 @@ namespace VALMELIX.ViewModels
             base.SetSupportedCulture();
             WindowText = mAppText.EditLedText;
         }
-
-        public override void Unload()
-        {
-            foreach (var item in LedList)
-            {
-                item.PropertyChanged -= Led_PropertyChanged;
-            }
-            base.Unload();
-        }
     }
 }
