@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using LanguageHelper;
 
 namespace VALMELIX.CommonViewModels
@@ -5,9 +6,11 @@ namespace VALMELIX.CommonViewModels
     /// <summary>
     /// Базовый класс моделей текстов: хранит выбранную культуру и по её смене загружает тексты
     /// </summary>
-    public abstract class TextViewModelBase
+    public abstract class TextViewModelBase : INotifyPropertyChanged
     {
         #region Members
+
+        public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         /// Контейнер текущей культуры (поле, а не свойство: тексты загружаются по всем открытым свойствам наследника)
@@ -35,6 +38,8 @@ namespace VALMELIX.CommonViewModels
         private void CurrentSupportedCultureContainer_SupportedCultureChanged(object sender, SupportedCultureContainer.SupportedCultureChangedEventArgs e)
         {
             SetSupportedCulture(e.NewSupportedCulture);
+            //Все тексты сменились: привязки к ним перечитывают значения
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
         }
         #endregion
     }

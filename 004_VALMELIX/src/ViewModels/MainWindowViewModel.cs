@@ -114,6 +114,7 @@ namespace VALMELIX.ViewModels
         {
             base.SetSupportedCulture();
             WindowText = Singleton.Instance.AppName;
+            RaisePropertyChanged(nameof(FileNewFabtToolTipText));
         }
 
         public bool ShowDeviceWindow(DoWithFile doWithFile, ApplicationTypeEnum applicationType = ApplicationTypeEnum.Undefined, string fileName = null)
