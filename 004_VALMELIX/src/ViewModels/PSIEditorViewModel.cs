@@ -133,9 +133,19 @@ namespace VALMELIX.ViewModels
             }
             if (mPSIDataService.NeedLogin)
             {
-                if (!mPSIDataService.AuthorizationManager.CheckUserIsLogged() ||
-                    !BoardTestViewModel.CheckBoardNumberInDB(mPSIDataService.BoardNumber))
+                try
                 {
+                    if (!mPSIDataService.AuthorizationManager.CheckUserIsLogged() ||
+                        !BoardTestViewModel.CheckBoardNumberInDB(mPSIDataService.BoardNumber))
+                    {
+                        return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    //Нет расширения базы данных (Extension1C) на сервере: сообщение, как в PSIDataService
+                    Utils.WriteErrorToFile(ex);
+                    MessageBox.Show(ex.Message, mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
             }
