@@ -21,9 +21,9 @@ namespace VALMELIX.CommonViewModels
         /// </summary>
         protected override void SetSupportedCulture()
         {
-            WindowText = Coefficient == 0 ? mApplicationText.SourceText :
-                         Coefficient == 1 ? mApplicationText.ImpulseText  :
-                         Coefficient == 2 ? mApplicationText.RestrainedText : "";
+            WindowText = Coefficient == 0 ? mAppText.SourceText :
+                         Coefficient == 1 ? mAppText.PulseText  :
+                         Coefficient == 2 ? mAppText.RestrainedText : "";
         }
     }
 }
