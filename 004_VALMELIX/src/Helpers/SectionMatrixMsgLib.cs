@@ -87,13 +87,18 @@ namespace VALMELIX.Helpers
 
 			if (findedItem != null)
 			{
-				var i = mFileData.MatrixMsg.ItemList.IndexOf(findedItem);
-				mFileData.Message.ItemList.RemoveAt(findedItem.Index);
 				mFileData.MatrixMsg.ItemList.Remove(findedItem);
-
-				for (int ii = i; ii < mFileData.MatrixMsg.ItemList.Count; ii++)
+				// Строку [Message] файла может называть и другой сигнал: она остается
+				if (mFileData.MatrixMsg.ItemList.Any(g => g.Index == findedItem.Index))
 				{
-					mFileData.MatrixMsg.ItemList[ii].Index--;
+					return;
+				}
+				mFileData.Message.ItemList.RemoveAt(findedItem.Index);
+
+				// Строки [MatrixMsg] из файла идут в любом порядке: сдвигаются ссылки на строки [Message] после удаленной
+				foreach (MatrixMsgItem item in mFileData.MatrixMsg.ItemList.Where(g => g.Index > findedItem.Index))
+				{
+					item.Index--;
 				}
 			}
 		}
