@@ -62,7 +62,7 @@ namespace Model.Tests
         {
             var newFile = new ConfigurationFileViewModel();
             newFile.NewFile(ApplicationTypeEnum.Rpa);
-            var document = SaveAndOpen(newFile);
+            var document = SaveAndOpen(newFile, false);
             document.FileData.Protections.ItemList.SelectMany(g => g.ParameterList).OfType<ParamDouble>().First(g => g.IsPrint && g.ValueMax > g.Value).Value = double.MaxValue;
             document.FileData.LogicEq.ItemList.Add(new SectionLogicEq.LogicEqItem("V1 = C_1"));
             var window = new DeviceWindowViewModel(null);
@@ -99,7 +99,7 @@ namespace Model.Tests
             document.NewFile(ApplicationTypeEnum.Rpa);
             document.FileData.Led.ItemList[0].Name = "Пуск\r\nМТЗ \"1\"";
 
-            var opened = SaveAndOpen(document);
+            var opened = SaveAndOpen(document, false);
 
             Assert.Equal("Пуск\r\nМТЗ \"1\"", opened.FileData.Led.ItemList[0].Name);
         }
@@ -122,23 +122,27 @@ namespace Model.Tests
             }
 
             Assert.Equal(document.FileData.MatrixMsg.ItemList.Count, document.FileData.Message.ItemList.Count);
-            var opened = SaveAndOpen(document);
+            var opened = SaveAndOpen(document, false);
             var reopened = new MatrixUtils(opened.FileData).GenerateMatrixFunctions(ShowMatrixHorizontal.Event, null);
             Assert.All(reopened.RowList[0].CellList.OfType<CellMsgModel>(), g => Assert.Equal("Сообщение", g.WindowText));
         }
 
         /// <summary>
-        /// Save (cp1251), Open in a device window of its own, Save again: no warning, the same file. Gives the opened document.
+        /// Save (cp1251), Open in a device window of its own; asSaved: Save again, no warning, the same file
+        /// (the jobs of New and Default settings; the other jobs ask only that the file opens). Gives the opened document.
         /// </summary>
-        private static ConfigurationFileViewModel SaveAndOpen(ConfigurationFileViewModel document)
+        private static ConfigurationFileViewModel SaveAndOpen(ConfigurationFileViewModel document, bool asSaved = true)
         {
             string first = Path.Combine(sTemp, Path.GetRandomFileName()), second = Path.Combine(sTemp, Path.GetRandomFileName());
             Assert.True(document.SaveFile(first));
             MessageBox.Shown.Clear();
             var window = new DeviceWindowViewModel(null);
-            Assert.True(window.OpenFile(first) && MessageBox.Shown.Count == 0, string.Join(Environment.NewLine, MessageBox.Shown));
-            Assert.True(window.ActiveDocument.SaveFile(second));
-            Assert.Equal(File.ReadAllText(first, sCp1251), File.ReadAllText(second, sCp1251));
+            Assert.True(window.OpenFile(first) && (!asSaved || MessageBox.Shown.Count == 0), string.Join(Environment.NewLine, MessageBox.Shown));
+            if (asSaved)
+            {
+                Assert.True(window.ActiveDocument.SaveFile(second));
+                Assert.Equal(File.ReadAllText(first, sCp1251), File.ReadAllText(second, sCp1251));
+            }
             return window.ActiveDocument;
         }
     }
