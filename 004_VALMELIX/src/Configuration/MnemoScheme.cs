@@ -163,7 +163,7 @@ namespace VALMELIX.Configuration
                 ModelZSCTList.Add(new ModelZSCT(mApplicationText.ZSCTText + " 1" + mApplicationText.IFText, 400, 140, 270, 1, BindingModeEnum.ZSCT_B1));
                 ModelTextList.Add(new ModelText("3I0 = %f кА", 405, 110, 0, 1, BindingModeEnum.None));
                 ModelTextList.Add(new ModelText("СШ НН", 55, 360, 0, 1, BindingModeEnum.None));
-                ModelVTList.Add(new ModelVT(mApplicationText.VTText + " 2" + mApplicationText.BBText, 150, 310, 90, 0, BindingModeEnum.BBVT_B1));
+                ModelVTList.Add(new ModelVT(mApplicationText.VTText + " 2" + mApplicationText.BBText, 150, 310, 90, 0, BindingModeEnum.BBVT_B2));
                 ModelTextList.Add(new ModelText("U = %f кВ", 20, 225, 0, 1, BindingModeEnum.None));
                 ModelTextList.Add(new ModelText("3U0 = %f кВ", 20, 255, 0, 1, BindingModeEnum.None));
                 ModelBusList.Add(new ModelBus(mApplicationText.BusText + " B2", new Point(150, 252), new Point(150, 327), 1, BindingModeEnum.None));
@@ -173,7 +173,7 @@ namespace VALMELIX.Configuration
                 ModelLineList.Add(new ModelLine(mApplicationText.LineText + " B2", new Point(470, 270), new Point(470, 241), 1, BindingModeEnum.None));
                 ModelKeyList.Add(new ModelKey(mApplicationText.EarthingSwitchText + " B2", 330, 270, 0, 0, BindingModeEnum.ES_B2, RDI.RDI_ES_OFF_2VV.ToString(), RDI.RDI_ES_ON_2VV.ToString()));
                 ModelGndList.Add(new ModelGnd(mApplicationText.GroundText, 330, 320, 0, 1, BindingModeEnum.ES_B2));
-                ModelVTList.Add(new ModelVT(mApplicationText.VTText + " 2" + mApplicationText.CLText, 370, 270, 0, 0, BindingModeEnum.CLVT_B1));
+                ModelVTList.Add(new ModelVT(mApplicationText.VTText + " 2" + mApplicationText.CLText, 370, 270, 0, 0, BindingModeEnum.CLVT_B2));
                 ModelTextList.Add(new ModelText("U = %f кВ", 425, 350, 0, 1, BindingModeEnum.None));
                 ModelTextList.Add(new ModelText("3U0 = %f кВ", 425, 380, 0, 1, BindingModeEnum.None));
                 ModelCTList.Add(new ModelCT(mApplicationText.CTText + " 2" + mApplicationText.IFText, 300, 270, 270, 2, BindingModeEnum.CT_B2));
