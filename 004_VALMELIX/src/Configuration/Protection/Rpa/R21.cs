@@ -128,7 +128,14 @@ namespace VALMELIX.Configuration.Protection.Rpa
         }
         public override bool IsEnabled()
         {
-            return IsEnabledLevel(0);
+            for (int bus = 0; bus < BusCount; bus++)
+            {
+                if (IsEnabledLevel(bus))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
         public bool IsEnabledLevel(int bus)
         {
