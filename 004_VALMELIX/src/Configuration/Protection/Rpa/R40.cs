@@ -183,7 +183,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
             for (var i = 0; i < BusCount; i++)
             for (var j = 0; j < LevelCount; j++)
             {
-                ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), isResetEnable, errorList, resetList);
+                ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(i), IsEnabledLevelByCLVT(i), isResetEnable, errorList, resetList);
             }
 
            
@@ -220,7 +220,7 @@ namespace VALMELIX.Configuration.Protection.Rpa
                 for (int i = 0; i < BusCount; i++)
                 for (int j = 0; j < LevelCount; j++)
                 {
-                    ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(0), IsEnabledLevelByCLVT(0), true,errorList, null);
+                    ValidateVoltageSource(V14[i][j], IsEnabledLevelByBBVT(i), IsEnabledLevelByCLVT(i), true,errorList, null);
                     for (int k = 0; k < GroupCount; k++)
                     {
                         V3[i][j][k].Value = Math.Abs(V3[i][j][k].Value);
