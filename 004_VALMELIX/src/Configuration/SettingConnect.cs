@@ -136,11 +136,11 @@ namespace VALMELIX.Configuration
             {
                 SNTP_Enable.ResetVariable(false, IsResetEnable, errorList, resetList, "SNTP");
             }
-            else if (ModbusRTU_Enable.Value && !mFileData.SettingConnect.Serial.RS485_Enable.Value)
+            if (ModbusRTU_Enable.Value && !mFileData.SettingConnect.Serial.RS485_Enable.Value)
             {
                 ModbusRTU_Enable.ResetVariable(false, IsResetEnable, errorList, resetList, "ModbusRTU");
             }
-            else if (ModbusTCP_Enable.Value && !mFileData.SettingConnect.Network.Ethernet2_Enable.Value)
+            if (ModbusTCP_Enable.Value && !mFileData.SettingConnect.Network.Ethernet2_Enable.Value)
             {
                 ModbusTCP_Enable.ResetVariable(false, IsResetEnable, errorList, resetList, "ModbusTCP");
             }
