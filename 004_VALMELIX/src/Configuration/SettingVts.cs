@@ -281,6 +281,7 @@ namespace VALMELIX.Configuration
             InitVariable(V13);
             InitVariable(V14);
             InitVariable(V15);
+            InitVariable(V16);
             InitVariable(V18);
             if (mApplicationType == ApplicationTypeEnum.Rpa)
             {
