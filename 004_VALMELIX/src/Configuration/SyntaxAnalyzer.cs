@@ -301,7 +301,7 @@ namespace VALMELIX.Configuration
                 }
                 else if (token.kind == ",")
                 {
-                    if (expectOperand || brackets.Count == 0) return (SRESULT.SR_EQ_OPERATOR_ERROR, token.position);
+                    if (expectOperand || brackets.Count == 0 || bracket.function == null) return (SRESULT.SR_EQ_OPERATOR_ERROR, token.position);
                     if (format.args != null && !format.args.EndsWith("*") && bracket.arg + 1 >= format.args.Length) return (format.count, token.position);
                     brackets.Pop();
                     brackets.Push((bracket.function, bracket.arg + 1));
