@@ -70,7 +70,7 @@ namespace VALMELIX.Controls
         public Visibility ElementVisibility =>
             BindingMode == BindingModeEnum.Element ? Visibility.Visible : Visibility.Collapsed;
 
-        public bool OptionIsEnabled => BindingMode == BindingModeEnum.Value || BindingMode == BindingModeEnum.Element;
+        public bool OptionIsEnabled => BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element;
 
         public System.Windows.Media.Color Color => mOption == 0 ? System.Windows.Media.Colors.Red : System.Windows.Media.Colors.Black;
 
