@@ -16,7 +16,7 @@ namespace VALMELIX.Controls
             if (value <= 100) fmt = "F1";
             if (value <= 10) fmt = "F2";
             var str = ((float)value).ToString(fmt, CultureInfo.InvariantCulture);
-            mFormattedText =  new FormattedText($"{str} {unitsOfMeasurement}", CultureInfo.CurrentCulture, FlowDirection.LeftToRight, null, 18, Brushes.Black, 5);
+            mFormattedText =  new FormattedText($"{str} {unitsOfMeasurement}", CultureInfo.CurrentCulture, FlowDirection.LeftToRight, new Typeface(SystemFonts.MessageFontFamily, FontStyles.Normal, FontWeights.Normal, FontStretches.Normal), 18, Brushes.Black, 5);
             ValidateLocation();
             RaisePropertyChanged(nameof(TextGeometry));
             base.OnApplyTemplate();
@@ -92,7 +92,7 @@ namespace VALMELIX.Controls
             }
         }
 
-        public bool OptionIsEnabled => BindingMode == BindingModeEnum.Value || BindingMode == BindingModeEnum.Element;
+        public bool OptionIsEnabled => BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element;
 
         public System.Windows.Media.Color Color => mOption == 0 ? System.Windows.Media.Colors.Red : System.Windows.Media.Colors.Black;
 
