@@ -45,6 +45,7 @@ namespace VALMELIX.Controls
             mWindingSchemes[0] = mResources["Y"] as Geometry;
             mWindingSchemes[1] = mResources["Yn"] as Geometry;
             mWindingSchemes[2] = mResources["D"] as Geometry;
+            ApplyTemplate();
             mWindingGeometry[0] = (GetTemplateChild("PART_Winding0") as GeometryGroup).Children;
             mWindingGeometry[1] = (GetTemplateChild("PART_Winding1") as GeometryGroup).Children;
         }
