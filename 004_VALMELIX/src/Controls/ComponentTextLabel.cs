@@ -86,6 +86,8 @@ namespace VALMELIX.Controls
             X = model.X;
             Y = model.Y;
             Angle = model.Angle;
+            BindingMode = model.BindingMode;
+            BindingElement = model.BindingElement;
             Option = model.Option;
             BindingModeItemsSource.AddRange(mModel.CorrectBindingItemsSource(mFileData.MnemoScheme.GetBindingItemsSource()));
             OptionItemsSource.AddRange(mModel.OptionList);
@@ -100,7 +102,7 @@ namespace VALMELIX.Controls
         {
             get
             {
-                return new ModelText(Caption, (int)X, (int)Y, (int)Angle, Option, BindingMode);
+                return new ModelText(Caption, (int)X, (int)Y, (int)Angle, Option, BindingMode, BindingElement);
             }
         }
 
@@ -147,7 +149,7 @@ namespace VALMELIX.Controls
             }
         }
 
-        public bool OptionIsEnabled => BindingMode == BindingModeEnum.Bool || BindingMode == BindingModeEnum.Element;
+        public bool OptionIsEnabled => BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element;
 
         public System.Windows.Media.Brush Brush { get; set; } = Brushes.Black;
 
