@@ -62,10 +62,13 @@ namespace VALMELIX.Controls.CustomControl
             {
                 comboBoxParam.ParamViewModel = e.NewValue as ParamViewModel;
 
-                comboBoxParam.ParamViewModel.PropertyChanged += ParamViewModel_PropertyChanged;
+                if (comboBoxParam.ParamViewModel != null)
+                {
+                    comboBoxParam.ParamViewModel.PropertyChanged += ParamViewModel_PropertyChanged;
 
-                // see ParamBinding
-                comboBoxParam.ParamViewModel.ControlObject = comboBoxParam;
+                    // see ParamBinding
+                    comboBoxParam.ParamViewModel.ControlObject = comboBoxParam;
+                }
 
                 comboBoxParam.UpdateItemsSource();
                 comboBoxParam.UpdateValueObject();
