@@ -47,6 +47,8 @@ namespace VALMELIX.Controls.CustomControl
             if (sender is IpTextBoxParam ipTextBoxParam)
             {
                 ipTextBoxParam.ParamViewModel = e.NewValue as ParamViewModel;
+                if (ipTextBoxParam.ParamViewModel == null)
+                    return;
 
                 ipTextBoxParam.ParamViewModel.PropertyChanged += ParamViewModel_PropertyChanged;
 
