@@ -296,7 +296,7 @@ namespace VALMELIX.Controls.CustomControl
 
             canvas.Save();
             canvas.Translate(WidthInTitleRow, mCellHeight * RowCountInTitleCol);
-            canvas.Translate((float)(-(int)(mScrollBarHorizontal.Value % mWidthCol[startCol])),
+            canvas.Translate((float)(-(int)(mScrollBarHorizontal.Value - mXCellSourceList[startCol])),
                 (float)(-(int)(mScrollBarVertical.Value % mCellHeight)));
 
             var iteratorStart = (int)(mScrollBarVertical.Value / mCellHeight);
@@ -749,7 +749,7 @@ namespace VALMELIX.Controls.CustomControl
             mMousePosition = mSkElement.PointFromScreen(new Point(System.Windows.Forms.Cursor.Position.X, 
                 System.Windows.Forms.Cursor.Position.Y)).ToSKPoint();
 
-            if (mSkElement.IsMouseOver)
+            if (mSkElement.IsMouseOver && ItemsSource is not null)
             {
                 mSelectRowIndex = GetRowIndex((int)mMousePosition.Y);
                 mSelectColIndex = GetColIndex((int)mMousePosition.X);
