@@ -61,6 +61,8 @@ namespace VALMELIX.Controls.CustomControl
             if (sender is RadioButtonGroupBoxParam radioButtonGroupBoxParam)
             {
                 radioButtonGroupBoxParam.ParamViewModel = e.NewValue as ParamViewModel;
+                if (radioButtonGroupBoxParam.ParamViewModel == null)
+                    return;
 
                 radioButtonGroupBoxParam.ParamViewModel.PropertyChanged += ParamViewModel_PropertyChanged;
 
@@ -167,7 +169,7 @@ namespace VALMELIX.Controls.CustomControl
         #region Update DP
         private void UpdateItemsSource()
         {
-            foreach (var radioButtonItemViewModel in ItemsSource)
+            foreach (var radioButtonItemViewModel in ItemsSource ?? Enumerable.Empty<object>())
             {
                 if (radioButtonItemViewModel is RadioButtonItemViewModel item)
                 {
@@ -179,7 +181,7 @@ namespace VALMELIX.Controls.CustomControl
         }
         private void UpdateValueObject()
         {
-            foreach (var radioButtonItemViewModel in ItemsSource)
+            foreach (var radioButtonItemViewModel in ItemsSource ?? Enumerable.Empty<object>())
             {
                 if (radioButtonItemViewModel is RadioButtonItemViewModel item)
                 {
