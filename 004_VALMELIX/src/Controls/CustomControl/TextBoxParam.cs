@@ -49,10 +49,13 @@ namespace VALMELIX.Controls.CustomControl
             {
                 textBoxParam.ParamViewModel = e.NewValue as ParamViewModel;
 
-                textBoxParam.ParamViewModel.PropertyChanged += ParamViewModel_PropertyChanged;
+                if (textBoxParam.ParamViewModel != null)
+                {
+                    textBoxParam.ParamViewModel.PropertyChanged += ParamViewModel_PropertyChanged;
 
-                // see ParamBinding
-                textBoxParam.ParamViewModel.ControlObject = textBoxParam;
+                    // see ParamBinding
+                    textBoxParam.ParamViewModel.ControlObject = textBoxParam;
+                }
                 textBoxParam.UpdateValueObject();
             }
         }
