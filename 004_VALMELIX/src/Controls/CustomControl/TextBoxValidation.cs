@@ -93,7 +93,7 @@ namespace VALMELIX.Controls.CustomControl
 
         private void ParamViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(ViewModels.Other.ParamViewModel.ValueObject))
+            if (e.PropertyName == nameof(ViewModels.Other.ParamViewModel.ValueObject) && !mIsUpdate)
             {
                 UpdateText();
             }
@@ -124,7 +124,15 @@ namespace VALMELIX.Controls.CustomControl
             IsValid = value != null;
             if (value != null)
             {
-                ParamViewModel.ValueObject = value;
+                mIsUpdate = true;
+                try
+                {
+                    ParamViewModel.ValueObject = value;
+                }
+                finally
+                {
+                    mIsUpdate = false;
+                }
             }
         }
 
