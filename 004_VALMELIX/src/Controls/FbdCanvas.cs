@@ -259,13 +259,14 @@ namespace VALMELIX.Controls
 
 			if (KeyHelper.IsCtrlPressed)
 			{
+				mDocumentLocation.Offset((mMousePoint - mScaleOrigin).Scale(mScale - 1));
+
 				mScale *= 1 + delta * 0.05f;
 				if (mScale < 0.25f)
 				{
 					mScale = 0.25f;
 				}
 
-				mDocumentLocation.Offset((mMousePoint - mScaleOrigin).Scale(mScale - 1));
 				mScaleOrigin = mMousePoint;
 			}
 			else
@@ -939,7 +940,10 @@ namespace VALMELIX.Controls
 								mDrawingMode = DrawingMode.RightAngle;
 
 								var newVertex = new Vertex(mCursorLocation);
-								mNewWireNodes.Add(newVertex);
+								if (mNewWireNodes.Count > 0)
+								{
+									mNewWireNodes.Add(newVertex);
+								}
 
 								if (mNewWireNodes.Count >= 3)
 								{
@@ -963,9 +967,12 @@ namespace VALMELIX.Controls
 								mDrawingMode = DrawingMode.RightAngleExt;
 
 								var newVertex = new Vertex(mCursorLocation);
-								mNewWireNodes.Add(newVertex);
+								if (mNewWireNodes.Count > 0)
+								{
+									mNewWireNodes.Add(newVertex);
+								}
 
-								if (mNewWireNodes.Count >= 3)
+								if (mNewWireNodes.Count >= 4)
 								{
 									var node1 = mNewWireNodes[mNewWireNodes.Count - 4];
 
@@ -1021,7 +1028,7 @@ namespace VALMELIX.Controls
 							}
 							else if (mDrawingMode == DrawingMode.RightAngleExt)
 							{
-								if (mNewWireNodes.Count >= 3)
+								if (mNewWireNodes.Count >= 4)
 								{
 									var node1 = mNewWireNodes[mNewWireNodes.Count - 4];
 
