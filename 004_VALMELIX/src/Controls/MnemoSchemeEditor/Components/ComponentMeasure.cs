@@ -156,13 +156,13 @@ namespace VALMELIX.Controls.MnemoSchemeEditor.Components
 
 		public string ValueType
 		{
-			get => Value.Substring(0, Value.Length - 1);
+			get => string.IsNullOrEmpty(Value) ? string.Empty : Value.Substring(0, Value.Length - 1);
 			set => Value = value + ((int)MeasureType + 1);
 		}
 
 		public MeasureType MeasureType
 		{
-			get => (MeasureType)(int.Parse(Value.Substring(Value.Length - 1)) - 1);
+			get => !string.IsNullOrEmpty(Value) && int.TryParse(Value.Substring(Value.Length - 1), out int number) ? (MeasureType)(number - 1) : default(MeasureType);
 			set => Value = ValueType + ((int)value + 1);
 		}
 
