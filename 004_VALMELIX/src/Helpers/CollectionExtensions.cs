@@ -35,7 +35,11 @@ namespace VALMELIX.Helpers
             sorted.Sort(comparison);
             for (int i = 0; i < sorted.Count; i++)
             {
-                int oldIndex = collection.IndexOf(sorted[i]);
+                int oldIndex = i;
+                while (!EqualityComparer<T>.Default.Equals(collection[oldIndex], sorted[i]))
+                {
+                    oldIndex++;
+                }
                 if (oldIndex != i)
                 {
                     collection.Move(oldIndex, i);
