@@ -65,7 +65,7 @@ namespace VALMELIX.Helpers
         private static uint CalculateHash(uint[] table, uint seed, IList<byte> buffer, int start, int size)
         {
             var crc = seed;
-            for (int i = start; i < size; i += 4)
+            for (int i = start; i < start + size; i += 4)
             {
                 var index = GetUintFromByteArray(buffer, i);
                 crc = crc ^ index;
