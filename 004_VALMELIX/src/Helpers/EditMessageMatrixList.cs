@@ -355,8 +355,8 @@ namespace VALMELIX.Helpers
                 EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS50/51A_1_1_4",LocalMessage = "Срабатывание МТЗ АВР 1 ступень B1", EnglishMessage = "Phase fault ABT level 1 B1" });
                 EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS50/51A_2_1_4",LocalMessage = "Срабатывание МТЗ АВР 1 ступень B2", EnglishMessage = "Phase fault ABT level 1 B2" });
 
-                EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS27/27SA_1_1_4", LocalMessage = "Срабатывание ЗМН АВР 1 ступень B1", EnglishMessage = "Phase fault ABT level 1 B1" });
-                EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS27/27SA_2_1_4", LocalMessage = "Срабатывание ЗМН АВР 1 ступень B2", EnglishMessage = "Phase fault ABT level 1 B2" });
+                EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS27/27SA_1_1_4", LocalMessage = "Срабатывание ЗМН АВР 1 ступень B1", EnglishMessage = "Undervoltage phase ABT level 1 B1" });
+                EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS27/27SA_2_1_4", LocalMessage = "Срабатывание ЗМН АВР 1 ступень B2", EnglishMessage = "Undervoltage phase ABT level 1 B2" });
 
                 EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS59A_1_1_4",  LocalMessage = "Срабатывание ЗПН АВР 1 ступень B1", EnglishMessage = "Overvoltage phase ABT level 1 B1" });
                 EditMessageList.Add(new ElementLib() { IsDefault = false, Function = "TIS59A_2_1_4",  LocalMessage = "Срабатывание ЗПН АВР 1 ступень B2", EnglishMessage = "Overvoltage phase ABT level 1 B2" });
@@ -423,8 +423,8 @@ namespace VALMELIX.Helpers
                 EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS50/51A_1_1_4",   LocalMessage    = "Срабатывание МТЗ АВР 1 ступень B1", EnglishMessage = "Phase fault ABT level 1 B1" });
                 EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS50/51A_2_1_4",   LocalMessage    = "Срабатывание МТЗ АВР 1 ступень B2", EnglishMessage = "Phase fault ABT level 1 B2" });
 
-                EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS27/27SA_1_1_4",  LocalMessage    = "Срабатывание ЗМН АВР 1 ступень B1", EnglishMessage = "Phase fault ABT level 1 B1" });
-                EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS27/27SA_2_1_4",  LocalMessage    = "Срабатывание ЗМН АВР 1 ступень B2", EnglishMessage = "Phase fault ABT level 1 B2" });
+                EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS27/27SA_1_1_4",  LocalMessage    = "Срабатывание ЗМН АВР 1 ступень B1", EnglishMessage = "Undervoltage phase ABT level 1 B1" });
+                EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS27/27SA_2_1_4",  LocalMessage    = "Срабатывание ЗМН АВР 1 ступень B2", EnglishMessage = "Undervoltage phase ABT level 1 B2" });
 
                 EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS59A_1_1_4",      LocalMessage    = "Срабатывание ЗПН АВР 1 ступень B1", EnglishMessage = "Overvoltage phase ABT level 1 B1" });
                 EditMessageList.Add(new ElementLib() { IsDefault = false,    Function = "TIS59A_2_1_4",      LocalMessage    = "Срабатывание ЗПН АВР 1 ступень B2", EnglishMessage = "Overvoltage phase ABT level 1 B2" });
