@@ -114,6 +114,12 @@ namespace VALMELIX.Helpers
         void GetFiles()
         {
             mCanGetFiles = false;
+            if (mDirectoryIndex >= mDirectories.Count)
+            {
+                mCanDownload = true;
+                Mouse.OverrideCursor = null;
+                return;
+            }
             mFolder = mDirectories[mDirectoryIndex];
             mFileMgr.DirOpen(mFolder);
         }
@@ -134,6 +140,7 @@ namespace VALMELIX.Helpers
         void AbortDownload()
         {
             mDispatcherTimer.Stop();
+            mWindow.Dispatcher.Invoke(() => Mouse.OverrideCursor = null);
             _ = MessageBox.Show(mAppText.FailedDownloadAllFilesToPCText, mAppText.CaptionErrorMessageText, MessageBoxButton.OK, MessageBoxImage.Hand);
         }
     }
