@@ -54,6 +54,8 @@ namespace VALMELIX.Helpers
         {
             string assemblyPath = "";
 
+            if (args.RequestingAssembly == null)
+                return null;
             string iconidicierAssemblyFolderPath = Path.Combine(@"\\" + Singleton.Instance.Settings.ServerIp, mProjectFolderPath, mAssemblyFolderPath);
             foreach (var assembly in args.RequestingAssembly.GetReferencedAssemblies())
             {
@@ -65,10 +67,11 @@ namespace VALMELIX.Helpers
                     break;
                 }
             }
+            if (assemblyPath == "")
+                return null;
             byte[] data = File.ReadAllBytes(assemblyPath);
             Assembly loadingAssembly = System.Reflection.Assembly.Load(data);
 
-            AppDomain.CurrentDomain.AssemblyResolve -= CurrentDomain_AssemblyResolve;
             return loadingAssembly;
         }
 
