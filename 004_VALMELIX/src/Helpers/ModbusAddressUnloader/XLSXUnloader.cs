@@ -67,7 +67,7 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
                 }
                 return true;
             }
-            catch (IOException ex)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 if (mIsShowMessage)
                 {
