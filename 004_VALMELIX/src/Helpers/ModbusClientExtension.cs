@@ -92,6 +92,7 @@ namespace VALMELIX.Helpers
             catch (Exception exception)
             {
                 Utils.WriteErrorToFile(exception);
+                throw;
             }
         }
 
