@@ -129,7 +129,7 @@ namespace VALMELIX.Helpers
             tableCellBorders.Append(bottomBorder);
             tableCellBorders.Append(rightBorder);
 
-            var runProperties = new RunProperties(new RunProperties(), new RunFonts() { ComplexScript = "Arial" }, bold, new BoldComplexScript(), new FontSize() { Val = "20" }, new FontSizeComplexScript() { Val = "20" });
+            var runProperties = new RunProperties(new RunFonts() { ComplexScript = "Arial" }, bold, new BoldComplexScript(), new FontSize() { Val = "20" }, new FontSizeComplexScript() { Val = "20" });
             var paragraphProperties = new ParagraphProperties(new ParagraphStyleId() { Val = "af2" },
                     new Justification() { Val = JustificationValues.Center });
 
@@ -246,13 +246,13 @@ namespace VALMELIX.Helpers
                 tableRows[5] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth, "Цепи оперативного тока", "X12:1(2) – X12:3(4)");
             }
 
-            if (m2BoardTypeEnum == BoardTypeEnum.AB_Type_2)
+            if (m1BoardTypeEnum == BoardTypeEnum.AB_Type_1 && m2BoardTypeEnum == BoardTypeEnum.AB_Type_2)
             {
                 MergeRows(tableRows[1].ChildElements[1], tableRows[2].ChildElements[1]);
                 MergeRows(tableRows[3].ChildElements[1], tableRows[4].ChildElements[1]);
             }
             else
-                    if (m2BoardTypeEnum == BoardTypeEnum.AB_Type_1)
+                    if (m1BoardTypeEnum == BoardTypeEnum.AB_Type_1 && m2BoardTypeEnum == BoardTypeEnum.AB_Type_1)
             {
                 MergeRows(tableRows[1].ChildElements[1], tableRows[2].ChildElements[1]);
             }
@@ -378,7 +378,7 @@ namespace VALMELIX.Helpers
         {
             TableProperties tableProperties = new TableProperties(new TableWidth() { Width = "3817", Type = TableWidthUnitValues.Pct },
                 new TableJustification() { Val = TableRowAlignmentValues.Center }, mTableLook.CloneNode(true));
-            Table table2 = new Table(tableProperties.CloneNode(true), mTableLook.CloneNode(true));
+            Table table2 = new Table(tableProperties.CloneNode(true));
             TableRow[] tableRows = new TableRow[mFileData.Config.GetDiscreteOutCount() + 1];
             tableRows[0] = CreateTableRow(true, mDefaultRowHeight, mDefaultCellWidth, "Клеммы/разъемы", "Наименование", "Состояние выходных дискретных цепей");
             int offset = 1;
@@ -402,7 +402,7 @@ namespace VALMELIX.Helpers
                 new TableWidth() { Width = "3817", Type = TableWidthUnitValues.Pct },
                 new TableJustification() { Val = TableRowAlignmentValues.Center }, mTableLook.CloneNode(true));
             
-            Table table2 = new Table(tableProperties.CloneNode(true), mTableLook.CloneNode(true));
+            Table table2 = new Table(tableProperties.CloneNode(true));
             TableRow[] tableRows = new TableRow[alarmCircuitsCount + 1];
             tableRows[0] = CreateTableRow(true, mDefaultRowHeight, mDefaultCellWidth, "Клеммы/разъемы", "Наименование", "Состояние выходных дискретных цепей");
             int offset = 0;
@@ -434,15 +434,15 @@ namespace VALMELIX.Helpers
         {
             //свойства таблицы
             TableProperties tableProperties = new TableProperties(new TableWidth() { Width = "10165", Type = TableWidthUnitValues.Dxa }, 
-                new TableJustification() { Val = TableRowAlignmentValues.Center });
+                new TableJustification() { Val = TableRowAlignmentValues.Center }, mTableLook.CloneNode(true));
 
-            Table table2 = new Table(tableProperties.CloneNode(true), mTableLook.CloneNode(true));
-            TableRow[] tableRows = new TableRow[mVerifiedDevicesList.Count];
+            Table table2 = new Table(tableProperties.CloneNode(true));
+            TableRow[] tableRows = new TableRow[mVerifiedDevicesList.Count + 1];
             tableRows[0] = CreateTableRow(true, mDefaultRowHeight, mDefaultCellWidth, "Обозначение и наименование", "Тип", "Зав. №", "Номер свидетельства о поверке", "Номер свидетельства о поверке");
 
-            for (int i = 1; i < mVerifiedDevicesList.Count; i++)
+            for (int i = 0; i < mVerifiedDevicesList.Count; i++)
             {
-                tableRows[i] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth, mVerifiedDevicesList[i].Name, mVerifiedDevicesList[i].Type, mVerifiedDevicesList[i].ManufacturedNumber, mVerifiedDevicesList[i].SertificateNumber, mVerifiedDevicesList[i].DateOfNextVerification);
+                tableRows[i + 1] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth, mVerifiedDevicesList[i].Name, mVerifiedDevicesList[i].Type, mVerifiedDevicesList[i].ManufacturedNumber, mVerifiedDevicesList[i].SertificateNumber, mVerifiedDevicesList[i].DateOfNextVerification);
             }
 
             AppendRows(table2, tableRows);
