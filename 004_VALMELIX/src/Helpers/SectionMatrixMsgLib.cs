@@ -47,6 +47,14 @@ namespace VALMELIX.Helpers
 			}
 			else
 			{
+				if (mFileData.MatrixMsg.ItemList.Any(g => g != findedItem && g.Index == findedItem.Index))
+				{
+					MessageItem sharedItem = mFileData.Message.ItemList[findedItem.Index];
+					messageItem = isLocal ? new MessageItem(text, sharedItem.English) : new MessageItem(sharedItem.Local, text);
+					mFileData.Message.SetValue(messageItem);
+					findedItem.Index = mFileData.Message.ItemList.Count - 1;
+					return;
+				}
 				if (isLocal)
 				{
 					mFileData.Message.ItemList[findedItem.Index].Local = text;
