@@ -455,9 +455,8 @@ namespace VALMELIX.Helpers
         {
             foreach (var protection in mProtectionList)
             {
-                var item = ProtectionsList.SingleOrDefault(g => g.ProtectionCode == protection.ProtectionCode);
                 // включим родителя
-                if (item != null)
+                foreach (var item in ProtectionsList.Where(g => g.ProtectionCode == protection.ProtectionCode))
                 {
                     item.UpdateVisibleTree();
                 }
