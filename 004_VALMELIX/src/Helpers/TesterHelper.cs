@@ -76,8 +76,8 @@ namespace VALMELIX.Helpers
 
             m6PhChannelIndexDictionary.Add(TesterChannelsEnum.Uc,       44);
             m6PhChannelIndexDictionary.Add(TesterChannelsEnum.UcPhase,  46);
-            m6PhChannelIndexDictionary.Add(TesterChannelsEnum.Ic,       50);
-            m6PhChannelIndexDictionary.Add(TesterChannelsEnum.IcPhase,  52);
+            m6PhChannelIndexDictionary.Add(TesterChannelsEnum.Ic,       48);
+            m6PhChannelIndexDictionary.Add(TesterChannelsEnum.IcPhase,  50);
         }
 
         public void FindTester()
@@ -139,7 +139,7 @@ namespace VALMELIX.Helpers
             else
             {
                 if (port.IsOpen)
-                    port.Read(buffer, 0, port.BytesToRead);
+                    port.ReadExisting();
             }
 
         }
