@@ -292,11 +292,11 @@ namespace VALMELIX.Helpers
         {
             string res = dateTime.ToString(CultureInfo.CurrentCulture);
             if (res.Contains(" AM"))
-                res = res.Replace(" AM", "." + dateTime.Millisecond + " AM");
+                res = res.Replace(" AM", "." + dateTime.Millisecond.ToString("D3") + " AM");
             else if (res.Contains(" PM"))
-                res = res.Replace(" PM", "." + dateTime.Millisecond + " PM");
+                res = res.Replace(" PM", "." + dateTime.Millisecond.ToString("D3") + " PM");
             else
-                res = res + "." + dateTime.Millisecond;
+                res = res + "." + dateTime.Millisecond.ToString("D3");
             return res;
         }
         /// <summary>
