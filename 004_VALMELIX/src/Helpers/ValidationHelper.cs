@@ -45,7 +45,7 @@ namespace VALMELIX.Helpers
                 catch { return res; }
             }
             //проверка корректности введенного числа, сначало проверяем, что число меньше 1000 и шаг для него stepMax == 0, иначе проверяем значение больше 1000 и шаг больше 1000
-            else if ((value < 1000 && ((value - minValue) % stepMin != 0)) || (value >= 1000 && (value - stepMax) % stepMax != 0))
+            else if ((value < 1000 && (((decimal)value - (decimal)minValue) % (decimal)stepMin != 0)) || (value >= 1000 && ((decimal)value - (decimal)stepMax) % (decimal)stepMax != 0))
                 res = true;
 
             return !res;
