@@ -38,12 +38,11 @@ namespace VALMELIX.Helpers.WordCreation
 			);
 
 			TableRow FeaturesRow = new TableRow(
-					new TableRowProperties(new TableRowHeight { Val = 3031, HeightType = HeightRuleValues.AtLeast }),
-					new TableHeader()
+					new TableRowProperties(new TableRowHeight { Val = 3031, HeightType = HeightRuleValues.AtLeast },
+					new TableHeader())
 				);
 
 			RunProperties Aux11RunProperty = new RunProperties(
-				new RunProperties(),
 				new RunFonts() { Ascii = "Arial", HighAnsi = "Arial", ComplexScript = "Arial" },
 				Aux1Bold,
 				new BoldComplexScript(),
