@@ -134,10 +134,10 @@ namespace VALMELIX.Helpers.WordCreation
                     {
                         Type = TableWidthUnitValues.Dxa,
                         Width = "3685"
-                    }),
+                    },
+                    new GridSpan() { Val = 2 },
                     new TableCellVerticalAlignment()
-                    { Val = TableVerticalAlignmentValues.Bottom },
-                    new GridSpan() { Val = 2 });
+                    { Val = TableVerticalAlignmentValues.Bottom }));
 
 
             tableCellForDate.Append(new Paragraph(
