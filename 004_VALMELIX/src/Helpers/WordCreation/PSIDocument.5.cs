@@ -71,8 +71,7 @@ namespace VALMELIX.Helpers.WordCreation
 
             // Создаем таблицу с указанными выше свойствами
             var table = new W.Table(
-                tableProperties.CloneNode(true),
-                mTableLook.CloneNode(true));
+                tableProperties.CloneNode(true));
 
             // Начиняем таблицу строчками
             var rows = new W.TableRow[mFileData.DiscreteOut.ItemList.Count + 1];
@@ -107,8 +106,7 @@ namespace VALMELIX.Helpers.WordCreation
 
             // Создаем таблицу с указанными выше свойствами
             var table = new W.Table(
-                tableProperties.CloneNode(true),
-                mTableLook.CloneNode(true));
+                tableProperties.CloneNode(true));
 
             // Начиняем таблицу строчками
             var rows = new W.TableRow[rowsNumber + 1];
