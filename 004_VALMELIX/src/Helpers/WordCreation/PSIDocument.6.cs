@@ -23,7 +23,7 @@ namespace VALMELIX.Helpers.WordCreation
             int capacity = 0;
             for (int boardIndex = 0; boardIndex < analogBoardList.Count; ++boardIndex)
                 capacity += mFileData.Config.GetAnalogBoardInputCount(boardIndex);
-            const int rowInIteration = 12;
+            const int rowInIteration = 13;
             TableProperties tableProperties = new TableProperties(new TableWidth
             {
                 Width = "10065",
@@ -41,9 +41,9 @@ namespace VALMELIX.Helpers.WordCreation
                 },
                 mTableLook.CloneNode(true));
             Table table = new Table(tableProperties);
-            TableRow[] tableRows = new TableRow[capacity + 2];
+            TableRow[] tableRows = new TableRow[Math.Max(capacity + 2, rowInIteration * analogBoardList.Count + 1)];
             tableRows[0] = CreatePowerConsumptionHeaderRow("Аналоговые величины", "Фаза", "Клеммы/Разъемы", "Напряжение, В", "Ток, А", "Мощность, ВА", "Допустимая мощность, не более, ВА");
-            tableRows[0].ChildElements.Where(x => x.GetType() == typeof(TableRowProperties)).ToList().ForEach(x => x.Remove());
+            tableRows[0].ChildElements.Where(x => x.GetType() == typeof(TableRowProperties)).ToList().ForEach(x => x.RemoveAllChildren<TableRowHeight>());
             for (int boardIndex = 0; boardIndex < analogBoardList.Count; ++boardIndex)
             {
                 int boardRowIndex = rowInIteration * boardIndex;
@@ -114,19 +114,19 @@ namespace VALMELIX.Helpers.WordCreation
                     tableRows[10 + boardRowIndex] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth, "",
                         "BN", $"X{boardIndex + 1}.2:11, X{boardIndex + 1}.2:12",
                         mPowerRefValues[$"UBCL{boardIndex + 1}"],
-                        mPowerRefValues[$"IAU{boardIndex + 1}"],
+                        mPowerRefValues[$"IBU{boardIndex + 1}"],
                         mPowerRefValues[$"PUCL{boardIndex + 1}"],
                         mPowerRefValues[$"APCL{boardIndex + 1}"]);
                     tableRows[11 + boardRowIndex] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth, "",
                         "CN", $"X{boardIndex + 1}.2:13, X{boardIndex + 1}.2:14",
                         mPowerRefValues[$"UCСL{boardIndex + 1}"],
-                        mPowerRefValues[$"IBU{boardIndex + 1}"],
+                        mPowerRefValues[$"ICU{boardIndex + 1}"],
                         mPowerRefValues[$"PUCL{boardIndex + 1}"],
                         mPowerRefValues[$"APCL{boardIndex + 1}"]);
                     tableRows[12 + boardRowIndex] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth, "",
                         "H-K", $"X{boardIndex + 1}.2:15, X{boardIndex + 1}.2:16",
                         mPowerRefValues[$"U0СL{boardIndex + 1}"],
-                        mPowerRefValues[$"ICU{boardIndex + 1}"],
+                        mPowerRefValues[$"INU0{boardIndex + 1}"],
                         mPowerRefValues[$"PU0СL{boardIndex + 1}"],
                         mPowerRefValues[$"APU0CL{boardIndex + 1}"]);
                     tableRows[13 + boardRowIndex] = CreateTableRow(false, mDefaultRowHeight, mDefaultCellWidth, 
@@ -158,8 +158,9 @@ namespace VALMELIX.Helpers.WordCreation
                 new TableJustification
                 {
                     Val = TableRowAlignmentValues.Center
-                });
-            Table table = new Table(tableProperties.CloneNode(true), mTableLook.CloneNode(true));
+                },
+                mTableLook.CloneNode(true));
+            Table table = new Table(tableProperties.CloneNode(true));
             TableRow[] tableRows = new TableRow[mVerifiedDevicesList.Count + 1];
             tableRows[0] = CreateTableRow(true, mDefaultRowHeight, mDefaultCellWidth,
                 "Обозначение и наименование", "Тип", "Зав. №", 
