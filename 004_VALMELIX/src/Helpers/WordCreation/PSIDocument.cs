@@ -40,9 +40,9 @@ namespace VALMELIX.Helpers.WordCreation {
                 new TableRowHeight() {
                     Val = 3031U, HeightType = HeightRuleValues.Exact
                 }
-            ), new TableHeader());
+            , new TableHeader()));
 
-            RunProperties runProps = new RunProperties(new RunProperties(),
+            RunProperties runProps = new RunProperties(
                 new RunFonts() {
                     Ascii = "Arial",
                     HighAnsi = "Arial",
