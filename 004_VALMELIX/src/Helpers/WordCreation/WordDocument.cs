@@ -152,8 +152,16 @@ public class WordDocument
 
         if (oldRun != null)
         {
-            oldRun.GetFirstChild<Text>().Text = oldRun.GetFirstChild<Text>().Text.Replace(text, "");
-            pg.Append(new Run(runProperties, new Text(text)));
+            var oldText = oldRun.GetFirstChild<Text>();
+            var index = oldText.Text.IndexOf(text, StringComparison.Ordinal);
+            if (index >= 0)
+            {
+                var tailRun = (Run)oldRun.CloneNode(true);
+                tailRun.GetFirstChild<Text>().Text = oldText.Text.Substring(index + text.Length);
+                oldText.Text = oldText.Text.Substring(0, index);
+                oldRun.InsertAfterSelf(tailRun);
+            }
+            oldRun.InsertAfterSelf(new Run(runProperties, new Text(text)));
         }
     }
 
@@ -240,8 +248,8 @@ public class WordDocument
 
 
         var row = new TableRow(
-            new TableRowProperties(new TableRowHeight() { Val = rowHeight, HeightType = HeightRuleValues.AtLeast }),
-            tableHeader);
+            new TableRowProperties(new TableRowHeight() { Val = rowHeight, HeightType = HeightRuleValues.AtLeast },
+            tableHeader));
 
         var cellProp = new TableCellProperties(
             new TableCellWidth { Width = cellWidth.ToString(), Type = TableWidthUnitValues.Auto },
@@ -260,7 +268,7 @@ public class WordDocument
             new Justification { Val = JustificationValues.Center }
         );
 
-        var runProp = new RunProperties(new RunProperties(), new RunFonts() { ComplexScript = "Arial" },
+        var runProp = new RunProperties(new RunFonts() { ComplexScript = "Arial" },
             boldHeader, new BoldComplexScript(),
             new FontSize { Val = "20" },
             new FontSizeComplexScript { Val = "20" });
@@ -334,7 +342,7 @@ public class WordDocument
                 Run? gen_run = null;
                 foreach (var s in strings)
                 {
-                    gen_run = new Run(new Run(runProperties.CloneNode(true), new Text(s)));
+                    gen_run = new Run(runProperties.CloneNode(true), new Text(s));
                     body?.Append(gen_run);
                 }
             }
@@ -350,7 +358,30 @@ public class WordDocument
                 .ToList()
                 .ForEach(p =>
                 {
-                    p.InnerXml = p.InnerXml.Replace(stringToDelete, "");
+                    var texts = p.Descendants<Text>().ToList();
+                    var full = string.Concat(texts.Select(t => t.Text));
+                    var index = full.IndexOf(stringToDelete, StringComparison.Ordinal);
+                    while (stringToDelete.Length > 0 && index >= 0)
+                    {
+                        var remaining = stringToDelete.Length;
+                        var pos = index;
+                        foreach (var t in texts)
+                        {
+                            if (remaining == 0)
+                                break;
+                            if (pos >= t.Text.Length)
+                            {
+                                pos -= t.Text.Length;
+                                continue;
+                            }
+                            var count = Math.Min(remaining, t.Text.Length - pos);
+                            t.Text = t.Text.Remove(pos, count);
+                            remaining -= count;
+                            pos = 0;
+                        }
+                        full = full.Remove(index, stringToDelete.Length);
+                        index = full.IndexOf(stringToDelete, index, StringComparison.Ordinal);
+                    }
                 });
         }
     }
