@@ -103,11 +103,17 @@ namespace VALMELIX.Misc
                 for (var j = 0; j < mStepCount; j++)
                 {
                     if (CheckCancellationRequested())
+                    {
+                        Stop();
                         return;
+                    }
                     CheckMismatch();
                     mStep++;
                     if (CheckCancellationRequested())
+                    {
+                        Stop();
                         return;
+                    }
                 }
                 Stop();
                 WriteInResult($"[{Name}]{string.Join(Environment.NewLine, mMismtachingCheckResult)}");
