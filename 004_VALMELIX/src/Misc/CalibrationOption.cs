@@ -55,7 +55,13 @@ namespace VALMELIX.Misc
                     mTesterHelper.ChangeVoltages(mVoltage);
                     mTesterHelper.SetValues();
                     mCalibrationManager.SetStatus(step);
-                    if (!WaitStep())
+                    bool stepDone = WaitStep();
+                    if (CheckCancellationRequested())
+                    {
+                        mCalibrationManager.CancelCalibrate();
+                        return;
+                    }
+                    if (!stepDone)
                     {
                         mCalibrationManager.CancelCalibrate();
                         OptionNotification?.Invoke(this, new CoefficientOutOfRangeArgs());
@@ -89,7 +95,7 @@ namespace VALMELIX.Misc
         private bool WaitStep()
         {
             DateTime start = DateTime.Now;
-            while ((DateTime.Now - start).TotalMilliseconds < mStepTimeout)
+            while ((DateTime.Now - start).TotalMilliseconds < mStepTimeout && !CheckCancellationRequested())
             {
                 Task.Delay(1000).Wait();
                 if (mCalibrationManager.GetStatus())
