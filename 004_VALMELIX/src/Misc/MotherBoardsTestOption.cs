@@ -52,6 +52,7 @@ namespace VALMELIX.Misc
             if (CheckCancellationRequested())
                 return;
 
+            bool cancelled = false;
             try
             {
                 foreach (var option in options)
@@ -60,17 +61,22 @@ namespace VALMELIX.Misc
                     mCurrentOption.CancellationIsRequested = false;
                     mCurrentOption.Execute();
                     if (CheckCancellationRequested())
+                    {
+                        cancelled = true;
                         return;
+                    }
                 }
             }
             catch (Exception ex)
             {
                 SetFailed(ex.Message);
+                HaveErrors = true;
             }
             finally
             {
                 CheckOptionsResult();
-                WriteResultInDB();
+                if (!cancelled)
+                    WriteResultInDB();
                 Running = false;
                 Stage = HaveErrors ? mFailedString : mWellDoneString;
             }
@@ -214,7 +220,7 @@ namespace VALMELIX.Misc
             }
             catch (Exception ex)
             {
-                throw;
+                WriteInResult(ex.Message);
             }
 
         }
