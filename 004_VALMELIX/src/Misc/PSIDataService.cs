@@ -62,7 +62,7 @@ namespace VALMELIX.Misc
             mWordGen = new WordGen(mAppText, mFileData);
 
 
-            EmployeesList = GetDataFromJson<ObservableCollection<PSIEmployee>>(mEmployeesFileName, EmployeesList);
+            EmployeesList = GetDataFromJson<ObservableCollection<PSIEmployee>>(mEmployeesFileName, EmployeesList) ?? new ObservableCollection<PSIEmployee>();
             VerifiedDevicesList = GetDataFromJson<List<VerifiedDevice>>(mVerifiedDevicesFileName, VerifiedDevicesList);
 
             TerminalNumber = mDocument.ConnectionTerminal.IdZone.SerialNumber.ToString("00000");
@@ -232,7 +232,7 @@ namespace VALMELIX.Misc
             foreach (var device in VerifiedDevicesList)
             {
                 DateTime.TryParse(device.DateOfNextVerification, out DateTime deadLineDate);
-                if (testDate.Year == deadLineDate.Year && testDate.Month == deadLineDate.Month)
+                if (testDate.Year == deadLineDate.Year && testDate.Month == deadLineDate.Month && testDate <= deadLineDate)
                 {
                     errorList.Add($"У устройства {device.Name} скоро закончится срок поверки!");
                 }
