@@ -49,6 +49,7 @@ namespace TestingBoards.Other
 
         private void StartCheckAppIdle()
         {
+            StopCheckAppIdle();
             InitTimer();
             mDispatcherTimer.Tick += Timer_Tick;
             mDispatcherTimer.Start();
