@@ -208,6 +208,9 @@ namespace VALMELIX.ViewModels {
 			if (s == MessageBoxResult.Yes) {
         if (IsValid) {
 					SaveConfig(true, false);
+					if (IsChanged) {
+						return MessageBoxResult.Cancel;
+					}
         }
 				else {
 					MessageBox.Show(isCloseWindow ? AppText.NotValidSaveWarningText : AppText.NotValidApplyWarningText, AppText.CaptionWarningMessageText, MessageBoxButton.OK, MessageBoxImage.Warning);
