@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using APS.Modbus;
@@ -104,7 +105,7 @@ namespace VALMELIX.ViewModels
         }
 
         #region Calculate
-        public void Calculate()
+        public async void Calculate()
         {
             int[] data = new int[1];
             for(int i = 0; i < Items.RowList[0].CellList.Count; i++)
@@ -120,6 +121,7 @@ namespace VALMELIX.ViewModels
             {
                 if (!mDocument.ConnectionTerminal.TryLogin(true))
                     return;
+                ResetIsEnabled = false;
                 mModbus.WriteMultipleRegisters(74, data);
                 int step = 0;
                 while (step < 3)
@@ -130,7 +132,7 @@ namespace VALMELIX.ViewModels
                     DateTime dt = DateTime.Now;
                     while(true)
                     {
-                        Thread.Sleep(3000);
+                        await Task.Delay(3000);
                         TimeSpan timeSpan = DateTime.Now - dt;
                         step = GetStep();
                         if (step == 0)
