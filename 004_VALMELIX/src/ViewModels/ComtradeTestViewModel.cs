@@ -107,6 +107,7 @@ namespace VALMELIX.ViewModels
         public void UpdateTestsList()
         {
             TestsList.Clear();
+            UpdateSelectedTestsList();
             if (string.IsNullOrEmpty(TestsFolder))
             {
                 return;
@@ -198,7 +199,7 @@ namespace VALMELIX.ViewModels
         {
             if (mDocument.FileData.Debug.IsPrint &&
                 mDocument.FileData.Debug.EnableAllPermMFT.Value &&
-                mDocument.FileData.Debug.EnableTestSignal.Value)
+                !mDocument.FileData.Debug.EnableTestSignal.Value)
             {
                 return;
             }
