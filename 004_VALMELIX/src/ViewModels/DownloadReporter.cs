@@ -143,7 +143,11 @@ namespace VALMELIX.ViewModels
                 mDownloadCancellationTokenSource = new CancellationTokenSource();
 
                 if (!connectionTerminal.UpdateIdZone())
+                {
+                    ResultText = mAppText.DownloadAbortedByError;
+                    IsDownloading = false;
                     return;
+                }
                 
                 if (connectionTerminal.FsAccessViaModbusIsAvailable)
                 {
@@ -203,7 +207,11 @@ namespace VALMELIX.ViewModels
                 mDownloadCancellationTokenSource = new CancellationTokenSource();
 
                 if (!connectionTerminal.UpdateIdZone())
+                {
+                    ResultText = mAppText.DownloadAbortedByError;
+                    IsDownloading = false;
                     return;
+                }
 
                 if (connectionTerminal.FsAccessViaModbusIsAvailable)
                 {
