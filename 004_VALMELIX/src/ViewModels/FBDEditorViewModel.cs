@@ -810,7 +810,17 @@ namespace VALMELIX.ViewModels
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     string[] componentList = File.ReadAllLines(dialog.FileName);
-                    ImportComponents(componentList);
+                    var previousList = ExportComponents();
+                    try
+                    {
+                        ImportComponents(componentList);
+                    }
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException
+                        || ex is IndexOutOfRangeException || ex is ArgumentOutOfRangeException || ex is System.Reflection.TargetInvocationException)
+                    {
+                        ImportComponents(previousList);
+                        System.Windows.MessageBox.Show(ex.Message);
+                    }
                 }
             }
         }
