@@ -259,7 +259,9 @@ namespace VALMELIX.ViewModels
     private void ParseFile()
     {
       var path = Path.Combine(PathToItem, SelectModbusFsItems.Name) + ".log";
-      DownloadItem(SelectModbusFsItems, true);
+      if (!DownloadItem(SelectModbusFsItems, true)) {
+        return;
+      }
       RecordItemsList.Clear();
       using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read), Encoding.GetEncoding(1251)))
       {
@@ -276,7 +278,7 @@ namespace VALMELIX.ViewModels
             }
           }
           IsLoading = false;
-          if (RecordItemsFilterList != null) {
+          if (RecordItemsList.Count > 0) {
             DataWith = RecordItemsList.Select(g => g.Date).Min();
             DataBy = RecordItemsList.Select(g => g.Date).Max();
           }
