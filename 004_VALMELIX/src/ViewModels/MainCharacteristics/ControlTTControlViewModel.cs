@@ -116,7 +116,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                 {
                     for (int k = 0; k < LevelCount; k++)
                     {
-                        if (ApplicationType == ApplicationTypeEnum.Fabt && SchemeType == SchemeTypeEnum.Option1 && i == 1 && k == 0) continue;
+                        if (!((mFileData.Settings.BBVT_IsAvailable[i] && k == 0) || (mFileData.Settings.CLVT_IsAvailable[i] && k == 1))) continue;
                         if (ApplicationType == ApplicationTypeEnum.Rpa)
                         {
                             if (SettingTNBoxList[j].IsCheckedU2 != mVG.V1[i][k].Value ||
@@ -201,7 +201,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
             {
                 for (int k = 0; k < LevelCount; k++)
                 {
-                    if (ApplicationType == ApplicationTypeEnum.Fabt && SchemeType == SchemeTypeEnum.Option1 && i == 1 && k == 0) continue;
+                    if (!((mFileData.Settings.BBVT_IsAvailable[i] && k == 0) || (mFileData.Settings.CLVT_IsAvailable[i] && k == 1))) continue;
                     if (ApplicationType == ApplicationTypeEnum.Rpa)
                     {
                         mVG.V1[i][k].Value = SettingTNBoxList[j].IsCheckedU2;
@@ -277,7 +277,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
             {
                 for (int k = 0; k < LevelCount; k++)
                 {
-                    if (ApplicationType == ApplicationTypeEnum.Fabt && SchemeType == SchemeTypeEnum.Option1 && i == 1 && k == 0) continue;
+                    if (!((mFileData.Settings.BBVT_IsAvailable[i] && k == 0) || (mFileData.Settings.CLVT_IsAvailable[i] && k == 1))) continue;
                     if (ApplicationType == ApplicationTypeEnum.Rpa)
                     {
                         SettingTNBoxList[j].IsCheckedU2 = mVG.V1[i][k].Value;
