@@ -52,6 +52,7 @@ namespace VALMELIX.ViewModels
 
                 case "StartSaving":
                     ResultText = null;
+                    ChangeControlEnabled(header);
                     break;
 
                 default:
