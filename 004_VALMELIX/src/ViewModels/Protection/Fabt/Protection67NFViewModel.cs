@@ -55,6 +55,8 @@ namespace VALMELIX.ViewModels.Protection.Fabt
                     });
                     ActivateBoxList[bus].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V14[bus][level])
                     {
+                        Bus = bus,
+                        Level = level,
                         ItemsSource = mAppText.CommonData.VoltageSourceItemsSource,
                         IsEnabled = mVG.IsEnabledLevelByBBVT(bus) && mVG.IsEnabledLevelByCLVT(bus)
                     });
@@ -153,7 +155,8 @@ namespace VALMELIX.ViewModels.Protection.Fabt
             double coeff = GetVT_Coefficient_3U0(item.Bus, vtSource);
             for (int group = 0; group < mVG.GroupCount; group++)
             {
-                item.RealValue = Math.Round((double)item.ValueObject * coeff, 2);
+                ParamViewModel groupItem = GroupBusList[group][item.Bus].LevelList[item.Level].ParameterDictionary["V26"];
+                groupItem.RealValue = Math.Round((double)groupItem.ValueObject * coeff, 2);
             }
         }
 
