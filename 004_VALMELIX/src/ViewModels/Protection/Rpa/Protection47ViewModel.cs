@@ -35,7 +35,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
                     ActivateBoxList[i].LevelList[j].ParameterDictionary.Add(new ParamViewModel(mVG.V1[i][j]) { IsEnabled = mVG.IsEnabledLevel(i) });
                     ActivateBoxList[i].LevelList[j].ParameterDictionary.Add(new ParamViewModel(mVG.V2[i][j]));
                     ActivateBoxList[i].LevelList[j].ParameterDictionary.Add(new ParamViewModel(mVG.V27[i][j]) { IsVisible = (uint)mFileData.LogicControl.V1[i].Value != 0 });
-                    ActivateBoxList[i].LevelList[j].ParameterDictionary.Add(new ParamViewModel(mVG.V14[i][j]) { ItemsSource = mAppText.CommonData.VoltageSourceItemsSource, IsEnabled = mVG.IsEnabledLevelByBBVT(i) && mVG.IsEnabledLevelByCLVT(i) });
+                    ActivateBoxList[i].LevelList[j].ParameterDictionary.Add(new ParamViewModel(mVG.V14[i][j]) { ItemsSource = mAppText.CommonData.VoltageSourceItemsSource, IsEnabled = mVG.IsEnabledLevelByBBVT(i) && mVG.IsEnabledLevelByCLVT(i), Bus = i, Level = j });
                     mParameterListView.AddRange(ActivateBoxList[i].LevelList[j].ParameterDictionary.Values);
 
                     //Второй экран (Ступени: по блокам БВ)
