@@ -54,6 +54,8 @@ namespace VALMELIX.ViewModels.Protection.Rpa
 
                     ActivateBoxList[buss].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V14[buss][level])
                     {
+                        Bus = buss,
+                        Level = level,
                         ItemsSource = mAppText.CommonData.VoltageSourceItemsSource,
                         IsEnabled = mVG.IsEnabledLevelByBBVT(buss) && mVG.IsEnabledLevelByCLVT(buss)
                     });
@@ -138,7 +140,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
 
             for (int d = 0; d < mVG.GroupCount; d++)
             {
-                item.RealValue = Math.Round((double)item.ValueObject * coefficientVT, 2);
+                GroupBusList[d][item.Bus].LevelList[item.Level].ParameterDictionary["V26"].RealValue = Math.Round((double)GroupBusList[d][item.Bus].LevelList[item.Level].ParameterDictionary["V26"].ValueObject * coefficientVT, 2);
             }
         }
 
