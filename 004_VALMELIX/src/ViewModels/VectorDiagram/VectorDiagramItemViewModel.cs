@@ -501,7 +501,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
             }
             else
             {
-                this.ChartReference = this.VectorSignalDictionary["IA_1IF"];
+                this.ChartReference = this.VectorSignalDictionary.ContainsKey("IA_1IF") ? this.VectorSignalDictionary["IA_1IF"] : this.VectorSignalDictionary.Values.FirstOrDefault();
             }
             if (this.mVectorSettings.VectorSignalDictionary.Count == 0)
             {
@@ -583,7 +583,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
 
         protected void ProcessSection(IEnumerable<KeyValuePair<string, VectorSignal>> charts)
         {
-            double angle = this.ChartReference.Angle;
+            double angle = this.ChartReference?.Angle ?? 0.0;
             Dictionary<string, double> dictionary = new Dictionary<string, double>();
 
             Dictionary<string, double> dictionary2 = new Dictionary<string, double>();
@@ -867,7 +867,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
                     }
                 }
             }
-            this.ChartReference = this.mVectorSettings.ChartReference;
+            this.ChartReference = this.VectorSignalDictionary.Values.FirstOrDefault(g => g.Name == this.mVectorSettings.ChartReference?.Name) ?? this.ChartReference;
         }
     }
 }
