@@ -63,7 +63,7 @@ namespace VALMELIX.Windows
         {
             try
             {
-                using (var stream = new FileStream(mLocalFileName, FileMode.Open))
+                using (var stream = new FileStream(mLocalFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     var stopWatch = Stopwatch.StartNew();
                     await mModbus.UploadFileAsync(mRemoteFileName, stream, mCancellationTokenSource, () =>
