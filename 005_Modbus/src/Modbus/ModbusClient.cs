@@ -836,7 +836,8 @@ namespace APS.Modbus
                     }
                     else if (res == FsResult.FILE_CLOSED)
                     {
-                        (res, _) = await OpenFileAsync(fileName, fileMode, cancellationTokenSource.Token);
+                        (res, _) = await OpenFileAsync(fileName, FsFileMode.Write, cancellationTokenSource.Token);
+                        stream.Position = offset;
                     }
                 }
 
@@ -901,12 +902,21 @@ namespace APS.Modbus
                     try
                     {
                         res = FileOpen(fileName, mode, out fileSize);
+                        if (res != FsResult.SD_BUSY) break;
+                        Task.Delay(1000).Wait();
                     }
                     catch (Exception)
                     {
                         Task.Delay(1000).Wait();
                     }
                 } while (res != FsResult.OK && !token.IsCancellationRequested);
+                if (res != FsResult.OK && !token.IsCancellationRequested)
+                {
+                    throw new ModbusClientException($"Open file error: {res}")
+                    {
+                        Result = res
+                    };
+                }
                 return (res, fileSize);
             });
         }
