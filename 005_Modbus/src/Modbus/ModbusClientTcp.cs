@@ -36,6 +36,7 @@ namespace APS.Modbus
             {
                 if (Connected)
                 {
+                    if (mTcpDevice == null) Connect(); // сокет закрыт после недочитанного ответа
                     var buffer = CreateAdu(pdu);
                     Write(buffer);
                     int len = (UshortBE(Read(7), 4) - 1);
@@ -83,6 +84,17 @@ namespace APS.Modbus
             Connected = false;
         }
 
+        /// <summary>
+        /// Закрытие сокета с недочитанным ответом (Connected не меняется): следующий запрос подключится заново
+        /// </summary>
+        private void DropSocket()
+        {
+            mTcpStream?.Dispose();
+            mTcpDevice?.Dispose();
+            mTcpStream = null;
+            mTcpDevice = null;
+        }
+
         private byte[] CreateAdu(byte[] pdu)
         {
             ushort transactionId = 0x0000;
@@ -112,14 +124,26 @@ namespace APS.Modbus
                     byte[] buffer = new byte[count];
                     mTcpStream.ReadTimeout = 5000;
                     int res = 0;
-                    while (res < count)
+                    try
                     {
-                        int n = mTcpStream.Read(buffer, res, count - res);
-                        if (n <= 0) break;
-                        res += n;
+                        while (res < count)
+                        {
+                            int n = mTcpStream.Read(buffer, res, count - res);
+                            if (n <= 0) break;
+                            res += n;
+                        }
+                    }
+                    catch
+                    {
+                        DropSocket();
+                        throw;
                     }
                     mTcpStream.ReadTimeout = 500;
-                    if (res != count) throw new ModbusClientException(string.Format("TCP reading error, expected length {0}, real {1}.", count, res));
+                    if (res != count)
+                    {
+                        DropSocket();
+                        throw new ModbusClientException(string.Format("TCP reading error, expected length {0}, real {1}.", count, res));
+                    }
                     return buffer;
                 }
                 throw new ModbusClientException("TCP socket isn't connected.");
