@@ -773,7 +773,7 @@ namespace VALMELIX.Helpers
                 }
                 if (mTcpDevice == null) return;
                 mTcpStream = mTcpDevice.GetStream();
-                mTcpStream.ReadTimeout = -1;
+                mTcpStream.ReadTimeout = Timeout;
             }
             catch (Exception e)
             {
@@ -826,7 +826,16 @@ namespace VALMELIX.Helpers
                 if (mTcpDevice.Connected)
                 {
                     var buf = new byte[count];
-                    mTcpStream.Read(buf, 0, buf.Length);
+                    int offset = 0;
+                    while (offset < buf.Length)
+                    {
+                        int received = mTcpStream.Read(buf, offset, buf.Length - offset);
+                        if (received == 0)
+                        {
+                            throw new ModbusClientException("TCP connection closed by remote host.");
+                        }
+                        offset += received;
+                    }
                     return buf;
                 }
                 throw new ModbusClientException("TCP socket isn't connected.");
