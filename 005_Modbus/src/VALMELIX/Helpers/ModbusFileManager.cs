@@ -220,7 +220,7 @@ namespace VALMELIX.Helpers
                 while (true)
                 {
                     FsResult result = mClient.DirRead(out FsProps props);
-                    if (result == FsResult.DIR_END)
+                    if (result != FsResult.OK)
                     {
                         break;
                     }
@@ -261,6 +261,7 @@ namespace VALMELIX.Helpers
                             if (totalTime.ElapsedMilliseconds - timeoutStartMs >= 5000)
                             {
                                 totalTime.Stop();
+                                mClient.FileClose();
                                 mDispatcher.Invoke(() => NotifyError?.Invoke(this, FileManagerError.Timeout));
                                 return;
                             }
@@ -280,6 +281,7 @@ namespace VALMELIX.Helpers
                         }
                         else
                         {
+                            mClient.FileClose();
                             throw new ModbusClientException($"File read error: {result}");
                         }
                     }
