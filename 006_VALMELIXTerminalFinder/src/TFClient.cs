@@ -48,12 +48,12 @@ namespace VALMELIX.TerminalFinder
                         new FindDevsPacket().Send(cli);
 
                         var buf = new Byte[3];
-                        cli.Client.Receive(buf);
+                        ReceiveExact(cli.Client, buf);
                         var command = buf[0];
                         var length = BitConverter.ToUInt16(buf, 1);
                         buf = new Byte[length];
                         if (length > 0)
-                            cli.Client.Receive(buf);
+                            ReceiveExact(cli.Client, buf);
 
                         if (command == 1)
                         {
@@ -149,6 +149,18 @@ namespace VALMELIX.TerminalFinder
                 {
                     cli?.Close();
                 }
+            }
+        }
+
+        internal static void ReceiveExact(Socket socket, Byte[] buf)
+        {
+            var read = 0;
+            while (read < buf.Length)
+            {
+                var n = socket.Receive(buf, read, buf.Length - read, SocketFlags.None);
+                if (n == 0)
+                    throw new SocketException((int)SocketError.ConnectionReset);
+                read += n;
             }
         }
     }
