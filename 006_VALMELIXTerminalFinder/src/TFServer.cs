@@ -101,19 +101,22 @@ namespace VALMELIX.TerminalFinder
                     {
                         TcpClient newClient = server.AcceptTcpClient();
 
-                        do
+                        lock (mClientsLocker)
                         {
-                            ++mId;
-                        } while (mClients.Exists(c => c.ID == mId));
+                            do
+                            {
+                                ++mId;
+                            } while (mClients.Exists(c => c.ID == mId));
 
-                        TFDebug.Log($"Client [{mId}] connected");
+                            TFDebug.Log($"Client [{mId}] connected");
 
-                        TFClientHandler client = new TFClientHandler(mId, newClient, this);
+                            TFClientHandler client = new TFClientHandler(mId, newClient, this);
 
-                        mClients.Add(client);
+                            mClients.Add(client);
 
-                        if (mClients.Count == 1)
-                            TFDebug.Log("Terminal finder enabled");
+                            if (mClients.Count == 1)
+                                TFDebug.Log("Terminal finder enabled");
+                        }
                     }
                 }
                 catch (SocketException ex)
@@ -178,6 +181,10 @@ namespace VALMELIX.TerminalFinder
                     }
                     else
                         TFDebug.Log(ex.Message);
+                }
+                catch (Exception ex)
+                {
+                    TFDebug.Log(ex.Message);
                 }
             }
 
