@@ -84,7 +84,7 @@ namespace VALMELIX.Controls
             }
         }
 
-        public bool OptionIsEnabled => BindingMode == BindingModeEnum.Value || BindingMode == BindingModeEnum.Element;
+        public bool OptionIsEnabled => BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element;
 
         public int Color
         {
