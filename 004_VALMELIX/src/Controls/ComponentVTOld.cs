@@ -74,7 +74,7 @@ namespace VALMELIX.Controls
 
         public bool OptionIsEnabled
         {
-            get { return BindingMode == BindingModeEnum.CB || BindingMode == BindingModeEnum.Element; }
+            get { return BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element; }
         }
 
         public override int Option
