@@ -84,7 +84,7 @@ namespace VALMELIX.Controls {
       }
     }
 
-    public bool OptionIsEnabled => BindingMode == BindingModeEnum.Option || BindingMode == BindingModeEnum.Element;
+    public bool OptionIsEnabled => BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element;
 
     public int Color {
       get => SelectedColor.ToInt();
