@@ -92,7 +92,7 @@ namespace VALMELIX.Controls {
       }
     }
 
-    public bool OptionIsEnabled => BindingMode == BindingModeEnum.Option || BindingMode == BindingModeEnum.Element;
+    public bool OptionIsEnabled => BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element;
     public System.Windows.Media.Color Color => mOption == 0 ? Colors.Red : Colors.Black;
 
     public override int Option {
