@@ -99,7 +99,7 @@ namespace VALMELIX.Controls {
     public Visibility ElementVisibility =>
       BindingMode == BindingModeEnum.Element ? Visibility.Visible : Visibility.Collapsed;
 
-    public bool OptionIsEnabled => BindingMode == BindingModeEnum.Option || BindingMode == BindingModeEnum.Element;
+    public bool OptionIsEnabled => BindingMode == BindingModeEnum.None || BindingMode == BindingModeEnum.Element;
     public System.Windows.Media.Color Color => mOption == 0 ? Colors.Red : Colors.Black;
 
     public override int Option {
