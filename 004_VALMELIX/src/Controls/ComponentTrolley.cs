@@ -142,8 +142,8 @@ namespace VALMELIX.Controls
                         }
                         else if (BindingMode == BindingModeEnum.CB_2BC)
                         {
-                            OpenedState = VI.VI_CB_CONTR_OPENED_2VV.ToString();
-                            ClosedState = VI.VI_CB_CONTR_CLOSED_2VV.ToString();
+                            OpenedState = VI.VI_CB_CONTR_OPENED_2SV.ToString();
+                            ClosedState = VI.VI_CB_CONTR_CLOSED_2SV.ToString();
 
                             TrolleyOperPos = string.Empty;
                             TrolleyContrPos = string.Empty;
