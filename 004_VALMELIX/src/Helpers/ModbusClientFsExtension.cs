@@ -51,7 +51,7 @@ namespace VALMELIX.Helpers
         {
             try
             {
-                using (var fs = new FileStream(localPath, FileMode.Open))
+                using (var fs = new FileStream(localPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     modbusClient.UploadFileAsync(remotePath, fs).Wait();
 
