@@ -9,6 +9,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace TerminalStandIn
@@ -32,6 +33,18 @@ namespace TerminalStandIn
         public byte SchemeType { get; set; }
         public bool Busy { get; set; }
         public string Location { get; set; } = "Stand-in";
+
+        /// <summary>
+        /// Задержка следующего ответа Modbus, мс (терминал занят); 0 - без задержки
+        /// </summary>
+        public int NextReplyDelay { get; set; }
+
+        private volatile bool mCloseFile;
+
+        /// <summary>
+        /// Терминал сам закрывает открытый файл: следующее обращение к нему - FILE_CLOSED
+        /// </summary>
+        public void CloseOpenFile() => mCloseFile = true;
 
         public Terminal(string root, int modbusPort, int discoveryPort)
         {
@@ -90,6 +103,12 @@ namespace TerminalStandIn
                         var pdu = new byte[((header[4] << 8) | header[5]) - 1];
                         stream.ReadExactly(pdu);
                         byte[] reply = Answer(pdu, session);
+                        int delay = NextReplyDelay;
+                        if (delay > 0)
+                        {
+                            NextReplyDelay = 0;
+                            Thread.Sleep(delay);
+                        }
                         var adu = new List<byte>(header.Take(4)) { (byte)((reply.Length + 1) >> 8), (byte)(reply.Length + 1), header[6] };
                         adu.AddRange(reply);
                         stream.Write(adu.ToArray());
@@ -169,6 +188,12 @@ namespace TerminalStandIn
         {
             byte sub = pdu[1];
             var reply = new List<byte> { 0x41, sub };
+            if (mCloseFile && s.File != null)
+            {
+                mCloseFile = false;
+                s.File.Dispose();
+                s.File = null;
+            }
             switch (sub)
             {
                 case 0x02: // DirOpen: [len] path\0

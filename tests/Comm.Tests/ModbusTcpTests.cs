@@ -41,7 +41,7 @@ namespace Comm.Tests
             Assert.Equal(new[] { 1, 0x8000, 0xFFFF }, mClient.ReadHoldingRegisters(84, 3));
         }
 
-        [Fact(Timeout = 30000)] // the client retries a failing open without end
+        [Fact(Timeout = 30000)] // the client retries a busy open until cancelled
         public async Task UploadedFileIsListedAndDownloadedBack()
         {
             var data = new byte[3000]; // три блока по 1024 байта
@@ -58,6 +58,36 @@ namespace Comm.Tests
             var back = new MemoryStream();
             await mClient.DownloadFileAsync("test_osc/осц.dat", back);
             Assert.Equal(data, back.ToArray());
+        }
+
+        [Fact(Timeout = 30000)]
+        public async Task UploadGoesOnWhenTheTerminalClosesTheFile()
+        {
+            var data = new byte[3000];
+            new Random(2).NextBytes(data);
+            int blocks = 0;
+            await mClient.UploadFileAsync("test_osc/a.bin", new MemoryStream(data), null, () =>
+            {
+                if (++blocks == 1) mTerminal.CloseOpenFile();
+            });
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(mFolder, "test_osc", "a.bin")));
+        }
+
+        [Fact(Timeout = 30000)]
+        public async Task MissingFileIsReported()
+        {
+            var ex = await Assert.ThrowsAsync<ModbusClientException>(() => mClient.DownloadFileAsync("test_osc/нет.dat", new MemoryStream()));
+            Assert.Equal(FsResult.FILE_NOT_EXIST, ex.Result);
+        }
+
+        [Fact]
+        public void LateReplyIsNotTakenForTheNextRequest()
+        {
+            mClient.WriteMultipleRegisters(84, 1, 2, 3);
+            mClient.WriteMultipleRegisters(100, 7, 8);
+            mTerminal.NextReplyDelay = 6000; // дольше 5 с ожидания ответа клиентом
+            Assert.ThrowsAny<Exception>(() => mClient.ReadHoldingRegisters(84, 3));
+            Assert.Equal(new[] { 7, 8 }, mClient.ReadHoldingRegisters(100, 2));
         }
 
         [Fact]
