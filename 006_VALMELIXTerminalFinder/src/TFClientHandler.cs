@@ -29,12 +29,12 @@ namespace VALMELIX.TerminalFinder
                 while (mClient.ReallyConnected())
                 {
                     var buffer = new Byte[3];
-                    mClient.Client.Receive(buffer);
+                    TFClient.ReceiveExact(mClient.Client, buffer);
                     var command = buffer[0];
                     var length = BitConverter.ToUInt16(buffer, 1);
                     buffer = new Byte[length];
                     if (length > 0)
-                        mClient.Client.Receive(buffer);
+                        TFClient.ReceiveExact(mClient.Client, buffer);
 
                     if (command == 1) /* FindDevs */
                     {
