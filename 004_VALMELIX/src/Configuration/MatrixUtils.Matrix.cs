@@ -269,6 +269,13 @@ namespace VALMELIX.Configuration
                 mFileData.Message.ItemList.Add(new MessageItem(local ?? string.Empty, english ?? string.Empty));
                 mFileData.MatrixMsg.ItemList.Add(new MatrixMsgItem(elementName, mFileData.Message.ItemList.Count - 1));
             }
+            else if (mFileData.MatrixMsg.ItemList.Any(g => g != item && g.Index == item.Index) &&
+                (GetMessage(elementName, true) != (local ?? string.Empty) || GetMessage(elementName, false) != (english ?? string.Empty)))
+            {
+                // Строку [Message] называет и другой сигнал, а текст этого изменён: у этого своя строка
+                mFileData.Message.ItemList.Add(new MessageItem(local ?? string.Empty, english ?? string.Empty));
+                item.Index = mFileData.Message.ItemList.Count - 1;
+            }
             else
             {
                 mFileData.Message.ItemList[item.Index] = new MessageItem(local ?? string.Empty, english ?? string.Empty);
