@@ -91,6 +91,19 @@ namespace Model.Tests
         }
 
         /// <summary>
+        /// The equations screen's check: a comma in plain brackets (no function's arguments) is reported on its line
+        /// </summary>
+        public static void CommaOutsideFunctionIsReported()
+        {
+            var fileData = new FileData(ApplicationTypeEnum.Rpa);
+            string text = "V1 = I1 AND NOT I2" + Environment.NewLine + "V2 = (I1, I2)";
+
+            var messages = fileData.SyntaxAnalyzer.Analyze(text.GetLogicEqItemList(), new List<SectionLogicEqDt.LogicEqDtItem>()).ToList();
+
+            Assert.Equal(2, Assert.Single(messages).Line);
+        }
+
+        /// <summary>
         /// A label typed on two lines on the LED screen (Enter in its text box) comes back on two lines
         /// </summary>
         public static void TwoLineLedLabelSurvivesSave()
@@ -125,6 +138,40 @@ namespace Model.Tests
             var opened = SaveAndOpen(document, false);
             var reopened = new MatrixUtils(opened.FileData).GenerateMatrixFunctions(ShowMatrixHorizontal.Event, null);
             Assert.All(reopened.RowList[0].CellList.OfType<CellMsgModel>(), g => Assert.Equal("Сообщение", g.WindowText));
+        }
+
+        /// <summary>
+        /// A file whose two signals name one [Message] line: one signal's event message edited on the control matrix,
+        /// the other keeps its text
+        /// </summary>
+        public static void SharedMessageLineKeepsOtherText()
+        {
+            var document = new ConfigurationFileViewModel();
+            document.NewFile(ApplicationTypeEnum.Rpa);
+            string path = Path.Combine(sTemp, Path.GetRandomFileName());
+            Assert.True(document.SaveFile(path));
+            var first = document.FileData.MatrixMsg.ItemList[0];
+            var second = document.FileData.MatrixMsg.ItemList[1];
+            string text = File.ReadAllText(path, sCp1251).Replace($" = {second}{Environment.NewLine}", $" = {second.ElementName}; {first.Index + 1}{Environment.NewLine}");
+            text = text.Replace($"0x{document.FileData.Crc.Checksum.Value:X8}", $"0x{Utils.GetConfigChecksum(text):X8}");
+            File.WriteAllText(path, text, sCp1251);
+            MessageBox.Shown.Clear();
+            var window = new DeviceWindowViewModel(null);
+            Assert.True(window.OpenFile(path) && MessageBox.Shown.Count == 0, string.Join(Environment.NewLine, MessageBox.Shown));
+            string firstText = document.FileData.Message.ItemList[first.Index].Local;
+
+            var utils = new MatrixUtils(window.ActiveDocument.FileData);
+            var matrix = utils.GenerateMatrixProtections(ShowMatrixHorizontal.Event, null);
+            int lines = window.ActiveDocument.FileData.Message.ItemList.Count;
+            utils.Save(matrix); // Apply with the shared line's texts unedited: no line of its own
+            Assert.Equal(lines, window.ActiveDocument.FileData.Message.ItemList.Count);
+            matrix.RowList.Single(g => g.ElementName == first.ElementName).CellList.OfType<CellMsgModel>().ToList().ForEach(g => g.WindowText = "Сообщение");
+            utils.Save(matrix);
+
+            var opened = SaveAndOpen(window.ActiveDocument, false);
+            var reopened = new MatrixUtils(opened.FileData).GenerateMatrixProtections(ShowMatrixHorizontal.Event, null);
+            Assert.All(reopened.RowList.Single(g => g.ElementName == first.ElementName).CellList.OfType<CellMsgModel>(), g => Assert.Equal("Сообщение", g.WindowText));
+            Assert.Equal(firstText, reopened.RowList.Single(g => g.ElementName == second.ElementName).CellList.OfType<CellMsgModel>().First(g => g.IsLocal).WindowText);
         }
 
         /// <summary>

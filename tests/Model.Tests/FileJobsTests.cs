@@ -17,9 +17,15 @@ namespace Model.Tests
         public void EquationErrorIsReported() => ModelContext.Run(nameof(FileJobs.EquationErrorIsReported));
 
         [Fact]
+        public void CommaOutsideFunctionIsReported() => ModelContext.Run(nameof(FileJobs.CommaOutsideFunctionIsReported));
+
+        [Fact]
         public void TwoLineLedLabelSurvivesSave() => ModelContext.Run(nameof(FileJobs.TwoLineLedLabelSurvivesSave));
 
         [Fact]
         public void ClearedMessageSetAgainSurvivesSave() => ModelContext.Run(nameof(FileJobs.ClearedMessageSetAgainSurvivesSave));
+
+        [Fact]
+        public void SharedMessageLineKeepsOtherText() => ModelContext.Run(nameof(FileJobs.SharedMessageLineKeepsOtherText));
     }
 }
