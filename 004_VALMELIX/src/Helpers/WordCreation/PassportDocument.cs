@@ -246,7 +246,7 @@ namespace VALMELIX.Helpers.WordCreation
 
         private void FillCompleteness(string document)
         {
-            RunProperties runProperties = new RunProperties(new RunProperties(
+            RunProperties runProperties = new RunProperties(
                     new RunFonts
                     {
                         Ascii = "Times New Roman",
@@ -262,7 +262,7 @@ namespace VALMELIX.Helpers.WordCreation
                     {
                         Val = "22"
                     }
-            ));
+            );
 
             ParagraphProperties paragraphProperties = new ParagraphProperties(
                     new ParagraphStyleId()
@@ -323,7 +323,6 @@ namespace VALMELIX.Helpers.WordCreation
             }
 
             RunProperties runProperties = new RunProperties(
-                    new RunProperties(
                         new RunFonts
                         {
                             Ascii = "Times New Roman",
@@ -339,7 +338,6 @@ namespace VALMELIX.Helpers.WordCreation
                         {
                             Val = "22"
                         }
-                    )
                 );
 
             ParagraphProperties paragraphProperties = new ParagraphProperties(
