@@ -91,13 +91,13 @@ namespace VALMELIX.Helpers.WordCreation
 
                 mPowerRefValues.Add($"IN{i + 1}", "1");
                 mPowerRefValues.Add($"INU0{i + 1}", "0.00006");
+                mPowerRefValues.Add($"UIA{i + 1}", "0.04");
+                mPowerRefValues.Add($"UIB{i + 1}", "0.04");
+                mPowerRefValues.Add($"UIC{i + 1}", "0.04");
+                mPowerRefValues.Add($"UIN{i + 1}", "0.085");
 
                 if (boardList[i].Value != BoardTypeEnum.AB_Type_2)
                 {
-                    mPowerRefValues.Add($"UIA{i + 1}", "0.04");
-                    mPowerRefValues.Add($"UIB{i + 1}", "0.04");
-                    mPowerRefValues.Add($"UIC{i + 1}", "0.04");
-                    mPowerRefValues.Add($"UIN{i + 1}", "0.085");
                     mPowerRefValues.Add($"UASH{i + 1}", "57.74");
                     mPowerRefValues.Add($"UBSH{i + 1}", "57.74");
                     mPowerRefValues.Add($"UCSH{i + 1}", "57.74");
