@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using LanguageHelper;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using VALMELIX.Helpers.WordCreation;
 using VALMELIX.ViewModels;
 using Xunit;
 using MessageBox = System.Windows.MessageBox;
@@ -172,6 +174,44 @@ namespace Model.Tests
             var reopened = new MatrixUtils(opened.FileData).GenerateMatrixProtections(ShowMatrixHorizontal.Event, null);
             Assert.All(reopened.RowList.Single(g => g.ElementName == first.ElementName).CellList.OfType<CellMsgModel>(), g => Assert.Equal("Сообщение", g.WindowText));
             Assert.Equal(firstText, reopened.RowList.Single(g => g.ElementName == second.ElementName).CellList.OfType<CellMsgModel>().First(g => g.IsLocal).WindowText);
+        }
+
+        /// <summary>
+        /// The acceptance test's power consumption table for the default analog boards (AB_Type_1, then the current board
+        /// AB_Type_2): it is built, and the first board keeps its trip-voltage row (UСРАБ). The table's methods are private;
+        /// they are called as InitTablesDictionary calls them.
+        /// </summary>
+        public static void PowerTableForDefaultBoards()
+        {
+            var document = NewPSIDocument(BoardTypeEnum.AB_Type_1, BoardTypeEnum.AB_Type_2);
+
+            typeof(PSIDocument).GetMethod("InitPowerRefValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document, null);
+            object table = typeof(PSIDocument).GetMethod("CreatePowerConsumptionTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document, null);
+
+            string text = (string)table.GetType().GetProperty("InnerText").GetValue(table);
+            Assert.Equal(1, text.Split("СРАБ").Length - 1);
+        }
+
+        /// <summary>
+        /// The acceptance test's isolation table for a current board AB_Type_2 first and a board AB_Type_1 second is built
+        /// </summary>
+        public static void IsolationTableForCurrentBoardFirst()
+        {
+            var document = NewPSIDocument(BoardTypeEnum.AB_Type_2, BoardTypeEnum.AB_Type_1);
+
+            Assert.NotNull(typeof(PSIDocument).GetMethod(nameof(PSIDocument.CreateIsolationTable)).Invoke(document, null));
+        }
+
+        /// <summary>
+        /// The acceptance test's document (no employees, devices, tester) for a file with these analog boards
+        /// </summary>
+        private static PSIDocument NewPSIDocument(BoardTypeEnum e1, BoardTypeEnum e2)
+        {
+            var fileData = new FileData(ApplicationTypeEnum.Rpa);
+            fileData.Config.E1.Value = e1;
+            fileData.Config.E2.Value = e2;
+            return new PSIDocument(fileData, "", "00001", "", "", "01.01.2026",
+                new System.Collections.ObjectModel.ObservableCollection<PSIEmployee>(), null, null, new List<VerifiedDevice>());
         }
 
         /// <summary>

@@ -27,5 +27,11 @@ namespace Model.Tests
 
         [Fact]
         public void SharedMessageLineKeepsOtherText() => ModelContext.Run(nameof(FileJobs.SharedMessageLineKeepsOtherText));
+
+        [Fact]
+        public void PowerTableForDefaultBoards() => ModelContext.Run(nameof(FileJobs.PowerTableForDefaultBoards));
+
+        [Fact]
+        public void IsolationTableForCurrentBoardFirst() => ModelContext.Run(nameof(FileJobs.IsolationTableForCurrentBoardFirst));
     }
 }
