@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using LanguageHelper;
 using VALMELIX.CommonViewModels;
 using VALMELIX.Configuration;
 using VALMELIX.Helpers;
+using VALMELIX.Helpers.WordCreation;
 using VALMELIX.ViewModels;
 using Xunit;
 using MessageBox = System.Windows.MessageBox;
@@ -91,6 +93,19 @@ namespace Model.Tests
         }
 
         /// <summary>
+        /// The equations screen's check: a comma in plain brackets (no function's arguments) is reported on its line
+        /// </summary>
+        public static void CommaOutsideFunctionIsReported()
+        {
+            var fileData = new FileData(ApplicationTypeEnum.Rpa);
+            string text = "V1 = I1 AND NOT I2" + Environment.NewLine + "V2 = (I1, I2)";
+
+            var messages = fileData.SyntaxAnalyzer.Analyze(text.GetLogicEqItemList(), new List<SectionLogicEqDt.LogicEqDtItem>()).ToList();
+
+            Assert.Equal(2, Assert.Single(messages).Line);
+        }
+
+        /// <summary>
         /// A label typed on two lines on the LED screen (Enter in its text box) comes back on two lines
         /// </summary>
         public static void TwoLineLedLabelSurvivesSave()
@@ -125,6 +140,78 @@ namespace Model.Tests
             var opened = SaveAndOpen(document, false);
             var reopened = new MatrixUtils(opened.FileData).GenerateMatrixFunctions(ShowMatrixHorizontal.Event, null);
             Assert.All(reopened.RowList[0].CellList.OfType<CellMsgModel>(), g => Assert.Equal("Сообщение", g.WindowText));
+        }
+
+        /// <summary>
+        /// A file whose two signals name one [Message] line: one signal's event message edited on the control matrix,
+        /// the other keeps its text
+        /// </summary>
+        public static void SharedMessageLineKeepsOtherText()
+        {
+            var document = new ConfigurationFileViewModel();
+            document.NewFile(ApplicationTypeEnum.Rpa);
+            string path = Path.Combine(sTemp, Path.GetRandomFileName());
+            Assert.True(document.SaveFile(path));
+            var first = document.FileData.MatrixMsg.ItemList[0];
+            var second = document.FileData.MatrixMsg.ItemList[1];
+            string text = File.ReadAllText(path, sCp1251).Replace($" = {second}{Environment.NewLine}", $" = {second.ElementName}; {first.Index + 1}{Environment.NewLine}");
+            text = text.Replace($"0x{document.FileData.Crc.Checksum.Value:X8}", $"0x{Utils.GetConfigChecksum(text):X8}");
+            File.WriteAllText(path, text, sCp1251);
+            MessageBox.Shown.Clear();
+            var window = new DeviceWindowViewModel(null);
+            Assert.True(window.OpenFile(path) && MessageBox.Shown.Count == 0, string.Join(Environment.NewLine, MessageBox.Shown));
+            string firstText = document.FileData.Message.ItemList[first.Index].Local;
+
+            var utils = new MatrixUtils(window.ActiveDocument.FileData);
+            var matrix = utils.GenerateMatrixProtections(ShowMatrixHorizontal.Event, null);
+            int lines = window.ActiveDocument.FileData.Message.ItemList.Count;
+            utils.Save(matrix); // Apply with the shared line's texts unedited: no line of its own
+            Assert.Equal(lines, window.ActiveDocument.FileData.Message.ItemList.Count);
+            matrix.RowList.Single(g => g.ElementName == first.ElementName).CellList.OfType<CellMsgModel>().ToList().ForEach(g => g.WindowText = "Сообщение");
+            utils.Save(matrix);
+
+            var opened = SaveAndOpen(window.ActiveDocument, false);
+            var reopened = new MatrixUtils(opened.FileData).GenerateMatrixProtections(ShowMatrixHorizontal.Event, null);
+            Assert.All(reopened.RowList.Single(g => g.ElementName == first.ElementName).CellList.OfType<CellMsgModel>(), g => Assert.Equal("Сообщение", g.WindowText));
+            Assert.Equal(firstText, reopened.RowList.Single(g => g.ElementName == second.ElementName).CellList.OfType<CellMsgModel>().First(g => g.IsLocal).WindowText);
+        }
+
+        /// <summary>
+        /// The acceptance test's power consumption table for the default analog boards (AB_Type_1, then the current board
+        /// AB_Type_2): it is built, and the first board keeps its trip-voltage row (UСРАБ). The table's methods are private;
+        /// they are called as InitTablesDictionary calls them.
+        /// </summary>
+        public static void PowerTableForDefaultBoards()
+        {
+            var document = NewPSIDocument(BoardTypeEnum.AB_Type_1, BoardTypeEnum.AB_Type_2);
+
+            typeof(PSIDocument).GetMethod("InitPowerRefValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document, null);
+            object table = typeof(PSIDocument).GetMethod("CreatePowerConsumptionTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(document, null);
+
+            string text = (string)table.GetType().GetProperty("InnerText").GetValue(table);
+            Assert.Equal(1, text.Split("СРАБ").Length - 1);
+        }
+
+        /// <summary>
+        /// The acceptance test's isolation table for a current board AB_Type_2 first and a board AB_Type_1 second is built
+        /// </summary>
+        public static void IsolationTableForCurrentBoardFirst()
+        {
+            var document = NewPSIDocument(BoardTypeEnum.AB_Type_2, BoardTypeEnum.AB_Type_1);
+
+            Assert.NotNull(typeof(PSIDocument).GetMethod(nameof(PSIDocument.CreateIsolationTable)).Invoke(document, null));
+        }
+
+        /// <summary>
+        /// The acceptance test's document (no employees, devices, tester) for a file with these analog boards
+        /// </summary>
+        private static PSIDocument NewPSIDocument(BoardTypeEnum e1, BoardTypeEnum e2)
+        {
+            var fileData = new FileData(ApplicationTypeEnum.Rpa);
+            fileData.Config.E1.Value = e1;
+            fileData.Config.E2.Value = e2;
+            return new PSIDocument(fileData, "", "00001", "", "", "01.01.2026",
+                new System.Collections.ObjectModel.ObservableCollection<PSIEmployee>(), null, null, new List<VerifiedDevice>());
         }
 
         /// <summary>

@@ -17,9 +17,21 @@ namespace Model.Tests
         public void EquationErrorIsReported() => ModelContext.Run(nameof(FileJobs.EquationErrorIsReported));
 
         [Fact]
+        public void CommaOutsideFunctionIsReported() => ModelContext.Run(nameof(FileJobs.CommaOutsideFunctionIsReported));
+
+        [Fact]
         public void TwoLineLedLabelSurvivesSave() => ModelContext.Run(nameof(FileJobs.TwoLineLedLabelSurvivesSave));
 
         [Fact]
         public void ClearedMessageSetAgainSurvivesSave() => ModelContext.Run(nameof(FileJobs.ClearedMessageSetAgainSurvivesSave));
+
+        [Fact]
+        public void SharedMessageLineKeepsOtherText() => ModelContext.Run(nameof(FileJobs.SharedMessageLineKeepsOtherText));
+
+        [Fact]
+        public void PowerTableForDefaultBoards() => ModelContext.Run(nameof(FileJobs.PowerTableForDefaultBoards));
+
+        [Fact]
+        public void IsolationTableForCurrentBoardFirst() => ModelContext.Run(nameof(FileJobs.IsolationTableForCurrentBoardFirst));
     }
 }
