@@ -59,7 +59,7 @@ namespace VALMELIX.TerminalFinder
                         {
                             lock (DevicesLocker)
                             {
-                                var recedDevs = new List<ConnectionInfo>();
+                                var receivedDevs = new List<ConnectionInfo>();
                                 using (var stream = new MemoryStream(buf))
                                 {
                                     using (var reader = new BinaryReader(stream))
@@ -71,24 +71,24 @@ namespace VALMELIX.TerminalFinder
                                             var devData = reader.ReadBytes(deviceLength);
                                             var fields = TFField.GetFieldsFromServer(devData);
                                             var dev = ConnectionInfo.Get(fields);
-                                            recedDevs.Add(dev);
+                                            receivedDevs.Add(dev);
                                         }
                                     }
                                 }
-                                recedDevs.RemoveAll(d => d.ChipID == null);
+                                receivedDevs.RemoveAll(d => d.ChipID == null);
 
                                 foreach (var dev in Devices)
                                     dev.IsObsolete = true;
-                                foreach (var newDev in recedDevs)
+                                foreach (var newDev in receivedDevs)
                                 {
-                                    var newDewEth = newDev as ConnectionInfoEth;
-                                    if (newDewEth != null && newDewEth.ChipID != null)
+                                    var newDevEth = newDev as ConnectionInfoEth;
+                                    if (newDevEth != null && newDevEth.ChipID != null)
                                     {
-                                        var duplicates = Devices.Where(g => g.AdditionalInfo == newDewEth.AdditionalInfo && !g.Is(newDewEth));
+                                        var duplicates = Devices.Where(g => g.AdditionalInfo == newDevEth.AdditionalInfo && !g.Is(newDevEth));
                                         foreach (var dup in duplicates)
                                         {
                                             dup.IsDuplicate = true;
-                                            newDewEth.IsDuplicate = true;
+                                            newDevEth.IsDuplicate = true;
                                         }
                                     }
 
@@ -120,10 +120,10 @@ namespace VALMELIX.TerminalFinder
                                         existingDevice.SchemeType = newDev.SchemeType;
                                         existingDevice.Location = newDev.Location;
 
-                                        if (newDewEth != null)
+                                        if (newDevEth != null)
                                         {
-                                            (existingDevice as ConnectionInfoEth).IP = newDewEth.IP;
-                                            (existingDevice as ConnectionInfoEth).Port = newDewEth.Port;
+                                            (existingDevice as ConnectionInfoEth).IP = newDevEth.IP;
+                                            (existingDevice as ConnectionInfoEth).Port = newDevEth.Port;
                                         }
                                     }
                                 }

@@ -393,8 +393,8 @@ namespace VALMELIX.TerminalFinder
 
         internal LocationField(BinaryReader reader, Boolean fromDevice)
         {
-            var lenght = fromDevice ? 65 : (Int32)reader.ReadByte();
-            var data = reader.ReadBytes(lenght);
+            var length = fromDevice ? 65 : (Int32)reader.ReadByte();
+            var data = reader.ReadBytes(length);
             Value = Encoding.GetEncoding(1251).GetString(data).TrimEnd('\0');
         }
 

@@ -788,10 +788,10 @@ namespace VALMELIX.Controls
 
 					foreach (var item in mVertexInitialLocation)
 					{
-						if (item.Key is Vertex erterex)
+						if (item.Key is Vertex vertex)
 						{
 							SKPoint loc = GetNearestGridPoint(item.Value + offset);
-							erterex.Move(loc);
+							vertex.Move(loc);
 						}
 					}
 				}
@@ -803,10 +803,10 @@ namespace VALMELIX.Controls
 					var offset = mMousePoint - mClickPoint;
 					foreach (var item in mVertexInitialLocation)
 					{
-						if (item.Key is Vertex erterex)
+						if (item.Key is Vertex vertex)
 						{
 							SKPoint loc = GetNearestGridPoint(item.Value + offset);
-							erterex.Move(loc);
+							vertex.Move(loc);
 						}
 					}
 				}

@@ -95,12 +95,12 @@ namespace VALMELIX.Controls
       ListViewItem listViewItem = sender as ListViewItem;
       if (listViewItem != null)
       {
-        var mllog = listViewItem.Content as LogEntry;
-        if (mllog != null)
+        var logEntry = listViewItem.Content as LogEntry;
+        if (logEntry != null)
         {
           e.Handled = true;
-          TextEditor.TextArea.Caret.Line = mllog.Line;
-          TextEditor.TextArea.Caret.Column = mllog.Position;
+          TextEditor.TextArea.Caret.Line = logEntry.Line;
+          TextEditor.TextArea.Caret.Column = logEntry.Position;
           TextEditor.Focus();
         }
       }

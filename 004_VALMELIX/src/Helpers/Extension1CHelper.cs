@@ -56,14 +56,14 @@ namespace VALMELIX.Helpers
 
             if (args.RequestingAssembly == null)
                 return null;
-            string iconidicierAssemblyFolderPath = Path.Combine(@"\\" + Singleton.Instance.Settings.ServerIp, mProjectFolderPath, mAssemblyFolderPath);
+            string assemblyFolderPath = Path.Combine(@"\\" + Singleton.Instance.Settings.ServerIp, mProjectFolderPath, mAssemblyFolderPath);
             foreach (var assembly in args.RequestingAssembly.GetReferencedAssemblies())
             {
                 string unprocessedAssemblyName = assembly.FullName.Substring(0, assembly.FullName.IndexOf(","));
                 string unprocessedAssemblyPathName = args.Name.Substring(0, args.Name.IndexOf(","));
                 if (unprocessedAssemblyName == unprocessedAssemblyPathName)
                 {
-                    assemblyPath = iconidicierAssemblyFolderPath + @"\" + args.Name.Substring(0, args.Name.IndexOf(",")) + ".dll";
+                    assemblyPath = assemblyFolderPath + @"\" + args.Name.Substring(0, args.Name.IndexOf(",")) + ".dll";
                     break;
                 }
             }

@@ -38,9 +38,9 @@ namespace VALMELIX.ViewModels.Protection.Fabt
             for (int bus = 0; bus < mVG.BusCount; bus++)
             {
                 var busText = mVG.BusCount == 1 ? null : $"B{bus + 1}";
-                var istuningBus = mVG.IsEnabledBus(bus);
-                ActivateBoxList.Add(new SettingBox(busText, bus, mVG.LevelCount, mAppText.ProtectionLevelText, istuningBus));
-                SettingBoxList.Add(new SettingBox(busText ?? "", bus, mVG.LevelCount, mAppText.ProtectionLevelText, istuningBus));
+                var isBusEnabled = mVG.IsEnabledBus(bus);
+                ActivateBoxList.Add(new SettingBox(busText, bus, mVG.LevelCount, mAppText.ProtectionLevelText, isBusEnabled));
+                SettingBoxList.Add(new SettingBox(busText ?? "", bus, mVG.LevelCount, mAppText.ProtectionLevelText, isBusEnabled));
                 for (int lev = 0; lev < mVG.LevelCount; lev++)
                 {
                     ActivateBoxList[bus].LevelList[lev].ParameterDictionary.Add(new ParamViewModel(mVG.V2[bus][lev]));

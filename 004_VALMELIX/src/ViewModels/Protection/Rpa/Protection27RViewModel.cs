@@ -100,8 +100,8 @@ namespace VALMELIX.ViewModels.Protection.Rpa
         private void UpdateV5(ParamViewModel item)
         {
             //Получение коэффициента ТН (фаза или междуфазное)
-            VoltageSourceEnum voltagetSource = mVG.V14[item.Bus][item.Level].Value;
-            double k = mFileData.Settings.GetVT_Scheme(item.Bus, voltagetSource) == 0 ? GetVT_Coefficient_Phase(item.Bus, voltagetSource) : GetVT_Coefficient_Interphase(item.Bus, voltagetSource);
+            VoltageSourceEnum voltageSource = mVG.V14[item.Bus][item.Level].Value;
+            double k = mFileData.Settings.GetVT_Scheme(item.Bus, voltageSource) == 0 ? GetVT_Coefficient_Phase(item.Bus, voltageSource) : GetVT_Coefficient_Interphase(item.Bus, voltageSource);
             item.RealValue = System.Math.Round((double)item.ValueObject * k, 2);
         }
         /// <summary>

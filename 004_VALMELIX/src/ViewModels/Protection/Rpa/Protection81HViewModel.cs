@@ -129,8 +129,8 @@ namespace VALMELIX.ViewModels.Protection.Rpa
         private void UpdateV3(ParamViewModel item)
         {
             //Получение коэффициента ТН (фаза или междуфазное)
-            VoltageSourceEnum voltagetSource = mVG.V14[item.Bus][item.Level].Value;
-            double k = mFileData.Settings.GetVT_Scheme(item.Bus, voltagetSource) == VoltageSchemeEnum._Ul ? GetVT_Coefficient_Interphase(item.Bus, voltagetSource) : GetVT_Coefficient_U1(item.Bus, voltagetSource);
+            VoltageSourceEnum voltageSource = mVG.V14[item.Bus][item.Level].Value;
+            double k = mFileData.Settings.GetVT_Scheme(item.Bus, voltageSource) == VoltageSchemeEnum._Ul ? GetVT_Coefficient_Interphase(item.Bus, voltageSource) : GetVT_Coefficient_U1(item.Bus, voltageSource);
             item.RealValue = System.Math.Round((double)item.ValueObject * k, 2);
         }
         #endregion
