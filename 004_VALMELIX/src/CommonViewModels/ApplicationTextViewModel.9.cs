@@ -63,7 +63,7 @@ namespace VALMELIX.CommonViewModels
                 SRESULT[] results = (SRESULT[])Enum.GetValues(typeof(SRESULT));
                 string resultName;
                 Type localAppTextType = typeof(ApplicationTextViewModel);
-                PropertyInfo localAppTextTypeProprety;
+                PropertyInfo localAppTextTypeProperty;
 
                 foreach (SRESULT result in results)
                 {
@@ -71,11 +71,11 @@ namespace VALMELIX.CommonViewModels
 
                     if (resultName.Contains("SR_RESERVE_") == false)
                     {
-                        localAppTextTypeProprety = localAppTextType.GetProperty(resultName);
+                        localAppTextTypeProperty = localAppTextType.GetProperty(resultName);
 
-                        if (localAppTextTypeProprety != null)
+                        if (localAppTextTypeProperty != null)
                         {
-                            ErrorMessages[result] = (string)localAppTextTypeProprety.GetValue(localAppText);
+                            ErrorMessages[result] = (string)localAppTextTypeProperty.GetValue(localAppText);
                         }
                         else
                         {

@@ -49,7 +49,7 @@ namespace VALMELIX.Misc
         private Dictionary<string, double> mCurrentRefAngles = new Dictionary<string, double>();
         private Dictionary<string, double> mVoltageRefAngles = new Dictionary<string, double>();
         private List<AnalogBoardTestResult> mAnalogBoardTestResults = new List<AnalogBoardTestResult>();
-        private Dictionary<string, string> mMismtachingCheckResult = new Dictionary<string, string>();
+        private Dictionary<string, string> mMismatchingCheckResult = new Dictionary<string, string>();
 
         private CancellationTokenSource mTokenSource;
 
@@ -85,7 +85,7 @@ namespace VALMELIX.Misc
                 Running = true;
                 mHaveMismatching = false;
                 mStep = 0;
-                mMismtachingCheckResult.Clear();
+                mMismatchingCheckResult.Clear();
                 OptionNotification(this, new BoardsNumbersRequestEventArg());
                 mAnalogBoardTestResults.Clear();
                 mAnalogBoardTestResults.Add(new AnalogBoardTestResult(BoardNumber));
@@ -116,7 +116,7 @@ namespace VALMELIX.Misc
                     }
                 }
                 Stop();
-                WriteInResult($"[{Name}]{string.Join(Environment.NewLine, mMismtachingCheckResult)}");
+                WriteInResult($"[{Name}]{string.Join(Environment.NewLine, mMismatchingCheckResult)}");
                 DownloadOsc();
                 if (CheckCancellationRequested())
                     return;
@@ -154,14 +154,14 @@ namespace VALMELIX.Misc
             GetSignals();
 
             double[] currents = new double[] { 1, 2.5, 5, 10 };
-            double[] volatages = new double[] { 20, 60, 100, 100 };
+            double[] voltages = new double[] { 20, 60, 100, 100 };
             var section = string.Join(", ", new string[] 
             {
                 $"{currents[mStep]}А",
-                $"{volatages[mStep]}В"
+                $"{voltages[mStep]}В"
             });
             InitRefCurrents(currents[mStep]);
-            InitRefVoltages(volatages[mStep]);
+            InitRefVoltages(voltages[mStep]);
 
             if (mE1 != BoardTypeEnum.AB_Type_3)
             {
@@ -267,10 +267,10 @@ namespace VALMELIX.Misc
                             isSpecialTolerance ? mSpecialToleranceDictionary[signal.Key] : tolerance, type))
                         {
                             var err = $"{currentAndVoltage} : FAIL | ";
-                            if (!mMismtachingCheckResult.ContainsKey(signal.Key))
-                                mMismtachingCheckResult.Add(signal.Key, err);
-                            else if (!mMismtachingCheckResult[signal.Key].Contains(err))
-                                mMismtachingCheckResult[signal.Key] += err;
+                            if (!mMismatchingCheckResult.ContainsKey(signal.Key))
+                                mMismatchingCheckResult.Add(signal.Key, err);
+                            else if (!mMismatchingCheckResult[signal.Key].Contains(err))
+                                mMismatchingCheckResult[signal.Key] += err;
                             mHaveMismatching = true;
                             mNeedRecordOsc = true;
                             result.HaveMismatch = true;
@@ -304,9 +304,9 @@ namespace VALMELIX.Misc
                 var cfgName = $"{oscList[i].Name}.cfg";
                 var dateTime = Path.Combine(dirName, "osc", $"{BoardNumber}, {downloadList[i]}.dat");
                 var cfgTime = Path.Combine(dirName, "osc", $"{BoardNumber}, {downloadList[i]}.cfg");
-                var isdatSuccess = mModbus.DownloadFile(Path.Combine("osc", datName), out datData);
+                var isDatSuccess = mModbus.DownloadFile(Path.Combine("osc", datName), out datData);
                 var isCfgSuccess = mModbus.DownloadFile(Path.Combine("osc", cfgName), out cfgData);
-                if (!isdatSuccess || !isCfgSuccess)
+                if (!isDatSuccess || !isCfgSuccess)
                     throw new Exception("Не удалось сохранить осциллограмму");
                 File.WriteAllBytes(dateTime, datData);
                 File.WriteAllBytes(cfgTime, cfgData);

@@ -131,7 +131,7 @@ namespace VALMELIX.ViewModels
                 {
                     IsAcceptanceTest = mPSIDataService.OptionsList.OfType<SaveAcceptanceTestOption>().FirstOrDefault()?.IsChecked ?? false;
                     IsDataSheet = mPSIDataService.OptionsList.OfType<SaveDatasheetOption>().FirstOrDefault()?.IsChecked ?? false;
-                    CheckFieds();
+                    CheckFields();
                 }                
             }
             ChangeControlEnabled(header);
@@ -144,11 +144,11 @@ namespace VALMELIX.ViewModels
         {
             if (e.PropertyName == nameof(PSIEmployee.ForAcceptanceTestIsChecked) || e.PropertyName == nameof(PSIEmployee.ForDatasheetIsChecked))
             {
-                CheckFieds();
+                CheckFields();
             }
         }
 
-        public void CheckFieds()
+        public void CheckFields()
         {
             mPropertiesWithErrors.Clear();
             DocSettingsIsVisible = IsAcceptanceTest || IsDataSheet;
@@ -328,7 +328,7 @@ namespace VALMELIX.ViewModels
                     mPropertiesWithValidationErrors.Add(columnName);
                 }
 
-                CheckFieds();
+                CheckFields();
 
                 return result;
             }

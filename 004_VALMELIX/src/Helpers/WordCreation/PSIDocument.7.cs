@@ -293,7 +293,7 @@ namespace VALMELIX.Helpers.WordCreation
 
             if(sdt != null && currentDict["RatedCurrentNote"] != null)
             {
-                var parantElement = sdt.Parent;
+                var parentElement = sdt.Parent;
                 Paragraph para = new Paragraph();
                 Run noteText = new Run(
                     new RunProperties(runProperties.CloneNode(true), new Bold()), 
@@ -303,7 +303,7 @@ namespace VALMELIX.Helpers.WordCreation
                     new Text(currentDict["RatedCurrentNote"]));
                 para.Append(noteText);
                 para.Append(noteElement);
-                parantElement.InsertAfterSelf(para);
+                parentElement.InsertAfterSelf(para);
             }
         }
 

@@ -128,13 +128,13 @@ namespace VALMELIX.ViewModels.MainCharacteristics
 
         public SettingAbtViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            SectionAbt mSourse = mFileData.Abt;
+            SectionAbt source = mFileData.Abt;
 
-            mVG = mSourse.CopyTo(new SectionAbt(mFileData));
+            mVG = source.CopyTo(new SectionAbt(mFileData));
 
             BusCount = mVG.BusCount;
 
-            InitObject(mSourse.ParameterList, mVG.ParameterList);
+            InitObject(source.ParameterList, mVG.ParameterList);
             CancelModel();
             SetSupportedCulture();
         }

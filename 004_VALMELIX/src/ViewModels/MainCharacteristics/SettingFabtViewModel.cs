@@ -162,13 +162,13 @@ namespace VALMELIX.ViewModels.MainCharacteristics
 
         public SettingFabtViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            SectionFabt mSourse = mFileData.Fabt;
+            SectionFabt source = mFileData.Fabt;
 
-            mVG = mSourse.CopyTo(new SectionFabt(mFileData));
+            mVG = source.CopyTo(new SectionFabt(mFileData));
 
             BusCount = mVG.BusCount;
 
-            InitObject(mSourse.ParameterList, mVG.ParameterList);
+            InitObject(source.ParameterList, mVG.ParameterList);
             CancelModel();
             SetSupportedCulture();
         }
