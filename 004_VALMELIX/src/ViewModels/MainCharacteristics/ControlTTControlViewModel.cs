@@ -386,17 +386,17 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             this.CancelModel();
 
-            bool fbbvtIsAvailableAny = false;
+            bool anyVtEnabled = false;
             foreach (var item in mFileData.Settings.BusSectionList)
             {
                 if (item.BBVT_Enable.Value || item.CLVT_Enable.Value)
                 {
-                    fbbvtIsAvailableAny = true;
+                    anyVtEnabled = true;
                     break;
                 }
             }
 
-            VtsIsEnabled = fbbvtIsAvailableAny;
+            VtsIsEnabled = anyVtEnabled;
 
             foreach (var item in OnTTBoxList)
             {
@@ -443,13 +443,13 @@ namespace VALMELIX.ViewModels.MainCharacteristics
                         SettingTNBoxList[j].IsEnabledU2 = isEnabledU2;
                         SettingTNBoxList[j].IsEnabled3U0 = isEnabled3U0;
 
-                        bool fbusEnable = k == 0 ?
+                        bool busEnabled = k == 0 ?
                             mFileData.Settings.BusSectionList[i].BBVT_Enable.Value :
                             mFileData.Settings.BusSectionList[i].CLVT_Enable.Value;
 
-                        SettingTNBoxList[j].BusIsEnabled = fbusEnable;
-                        ControlAutomatTNBoxList[j].BusIsEnabled = fbusEnable;
-                        BehaviorTNBoxList[j].BusIsEnabled = fbusEnable;
+                        SettingTNBoxList[j].BusIsEnabled = busEnabled;
+                        ControlAutomatTNBoxList[j].BusIsEnabled = busEnabled;
+                        BehaviorTNBoxList[j].BusIsEnabled = busEnabled;
                         j++;
                     }
                 }
