@@ -26,7 +26,7 @@ namespace VALMELIX.Configuration
 
             ItemList.Clear();
 
-            if (sectionData.Keys.Count > 256)
+            if (sectionData.Keys.Count > Constants.MAX_LOGIC_EQ)
             {
                 AddError(errorList, SRESULT.SR_MAX_ARRAY_ERROR);
                 return;

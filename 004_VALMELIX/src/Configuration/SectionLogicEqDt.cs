@@ -21,7 +21,7 @@ namespace VALMELIX.Configuration
             var sresult = SRESULT.SR_OK;
 
             ItemList.Clear();
-            if (sectionData.Keys.Count > 16)
+            if (sectionData.Keys.Count > Constants.MAX_LOGIC_EQ_DT)
             {
                 AddError(errorList, SRESULT.SR_LIST_TO_LONG);
                 return;

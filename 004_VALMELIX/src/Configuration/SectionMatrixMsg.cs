@@ -20,7 +20,7 @@ public class SectionMatrixMsg(FileData fileData) : SectionArray<MatrixMsgItem>(f
     {
         SRESULT result = SRESULT.SR_OK;
         int num = 0;
-        if (sectionData.Keys.Count > 128)
+        if (sectionData.Keys.Count > Constants.MAX_MATRIX_MSG)
         {
             AddError(errorList, SRESULT.SR_LIMITATION_MATRIX_MSG);
             return;

@@ -37,7 +37,7 @@ public class SectionMatrixOsc : SectionArray<MatrixOscItem>
     {
         SRESULT result = SRESULT.SR_OK;
         int num = 0;
-        if (sectionData.Keys.Count > 128)
+        if (sectionData.Keys.Count > Constants.MAX_MATRIX_OSC)
         {
             AddError(errorList, SRESULT.SR_LIMITATION_MATRIX_MSG);
             return;

@@ -37,7 +37,7 @@ namespace VALMELIX.Configuration
         {
             SRESULT hr = SRESULT.SR_OK;
             int linenum = 0;
-            if (sectionData.Keys.Count > 128)
+            if (sectionData.Keys.Count > Constants.MAX_MESSAGE)
             {
                 AddError(errorList, SRESULT.SR_CFG_RENTRY_ERROR);
                 return;

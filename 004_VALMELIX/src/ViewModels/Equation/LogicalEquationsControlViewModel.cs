@@ -247,7 +247,7 @@ namespace VALMELIX.ViewModels.Equation
 
         #region TimeDelayList
 
-        public bool CreateTimeDelayButtonEnabled => TimeList.Count < 16;
+        public bool CreateTimeDelayButtonEnabled => TimeList.Count < Constants.MAX_LOGIC_EQ_DT;
 
         public bool DeleteTimeDelayButtonEnabled => mSelectedTimeDelays.Count > 0;
 
@@ -344,7 +344,7 @@ namespace VALMELIX.ViewModels.Equation
         /// </summary>
         public void CreateTimeDelay()
         {
-            if (TimeList.Count < 16)
+            if (TimeList.Count < Constants.MAX_LOGIC_EQ_DT)
             {
                 string newName = "";
                 int index = 1;
