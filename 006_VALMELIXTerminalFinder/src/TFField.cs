@@ -393,7 +393,7 @@ namespace VALMELIX.TerminalFinder
 
         internal LocationField(BinaryReader reader, Boolean fromDevice)
         {
-            var length = fromDevice ? 65 : (Int32)reader.ReadByte();
+            var length = fromDevice ? 65 : reader.ReadByte();
             var data = reader.ReadBytes(length);
             Value = Encoding.GetEncoding(1251).GetString(data).TrimEnd('\0');
         }

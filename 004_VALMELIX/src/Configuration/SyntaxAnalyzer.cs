@@ -124,7 +124,7 @@ namespace VALMELIX.Configuration
                 }
                 element = match.Groups[1].Value == "AI"
                     ? new ElementAnalogIn((AI)number, (MeasureType)type)
-                    : (Element)new ElementAnalogEq((AE)number, (MeasureType)type);
+                    : new ElementAnalogEq((AE)number, (MeasureType)type);
                 return SRESULT.SR_OK;
             }
 

@@ -15,15 +15,15 @@ namespace VALMELIX.Helpers
 
         public static readonly DependencyProperty HighlightColumnProperty = DependencyProperty.RegisterAttached(
        "HighlightColumn", typeof(Boolean), mType,
-       new FrameworkPropertyMetadata((Boolean)false, OnHighlightColumnPropertyChanged));
+       new FrameworkPropertyMetadata(false, OnHighlightColumnPropertyChanged));
 
 
 
         public static readonly DependencyProperty IsCellHighlightedProperty = DependencyProperty.RegisterAttached(
-         "IsCellHighlighted", typeof(Boolean), mType, new UIPropertyMetadata((Boolean)false));
+         "IsCellHighlighted", typeof(Boolean), mType, new UIPropertyMetadata(false));
 
         public static readonly DependencyProperty IsTitleProperty = DependencyProperty.RegisterAttached(
-         "IsTitle", typeof(Boolean), mType, new UIPropertyMetadata((Boolean)false));
+         "IsTitle", typeof(Boolean), mType, new UIPropertyMetadata(false));
 
         public Boolean HighlightColumn
         {

@@ -465,7 +465,7 @@ namespace VALMELIX.Helpers
         {
             try
             {
-                return (T)Newtonsoft.Json.Linq.JObject.Parse(data)[fileName].ToObject<T>();
+                return Newtonsoft.Json.Linq.JObject.Parse(data)[fileName].ToObject<T>();
             }
             catch(Exception ex)
             {

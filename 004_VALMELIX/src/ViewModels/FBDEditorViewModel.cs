@@ -88,7 +88,7 @@ namespace VALMELIX.ViewModels
 
         public FBDEditorViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
-            mVG = (SectionFbd)mFileData.Fbd;
+            mVG = mFileData.Fbd;
 
             this.WindowText = mAppText.FBDEditorButtonText;
 

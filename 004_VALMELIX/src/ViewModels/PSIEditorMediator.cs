@@ -35,7 +35,7 @@ namespace VALMELIX.ViewModels
             
             if (sub is PSIDataService && header == "OptionIsCheckedArgs" || sub is PSIEditorViewModel)
             {
-                NotifyAllSubsExcludingSender(header, sub, (object)data);
+                NotifyAllSubsExcludingSender(header, sub, data);
             }
             else if (sub is PSIDataService || sub is ViewModelBase || header == "FolderPathRequirementArgs")
             {

@@ -95,7 +95,7 @@ namespace VALMELIX.ViewModels
 
         private void UpdateCheckState()
         {
-            bool? state = Childs.All(g => g.IsChecked == true) ? true : Childs.All(g => g.IsChecked == false) ? false : (bool?)null;
+            bool? state = Childs.All(g => g.IsChecked == true) ? true : Childs.All(g => g.IsChecked == false) ? false : null;
             SetIsChecked(state, false, true);
         }
 

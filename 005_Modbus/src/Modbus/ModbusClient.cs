@@ -823,7 +823,7 @@ namespace APS.Modbus
                 while (stream.Position != stream.Length && !cancellationTokenSource.IsCancellationRequested)
                 {
                     uint offset = (uint)stream.Position;
-                    uint temp = (uint) (stream.Length - (long) offset);
+                    uint temp = (uint) (stream.Length - offset);
                     ushort blockLen = temp > MaxReadFileBlock ? MaxReadFileBlock : (ushort) temp;
                     var block = new byte[blockLen];
                     stream.Read(block, 0, block.Length);
@@ -1133,7 +1133,7 @@ namespace APS.Modbus
                 {
                     if ((responsePdu[0] & 0x80) == 0) //Если нет, то все хорошо
                     {
-                        int countBytesData = (int)responsePdu[1];
+                        int countBytesData = responsePdu[1];
                         List<int> intData = new List<int>();
                         for (int i = 2; i < 2 + countBytesData; i += 2)
                         {

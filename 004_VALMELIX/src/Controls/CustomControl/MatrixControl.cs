@@ -296,8 +296,8 @@ namespace VALMELIX.Controls.CustomControl
 
             canvas.Save();
             canvas.Translate(WidthInTitleRow, mCellHeight * RowCountInTitleCol);
-            canvas.Translate((float)(-(int)(mScrollBarHorizontal.Value - mXCellSourceList[startCol])),
-                (float)(-(int)(mScrollBarVertical.Value % mCellHeight)));
+            canvas.Translate(-(int)(mScrollBarHorizontal.Value - mXCellSourceList[startCol]),
+                -(int)(mScrollBarVertical.Value % mCellHeight));
 
             var iteratorStart = (int)(mScrollBarVertical.Value / mCellHeight);
 
@@ -335,7 +335,7 @@ namespace VALMELIX.Controls.CustomControl
         {
             canvas.Save();
             canvas.Translate(WidthInTitleRow, 0);
-            canvas.Translate((float)(-(int)mScrollBarHorizontal.Value), 0);
+            canvas.Translate(-(int)mScrollBarHorizontal.Value, 0);
 
             var startIndex = -1;
             foreach (var autoTitle in ItemsSource.TitleMatrix)
@@ -402,7 +402,7 @@ namespace VALMELIX.Controls.CustomControl
             canvas.Save();
             canvas.Translate(0, mCellHeight * RowCountInTitleCol);
 
-            canvas.Translate(0, (float)(-(int)(mScrollBarVertical.Value % mCellHeight)));
+            canvas.Translate(0, -(int)(mScrollBarVertical.Value % mCellHeight));
             var iteratorStart = (int)(mScrollBarVertical.Value / mCellHeight);
 
             for (var row = iteratorStart; row < iteratorStart + mCountVisibleRow - RowCountInTitleCol + 1 && row < ItemsSource.RowList.Count; row++)

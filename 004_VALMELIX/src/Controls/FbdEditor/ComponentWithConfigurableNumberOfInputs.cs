@@ -39,7 +39,7 @@ namespace VALMELIX.Controls.FbdEditor
 					Pin pin2 = Pins.Last((Pin p) => p is Input);
 					Pins.Remove(pin2);
 				}
-				Bounds = new SKRect(-2f, 0f, 8f, (float)(2 + 3 * (value - 1) + 2));
+				Bounds = new SKRect(-2f, 0f, 8f, 2 + 3 * (value - 1) + 2);
 			}
 		}
 

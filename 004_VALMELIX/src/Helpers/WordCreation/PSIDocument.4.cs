@@ -71,18 +71,18 @@ namespace VALMELIX.Helpers.WordCreation
 
             if (board2 == BoardTypeEnum.AB_Type_1)
             {
-                MergeRows(((TableRow)rows[1]).ChildElements[1], ((TableRow)rows[2]).ChildElements[1]);
+                MergeRows(rows[1].ChildElements[1], rows[2].ChildElements[1]);
                 if (rows[3] != null)
-                    MergeRows(((TableRow)rows[3]).ChildElements[1], ((TableRow)rows[4]).ChildElements[1]);
+                    MergeRows(rows[3].ChildElements[1], rows[4].ChildElements[1]);
             }
             else if (board2 == BoardTypeEnum.AB_Type_2)
             {
-                MergeRows(((TableRow)rows[1]).ChildElements[1], ((TableRow)rows[2]).ChildElements[1]);
+                MergeRows(rows[1].ChildElements[1], rows[2].ChildElements[1]);
             }
 
             else if (board2 == BoardTypeEnum.AB_Type_3)
             {
-                MergeRows(((TableRow)rows[1]).ChildElements[1], ((TableRow)rows[2]).ChildElements[1]);
+                MergeRows(rows[1].ChildElements[1], rows[2].ChildElements[1]);
             }
 
             AppendRows(table, rows);

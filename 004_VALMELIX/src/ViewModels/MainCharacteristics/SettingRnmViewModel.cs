@@ -54,7 +54,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         public SettingRnmViewModel(Window win, ConfigurationFileViewModel document) : base(win, document)
         {
             SectionRnm data_source = mFileData.Rnm;
-            mVG = (SectionRnm)data_source.CopyTo(new SectionRnm(mFileData));
+            mVG = data_source.CopyTo(new SectionRnm(mFileData));
             BusCount = mVG.BusCount;
             InitObject(data_source.ParameterList, mVG.ParameterList);
             CancelModel();

@@ -83,7 +83,7 @@ namespace VALMELIX.Controls.MnemoSchemeEditor.Components
             canvas.DrawCircle(0, 0, 20, mPaint);
             canvas.DrawPath(mMachinePath, mPaint);
             canvas.Save();
-            canvas.RotateDegrees((float)Angle);
+            canvas.RotateDegrees(Angle);
             canvas.DrawPath(mLetterMPath, mLetterMPaint);
             canvas.Restore();
         }

@@ -75,11 +75,11 @@ namespace VALMELIX.Controls.MnemoSchemeEditor.Components
             {
                 canvas.Save();
                 canvas.Translate(0, -16);
-                canvas.RotateDegrees((float)Angle);
+                canvas.RotateDegrees(Angle);
                 canvas.DrawPath(mWindingSchemes[(Option - 1) % 3], mPaint);
                 canvas.RotateDegrees(-(float)Angle);
                 canvas.Translate(0, 32);
-                canvas.RotateDegrees((float)Angle);
+                canvas.RotateDegrees(Angle);
                 canvas.DrawPath(mWindingSchemes[(Option - 1) / 3], mPaint);
                 canvas.Restore();
             }

@@ -63,10 +63,10 @@ namespace VALMELIX.Controls.MnemoSchemeEditor.Components
 			canvas.DrawLine(0f, 0f, 0f, 60f, mPaint);
 			if (Option == 7)
 			{
-				canvas.RotateDegrees((float)Angle, 0f, 80f);
+				canvas.RotateDegrees(Angle, 0f, 80f);
 				canvas.DrawCircle(0f, 80f, 20f, mPaint);
 				canvas.DrawPath(mLetterVPath, mLetterVPaint);
-				canvas.RotateDegrees((float)(-Angle), 0f, 80f);
+				canvas.RotateDegrees(-Angle, 0f, 80f);
 			}
 			else
 			{
@@ -113,8 +113,8 @@ namespace VALMELIX.Controls.MnemoSchemeEditor.Components
 		private void DrawWindings(int x, int y, SKCanvas canvas, SKPath symbolPath)
 		{
 			canvas.Save();
-			canvas.Translate((float)x, (float)y);
-			canvas.RotateDegrees((float)Angle);
+			canvas.Translate(x, y);
+			canvas.RotateDegrees(Angle);
 			canvas.DrawPath(symbolPath, mPaint);
 			canvas.Restore();
 		}

@@ -63,8 +63,8 @@ namespace VALMELIX.ViewModels.Protection.Fabt
 
         private void UpdateV5(ParamViewModel item)
         {
-            VoltageSourceEnum voltageSource = (VoltageSourceEnum)mVG.V14[item.Bus][item.Level].Value;
-            VoltageModeEnum voltageMode = (VoltageModeEnum)mVG.V4[item.Bus][item.Level].Value;
+            VoltageSourceEnum voltageSource = mVG.V14[item.Bus][item.Level].Value;
+            VoltageModeEnum voltageMode = mVG.V4[item.Bus][item.Level].Value;
             double coefficient = GetSettingVoltageCoefficient(item.Bus, voltageSource, voltageMode);
             item.RealValue = Math.Round((double)item.ValueObject * coefficient, 2);
         }

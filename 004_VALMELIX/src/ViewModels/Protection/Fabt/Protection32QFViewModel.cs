@@ -86,7 +86,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
         public Protection32QFViewModel(System.Windows.Window win, ConfigurationFileViewModel document, ProtectionEnum protectionCode) : base(win, document, protectionCode)
         {
             var modelProtection = mFileData.Protections.VR32QF;
-            mVG = (R32QF)modelProtection.CopyTo(new R32QF(mFileData));
+            mVG = modelProtection.CopyTo(new R32QF(mFileData));
 
             InitObject(modelProtection.ParameterList, mVG.ParameterList);
             CancelModel();

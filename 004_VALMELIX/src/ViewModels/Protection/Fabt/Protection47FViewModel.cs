@@ -72,7 +72,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
 
         private void UpdateV5(ParamViewModel item)
         {
-            VoltageSourceEnum source = (VoltageSourceEnum)mVG.V14[item.Bus][item.Level].Value;
+            VoltageSourceEnum source = mVG.V14[item.Bus][item.Level].Value;
             double vt_K = GetVT_Coefficient_U2(item.Bus, source);
             item.RealValue = Math.Round((double)item.ValueObject * vt_K, 2);
         }

@@ -106,7 +106,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
         public Protection50NFViewModel(System.Windows.Window win, ConfigurationFileViewModel document, ProtectionEnum protectionCode) : base(win, document, protectionCode)
         {
             var modelProtection = mFileData.Protections.VR50NF;
-            mVG = (R50NF)modelProtection.CopyTo(new R50NF(mFileData));
+            mVG = modelProtection.CopyTo(new R50NF(mFileData));
 
             InitObject(modelProtection.ParameterList, mVG.ParameterList);
             CancelModel();

@@ -68,7 +68,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
         public Protection50VViewModel(System.Windows.Window win, ConfigurationFileViewModel document, ProtectionEnum protectionCode) : base(win, document, protectionCode)
         {
             var modelProtection = mFileData.Protections.VR50V;
-            mVG = (R50V)modelProtection.CopyTo(new R50V(mFileData));
+            mVG = modelProtection.CopyTo(new R50V(mFileData));
 
             InitObject(modelProtection.ParameterList, mVG.ParameterList);
             CancelModel();

@@ -61,7 +61,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
 
         private void UpdateV5(ParamViewModel item)
         {
-            VoltageSourceEnum voltageSource = (VoltageSourceEnum)mVG.V14[item.Bus][item.Level].Value;
+            VoltageSourceEnum voltageSource = mVG.V14[item.Bus][item.Level].Value;
             double coefficient = GetVT_Coefficient_3U0(item.Bus, voltageSource);
             item.RealValue = Math.Round((double)item.ValueObject * coefficient, 2);
         }

@@ -151,7 +151,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
 
         private void UpdateV26(ParamViewModel item)
         {
-            VoltageSourceEnum vtSource = (VoltageSourceEnum)mVG.V14[item.Bus][item.Level].Value;
+            VoltageSourceEnum vtSource = mVG.V14[item.Bus][item.Level].Value;
             double coeff = GetVT_Coefficient_3U0(item.Bus, vtSource);
             for (int group = 0; group < mVG.GroupCount; group++)
             {

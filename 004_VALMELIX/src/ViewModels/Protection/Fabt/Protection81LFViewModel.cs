@@ -75,7 +75,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
 
         private void UpdateV3(ParamViewModel item)
         {
-            VoltageSourceEnum source = (VoltageSourceEnum)mVG.V14[item.Bus][item.Level].Value;
+            VoltageSourceEnum source = mVG.V14[item.Bus][item.Level].Value;
             double vt_K = GetVT_Coefficient_U1(item.Bus, source);
             item.RealValue = Math.Round((double)item.ValueObject * vt_K, 2);
         }

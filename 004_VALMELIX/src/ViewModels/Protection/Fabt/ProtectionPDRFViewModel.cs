@@ -122,7 +122,7 @@ namespace VALMELIX.ViewModels.Protection.Fabt
 
         private void UpdateV2(ParamViewModel item)
         {
-            double coeff = (double)mFileData.Settings.BusSectionList[item.Bus].CT_Secondary.Value / (double)mFileData.Settings.BusSectionList[item.Bus].CT_Primary.Value;
+            double coeff = mFileData.Settings.BusSectionList[item.Bus].CT_Secondary.Value / mFileData.Settings.BusSectionList[item.Bus].CT_Primary.Value;
             item.RealValue = System.Math.Round((double)item.ValueObject * coeff, 2);
         }
 

@@ -50,7 +50,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
                     ActivateBoxList[bus].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V2[bus][level]));
                     ActivateBoxList[bus].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V27[bus][level])
                     {
-                        IsVisible = (int)mFileData.LogicControl.V1[bus].Value != 0 && !mFileData.IsRpa5
+                        IsVisible = mFileData.LogicControl.V1[bus].Value != 0 && !mFileData.IsRpa5
                     });
                     mParameterListView.AddRange(ActivateBoxList[bus].LevelList[level].ParameterDictionary.Values);
 

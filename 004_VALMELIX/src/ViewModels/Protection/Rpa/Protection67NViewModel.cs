@@ -34,7 +34,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
                 {
                     ActivateBoxList[buss].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V1[buss][level]) { IsEnabled = mVG.IsEnabledLevel(buss) });
                     ActivateBoxList[buss].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V2[buss][level]));
-                    ActivateBoxList[buss].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V27[buss][level]) { IsVisible = (int)mFileData.LogicControl.V1[buss].Value != 0 });
+                    ActivateBoxList[buss].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V27[buss][level]) { IsVisible = mFileData.LogicControl.V1[buss].Value != 0 });
 
                     ActivateBoxList[buss].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V3[buss][level])
                     {
@@ -127,7 +127,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
             : base(win, document, protectionCode)
         {
             R67N mG = mFileData.Protections.VR67N;
-            mVG = (R67N)mG.CopyTo(new R67N(mFileData));
+            mVG = mG.CopyTo(new R67N(mFileData));
             InitObject(mG.ParameterList, mVG.ParameterList);
             CancelModel();
             SetSupportedCulture();

@@ -58,7 +58,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
             : base(win, document, protectionCode)
         {
             R79 mG = mFileData.Protections.VR79;
-            mVG = (R79)mG.CopyTo(new R79(mFileData));
+            mVG = mG.CopyTo(new R79(mFileData));
 
             foreach (VariableGroup v in mFileData.Protections.VR79.ProtectionList)
             {

@@ -74,7 +74,7 @@ public class VerificationEthDeviceOption : PortTestOptionBase, ICanContinue
         if (!di.Any()) mFailedConnectionTestPorts.Add(ethPortName);
         foreach (var info in di)
         {
-            var client = info.Busy ? mConnectionTerminal.Modbus : new ModbusClientTcp(info.IP, (int)info.Port);
+            var client = info.Busy ? mConnectionTerminal.Modbus : new ModbusClientTcp(info.IP, info.Port);
             if (!client.Connected && client != mConnectionTerminal.Modbus) client.Connect();
             client.GetDirContentAsync("osc", fs).Wait();
             if (!di.Any() || !fs.Any())
