@@ -58,8 +58,6 @@ namespace VALMELIX.Helpers
                 if (dataGrid == null)
                     return;
 
-                ItemContainerGenerator generator = dataGrid.ItemContainerGenerator;
-                var row = generator.ContainerFromIndex(0);
                 for (int i = 0; i < dataGrid.Items.Count; i++)
                 {
                     var r = dataGrid.ItemContainerGenerator.ContainerFromIndex(i) as DataGridRow;

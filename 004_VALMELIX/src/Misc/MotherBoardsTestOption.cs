@@ -154,7 +154,7 @@ namespace VALMELIX.Misc
                 }
                 return wasChanged;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 WriteInResult("Не удалось получить тип материнской платы!");
                 Cancel();
@@ -281,7 +281,7 @@ namespace VALMELIX.Misc
                     throw new Exception();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 WriteInResult("Не удалось произвести запись результата в базу данных!");
                 Cancel();

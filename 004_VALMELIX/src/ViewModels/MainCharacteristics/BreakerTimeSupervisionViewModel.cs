@@ -347,7 +347,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             get
             {
-                return !Double.TryParse(RealTimeOpenString, out double result) || RealTimeOpen < (double)ParameterDictionary["OPEN_MAX"].ValueObject;
+                return !Double.TryParse(RealTimeOpenString, out _) || RealTimeOpen < (double)ParameterDictionary["OPEN_MAX"].ValueObject;
             }
         }
 
@@ -374,7 +374,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             get
             {
-                return !Double.TryParse(RealTimeCloseString, out double result) || RealTimeClose < (double)ParameterDictionary["CLOSE_MAX"].ValueObject;
+                return !Double.TryParse(RealTimeCloseString, out _) || RealTimeClose < (double)ParameterDictionary["CLOSE_MAX"].ValueObject;
             }
         }
 
@@ -401,7 +401,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             get
             {
-                bool result = !Double.TryParse(NominalCycleCalcString, out double value) || NominalCycleCalc < ((double)ParameterDictionary["NOMINAL_CYCLE_MAX"].ValueObject / 100 * 85);
+                bool result = !Double.TryParse(NominalCycleCalcString, out _) || NominalCycleCalc < ((double)ParameterDictionary["NOMINAL_CYCLE_MAX"].ValueObject / 100 * 85);
                 return result;
             }
         }
@@ -466,7 +466,7 @@ namespace VALMELIX.ViewModels.MainCharacteristics
         {
             get
             {
-                return !Double.TryParse(CrashCycleCalcString, out double result) || CrashCycleCalc > ((double)ParameterDictionary["CRASH_CYCLE_MAX"].ValueObject / 100 * 15);
+                return !Double.TryParse(CrashCycleCalcString, out _) || CrashCycleCalc > ((double)ParameterDictionary["CRASH_CYCLE_MAX"].ValueObject / 100 * 15);
             }
         }
 
