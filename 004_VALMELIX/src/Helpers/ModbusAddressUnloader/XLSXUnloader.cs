@@ -17,7 +17,7 @@ namespace VALMELIX.Helpers.ModbusAddressUnloader
     public class XLSXUnloader
     {
         /// <summary>
-        /// Зоны, которые программа пишет в терминал (функция 16): SyncZone, Telecommand (DeviceWindowViewModel.2),
+        /// Зоны, которые программа пишет в терминал (функция 16): SyncZone, Telecommand (DeviceWindowViewModel.TerminalCommands),
         /// Calibrate (CalibrationManager), Kf (CalibrationFactorViewModel); читаются все зоны функцией 3
         /// </summary>
         private static readonly MbCode[] WrittenZones = { MbCode.SyncZone, MbCode.Calibrate, MbCode.Telecommand, MbCode.Kf };

@@ -9,7 +9,7 @@ namespace VALMELIX.ViewModels
         /// </summary>
         public void ShowPSIEditor()
         {
-            // PSIDataService читает зону идентификации терминала (DeviceWindowViewModel.5)
+            // PSIDataService читает зону идентификации терминала (DeviceWindowViewModel.Monitoring)
             if (ActiveDocumentIsConnected())
             {
                 ShowPanel(document => new TabItemViewModel(new PSIEditorControl(), new PSIEditorViewModel(mWindow, document)));
