@@ -215,6 +215,27 @@ namespace Model.Tests
         }
 
         /// <summary>
+        /// The 50N screen of a two-bus file (Rpa2) with 59N on for the first bus only: confirmation by 59N is offered on that bus alone
+        /// </summary>
+        public static void ConfirmationBy59NFollowsItsBus()
+        {
+            string path = Path.Combine(sTemp, Path.GetRandomFileName());
+            File.WriteAllText(path, new FileData(SchemeTypeEnum.Rpa2, TerminalTypeEnum.Type200).WriteData(), sCp1251);
+            var window = new DeviceWindowViewModel(null);
+            Assert.True(window.OpenFile(path));
+            MessageBox.Shown.Clear();
+            var fileData = window.ActiveDocument.FileData;
+            Assert.True(fileData.IsRpa2);
+            fileData.Protections.VR59N.V0.Value = true;
+            fileData.Protections.VR59N.V1[0][0].Value = true;
+
+            // ProtectionSettingsRpaViewModel's call, with no window
+            var screen = (VALMELIX.ViewModels.Protection.Rpa.Protection50NViewModel)Activator.CreateInstance(typeof(VALMELIX.ViewModels.Protection.Rpa.Protection50NViewModel), null, window.ActiveDocument, ProtectionEnum.P50N);
+
+            Assert.Equal(new[] { true, false }, screen.ActivateBoxList.Select(g => g.LevelList[0].ParameterDictionary["V34"].ItemsSource.Cast<KeyValueViewModelBase>().ElementAt(1).IsEnabled));
+        }
+
+        /// <summary>
         /// Save (cp1251), Open in a device window of its own; asSaved: Save again, no warning, the same file
         /// (the jobs of New and Default settings; the other jobs ask only that the file opens). Gives the opened document.
         /// </summary>

@@ -33,5 +33,8 @@ namespace Model.Tests
 
         [Fact]
         public void IsolationTableForCurrentBoardFirst() => ModelContext.Run(nameof(FileJobs.IsolationTableForCurrentBoardFirst));
+
+        [Fact]
+        public void ConfirmationBy59NFollowsItsBus() => ModelContext.Run(nameof(FileJobs.ConfirmationBy59NFollowsItsBus));
     }
 }

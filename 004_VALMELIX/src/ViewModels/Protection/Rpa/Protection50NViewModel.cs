@@ -56,7 +56,7 @@ namespace VALMELIX.ViewModels.Protection.Rpa
                     // Разрешить ускорение ступени при предшествии сигналу сброса фиксации (возврата) пускового органа в шинном разъединителе
                     ActivateBoxList[bus].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V11[bus][level]));
                     // Подтверждение срабатывания
-                    ActivateBoxList[bus].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V34[bus][level]) { ItemsSource = mAppText.CommonData.ConfirmationOption2ItemsSource, Bus = bus, Level = level });
+                    ActivateBoxList[bus].LevelList[level].ParameterDictionary.Add(new ParamViewModel(mVG.V34[bus][level]) { ItemsSource = mAppText.CommonData.ConfirmationOption2ItemsSource.Select(g => (Type50NTextViewModel)g.Clone()).ToList(), Bus = bus, Level = level });
                     mParameterListView.AddRange(ActivateBoxList[bus].LevelList[level].ParameterDictionary.Values);
                 }
                 ActivateBoxList[bus].SetVisible(nameof(R50N.V27));
