@@ -144,6 +144,8 @@ namespace VALMELIX.TerminalFinder
                 }
                 catch (Exception)
                 {
+                    // сервер не запущен или соединение оборвано: переподключение не раньше, чем через паузу опроса
+                    Task.Delay(200).Wait();
                 }
                 finally
                 {

@@ -110,6 +110,37 @@ namespace Comm.Tests
             }
         }
 
+        [Fact]
+        public void FinderWaitsBeforeReconnecting()
+        {
+            // сервер, который принимает соединение и сразу его закрывает
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int accepted = 0;
+            Task.Run(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        listener.AcceptTcpClient().Close();
+                        Interlocked.Increment(ref accepted);
+                    }
+                }
+                catch (Exception)
+                {
+                    // listener.Stop()
+                }
+            });
+            var client = new TFClient(((IPEndPoint)listener.LocalEndpoint).Port);
+            client.Start();
+            Thread.Sleep(1000);
+            client.Stop();
+            listener.Stop();
+
+            Assert.InRange(accepted, 1, 10);
+        }
+
         private static void Relay(TcpListener relay, int serverPort)
         {
             try
