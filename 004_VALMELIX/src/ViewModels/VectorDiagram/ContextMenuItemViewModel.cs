@@ -92,7 +92,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
     {
         private bool mIsChecked;
 
-        public IEnumerable<ContextMenuItemViewModel> GroupItems;
+        public IEnumerable<DashMenuItemViewModel> GroupItems;
         public bool IsExclusive;
 
         public bool IsCheckable { get; private set; }
@@ -115,7 +115,7 @@ namespace VALMELIX.ViewModels.VectorDiagram
             {
                 foreach (var item in GroupItems)
                 {
-                    if ((object)item != this)
+                    if (item != this)
                     {
                         item.IsChecked = false;
                     }
