@@ -16,6 +16,9 @@ namespace VALMELIX.Helpers
     public class PSIDocument : WordDocument
     {
         private readonly Dictionary<string, string> mSignalsDictionary = new Dictionary<string, string>();
+        // Ключи сигналов строк таблицы аналоговых величин (по 12 строк на плату): величина и фаза
+        private static readonly string[] mRowSignalKeys = { "IA", "IB", "IC", "IN", "UASH", "UBSH", "UCSH", "U0SH", "UACL", "UBCL", "UCСL", "U0СL" };
+        private static readonly string[] mRowAngleKeys = { "IPA", "IPB", "IPC", "IPN", "UPASH", "UPBSH", "UPCSH", "UP0SH", "UPACL", "UPBCL", "UPCCL", "UP0CL" };
         private readonly Dictionary<string, Table> mTablesDictionary = new Dictionary<string, Table>();
         private List<VerifiedDevice> mVerifiedDevicesList;
         private readonly SignalsEstimator mSignalsEstimator;
@@ -331,8 +334,9 @@ namespace VALMELIX.Helpers
             {
                 if (tableRows[i] != null)
                 {
-                    CheckSignalValue((TableCell)tableRows[i].ChildElements[6]);
-                    CheckSignalValue((TableCell)tableRows[i].ChildElements[10]);
+                    int board = (i - 1) / devicesOffset + 1;
+                    CheckSignalValue((TableCell)tableRows[i].ChildElements[6], $"{mRowSignalKeys[(i - 1) % devicesOffset]}{board}");
+                    CheckSignalValue((TableCell)tableRows[i].ChildElements[10], $"{mRowAngleKeys[(i - 1) % devicesOffset]}{board}");
                 }
             }
 
@@ -340,12 +344,12 @@ namespace VALMELIX.Helpers
             return table;
         }
 
-        private void CheckSignalValue(TableCell tableCell)
+        private void CheckSignalValue(TableCell tableCell, string signalKey)
         {
-            if (!mSignalsDictionary.ContainsValue(tableCell.InnerText))
+            if (!mSignalsDictionary.ContainsKey(signalKey))
                 return;
 
-            var signalPair = mSignalsDictionary.FirstOrDefault(x => x.Value == tableCell.InnerText);
+            var signalPair = mSignalsDictionary.FirstOrDefault(x => x.Key == signalKey);
             var run = tableCell.GetFirstChild<Paragraph>().GetFirstChild<Run>();
 
             if (!mSignalsEstimator.GetMismatch(signalPair))
