@@ -281,7 +281,7 @@ namespace VALMELIX.Helpers
 
             int devicesOffset = 12;
             Table table = new Table(new TableProperties(new TableWidth() { Width = "10065", Type = TableWidthUnitValues.Dxa }, new TableIndentation() { Width = 28, Type = TableWidthUnitValues.Dxa }, new TableLayout() { Type = TableLayoutValues.Fixed }, mTableLook.CloneNode(true)));
-            TableRow[] tableRows = new TableRow[hallMarksCounter + 1];
+            TableRow[] tableRows = new TableRow[devicesOffset * devicesInRowsCount + 1];
             var aPhase = "А";
             var bPhase = "В";
             tableRows[0] = CreateAnalogHeaderRow(
